@@ -102,6 +102,9 @@ namespace VelleLia.FSIMonitor.CRCApp
             // The timer is started only after the first Init, so the first tick sees its result.
             serialUpdateTimer.Enabled = true;
 
+            // The ConfigApp passes its culture; without the argument the default stays.
+            if (App.ApplicationArgs.ContainsKey("culture"))
+                App.CurrentCulture = App.ApplicationArgs["culture"];
             CultureHandler.Init();
             CultureHandler.Apply(this);
         }

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using VelleLia.FSIMonitor.Common.Components;
-using VelleLia.FSIMonitor.SerialCom.XmlHandling;
 using System.Windows.Controls.Primitives;
-using VelleLia.FSIMonitor.SerialCom.Modbus;
 using System.Windows.Media;
 using System.Globalization;
 using System.Linq;
@@ -124,7 +121,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             int result;
             // A return code of 0 means success. Every block below uses the value and adds it to
             // the checksum only in that case.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_DataFormatVersion, (byte)Map.RegisterAddress.Config_DataFormatVersion, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.DataFormatVersion, out result);
             // Every value is complemented with ~ right after the read. The checksum, the switches
             // and the shown numbers all work on the complemented value. For example, a raw -2
             // becomes 1 and a raw -1 becomes 0.
@@ -139,7 +136,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             
             // 01 Setup function
             this.setupFunction = default(int);
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_ConfigurationFunctions, (byte)Map.RegisterAddress.Config_ConfigurationFunctions, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupFunction, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -193,7 +190,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             // Unit codes are single bits. 0x0003 and any unlisted code leave the unit id empty.
             // UpdateRatio treats an empty id as "not steps", so such a code still shows the ratio
             // row while standstill is active.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_UnitStandstill, (byte)Map.RegisterAddress.Config_UnitStandstill, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupUnitStandstillId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -222,7 +219,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             this.setupUnitOperatingRangeId = "";
             // Same coding as the standstill unit. This id is used only for the two operating range
             // values shown with zero position and two end limits.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_UnitEndLimitsOperatingRange, (byte)Map.RegisterAddress.Config_UnitEndLimitsOperatingRange, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupUnitOperatingRangeId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -253,7 +250,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             this.setupUnitEndLimitsId = "";
             // Same coding again. The end limit unit also labels the position hysteresis and takes
             // part in the ratio and circumference row decisions.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_UnitEndLimits, (byte)Map.RegisterAddress.Config_UnitEndLimits, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupUnitEndLimitsId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -282,7 +279,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             this.setupUnitSpeedId = "";
             // While overspeed is active, "steps/s" keeps the ratio row from being shown by this
             // function, and "mm/s" shows the circumference row.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_UnitSpeed, (byte)Map.RegisterAddress.Config_UnitSpeed, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupUnitSpeedId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -311,7 +308,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             this.setupUnitAccelerationId = "";
             // While acceleration is active, "steps/s2" keeps the ratio row from being shown by
             // this function, and "mm/s2" shows the circumference row.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_UnitAcceleration, (byte)Map.RegisterAddress.Config_UnitAcceleration, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupUnitAccelerationId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -340,7 +337,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             this.setupUnitPositionFixedId = "";
             // Only code 0x0001 gives a unit text. Otherwise the circumference is shown and
             // reported as a bare number.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_UnitPositionFixed, (byte)Map.RegisterAddress.Config_UnitPositionFixed, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupUnitPositionFixedId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -357,7 +354,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             // 23 Unit: Ratio 1
             this.setupUnitRatio1 = 0;
             // Ratio 1 and ratio 2 are shown and reported together, e.g. 3 and 1 give "3 : 1".
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_UnitRatio1, (byte)Map.RegisterAddress.Config_UnitRatio1, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupUnitRatio1, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -367,7 +364,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             // 24 24 Unit: Ratio 2
             this.setupUnitRatio2 = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_UnitRatio2, (byte)Map.RegisterAddress.Config_UnitRatio2, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupUnitRatio2, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -377,7 +374,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             // 25 Unit: Circumference
             this.setupUnitCircumference = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_UnitCircumference, (byte)Map.RegisterAddress.Config_UnitCircumference, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupUnitCircumference, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -387,7 +384,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             // 26 Unit: Pinion wheel module
             this.setupUnitPinionWheelModule = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_UnitPinionWheelModule, (byte)Map.RegisterAddress.Config_UnitPinionWheelModule, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupUnitPinionWheelModule, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -403,7 +400,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             this.setupDirection2Id = "";
             // Any code other than 1, 2 or 4 leaves both direction texts empty. The overspeed and
             // acceleration settings then carry no direction.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_UnitDirection, (byte)Map.RegisterAddress.Config_UnitDirection, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupDirectionId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -427,7 +424,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             }
 
             // 28 Hysteresis Position
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_HysteresisPosition, (byte)Map.RegisterAddress.Config_HysteresisPosition, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupHysteresisPosition, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -436,7 +433,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             }
 
             // 29 Unit: Safe not configured speed reduction
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_UnitSafeNotConfiguredSpeedReduction, (byte)Map.RegisterAddress.Config_UnitSafeNotConfiguredSpeedReduction, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupReturnHysteresisPosition, out result);
             // This value enters the checksum only; nothing on screen or in the report uses it.
             result = ~result;
             if (errorcode == 0)
@@ -445,7 +442,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             }
 
             // 30 Max acknowledges
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_MaxAcknowledges, (byte)Map.RegisterAddress.Config_MaxAcknowledges, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupMaxAcknowledgePosition, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -454,7 +451,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             }
 
             // 31 Hysteresis Speed and acceleration
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_HysteresisSpeedAcceleration, (byte)Map.RegisterAddress.Config_HysteresisSpeedAcceleration, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupHysteresisSpeedAcc, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -464,7 +461,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             // 32 Digital output, type
             this.setupDigitalOutputTypeId = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_DigitalOutputType, (byte)Map.RegisterAddress.Config_DigitalOutputType, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupDigitalOutputTypeId, out result);
             // The type stays a number. UpdateDigitalOutputSignalOutput hides the rows for 0, maps
             // 1 to the end limit relays, and maps any other value to overspeed and acceleration.
             result = ~result;
@@ -476,7 +473,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             // 33 Digital output, status monitoring
             this.setupStatusMonitoringTypeId = "";
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_DigitalOutputStatus, (byte)Map.RegisterAddress.Config_DigitalOutputStatus, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupStatusMonitoringTypeId, out result);
             // The texts set here double as translation keys in UpdateStatusMonitoringType, so
             // changing one needs the matching translation entry. 0 and unknown codes leave the id
             // empty, which hides the row.
@@ -501,7 +498,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             // 34 Digital input: Alarm reset
             this.setupAlarmResetDigitalInputId = "";
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_AlarmResetDigitalInput, (byte)Map.RegisterAddress.Config_AlarmResetDigitalInput, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupAlarmResetDigitalInputId, out result);
             // 0x05 is 0x01 | 0x04, both inputs together. Other combinations, such as 0x03, have no
             // name and leave the id empty.
             result = ~result;
@@ -528,7 +525,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             // 35 35 Digital input: Alarm reset type
             setupAlarmResetDigitalInputTypeId = "";
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_AlarmResetDigitalInputType, (byte)Map.RegisterAddress.Config_AlarmResetDigitalInputType, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupAlarmResetDigitalInputTypeId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -537,7 +534,7 @@ namespace VelleLia.FSIMonitor.CRCApp
                 // added to the checksum. Its checksum entry comes from the separate duration read
                 // further down; adding it here too would count it twice.
                 int pluseDuration = 0;
-                errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_AlarmResetPulseDuration, (byte)Map.RegisterAddress.Config_AlarmResetPulseDuration, out pluseDuration);
+                errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupAlarmResetPulseDuration, out pluseDuration);
                 pluseDuration = ~pluseDuration;
                 // The type text is set only when both reads succeed. If the duration read fails,
                 // the alarm reset row depends on the input id alone.
@@ -562,7 +559,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             if (dataFormatVersion == 2)
             {
                 this.setupAlarmResetFrequency = 0;
-                errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_AlarmResetFrequency, (byte)Map.RegisterAddress.Config_AlarmResetFrequency, out result);
+                errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupAlarmResetFrequency, out result);
                 result = ~result;
                 if (errorcode == 0)
                 {
@@ -572,7 +569,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
                 // 37 Number of pulses
                 this.setupAlarmResetNumberOfPulses = 0;
-                errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_AlarmResetPulseTrainNumberOfPulses, (byte)Map.RegisterAddress.Config_AlarmResetPulseTrainNumberOfPulses, out result);
+                errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupAlarmResetNumberOfPulses, out result);
                 result = ~result;
                 if (errorcode == 0)
                 {
@@ -586,7 +583,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             this.setupAlarmResetPulseDuration = 0;
             // This read, not the one inside the alarm reset type block, is the duration's entry in
             // the checksum.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_AlarmResetPulseDuration, (byte)Map.RegisterAddress.Config_AlarmResetPulseDuration, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupAlarmResetPulseDuration, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -604,7 +601,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             // 39 Limits
             setupAlarmResetAutomaticEndLimits = false;
 
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_AlarmResetAutomaticEndLimits, (byte)Map.RegisterAddress.Config_AlarmResetAutomaticEndLimits, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupAlarmResetAutomaticEndLimits, out result);
             result = ~result;
             // Only the lowest bit counts after inversion, so raw -2 gives 1 and raw -1 gives 0.
             // Higher bits are ignored for the flag and for the checksum alike.
@@ -625,7 +622,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             // Power cycle reset
             // 40 Standstill
             this.setupAlarmResetPowerCycleStandstill = false;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_AlarmResetPowerCycleStandstill, (byte)Map.RegisterAddress.Config_AlarmResetPowerCycleStandstill, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupAlarmResetPowerCycleStandstill, out result);
             result = ~result;
             result &= 0x01;
             if (errorcode == 0)
@@ -643,7 +640,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             // 41 Overspeed
             this.setupAlarmResetPowerCycleOverspeed = false;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_AlarmResetPowerCycleOverspeed, (byte)Map.RegisterAddress.Config_AlarmResetPowerCycleOverspeed, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupAlarmResetPowerCycleOverspeed, out result);
             result = ~result;
             result &= 0x01;
             if (errorcode == 0)
@@ -661,7 +658,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             // 42 Acceleration
             this.setupAlarmResetPowerCycleAcceleration = false;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_AlarmResetPowerCycleAcceleration, (byte)Map.RegisterAddress.Config_AlarmResetPowerCycleAcceleration, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupAlarmResetPowerCycleAcceleration, out result);
             result = ~result;
             result &= 0x01;
             if (errorcode == 0)
@@ -683,7 +680,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             //35 Maximum movement
             this.standstillMaximumMovement = 0;
             // Maximum movement is in the standstill unit, and maximum time is shown in ms.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_StandstillMaximumMovement, (byte)Map.RegisterAddress.Config_StandstillMaximumMovement, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.StandstillMaximumMovement, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -693,7 +690,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //36 Maximum time 
             this.standstillMaximumTimeMovement = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_StandstillMaximumTimeToMovement, (byte)Map.RegisterAddress.Config_StandstillMaximumTimeToMovement, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.StandstillMaximumTimeMovement, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -705,7 +702,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             this.standstillDigitalOutputId = "";
             // 0x0003 is the two relay bits together, and 0x1000 selects DO alone. Any other code
             // leaves the output column empty.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_StandstillDigitalOutput, (byte)Map.RegisterAddress.Config_StandstillDigitalOutput, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.StandstillDigitalOutputId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -732,7 +729,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             this.setupZeroSetDigitalInputId = 0;
             // Kept as the numeric input code. GetDigitalInputIdName turns it into a name when the
             // zero set row is filled.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_ZeroSetDigitalInput, (byte)Map.RegisterAddress.Config_ZeroSetDigitalInput, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupZeroSetDigitalInputId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -742,7 +739,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //39 Zero set, type
             this.setupZeroSetDigitalInputTypeId = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_ZeroSetDigitalInputType, (byte)Map.RegisterAddress.Config_ZeroSetDigitalInputType, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupZeroSetDigitalInputTypeId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -752,7 +749,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //40 Zero set, frequency
             this.setupZeroSetFrequency = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_ZeroSetFrequency, (byte)Map.RegisterAddress.Config_ZeroSetFrequency, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupZeroSetFrequency, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -762,7 +759,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //41 Zero set, pulse duration/number of pulses
             this.setupZeroSetNumberOfPulses = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_ZeroSetPulseTrainNumberOfPulses, (byte)Map.RegisterAddress.Config_ZeroSetPulseTrainNumberOfPulses, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupZeroSetNumberOfPulses, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -774,7 +771,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             this.setupZeroSetPulseDuration = 0;
             // In version 2 this duration is the number shown in the zero set setting. Version 3
             // shows a fixed 1000 ms instead.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_ZeroSetPulseDuration, (byte)Map.RegisterAddress.Config_ZeroSetPulseDuration, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupZeroSetPulseDuration, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -785,7 +782,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             //43 ZeroSet enable input
             this.setupZeroSetEnableInput = 0;
             // Numeric input code, named by GetDigitalInputIdName for the zero set enable row.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_ZeroSetEnableDigitalInput, (byte)Map.RegisterAddress.Config_ZeroSetEnableDigitalInput, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupZeroSetEnableInput, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -795,7 +792,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //44 ZeroSet enable type
             this.setupZeroSetEnableMethod = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_ZeroSetEnableMethod, (byte)Map.RegisterAddress.Config_ZeroSetEnableMethod, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupZeroSetEnableMethod, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -805,7 +802,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //45 ZeroSet duration
             this.setupZeroSetEnableInactiveDuration = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_ZeroSetEnableInactiveDuration, (byte)Map.RegisterAddress.Config_ZeroSetEnableInactiveDuration, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupZeroSetEnableInactiveDuration, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -815,7 +812,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //46 ZeroSet number of pulses
             this.setupZeroSetEnablePulseProlongation = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_ZeroSetEnablePulseProlongation, (byte)Map.RegisterAddress.Config_ZeroSetEnablePulseProlongation, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupZeroSetEnablePulseProlongation, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -827,7 +824,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             this.endLimitsOperatingRangeZeroPositionPos = 0;
             // Shown as the end limit 1 and 2 settings only with two end limits and zero position,
             // in the operating range unit.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_EndLimitsOperatingRangePos, (byte)Map.RegisterAddress.Config_EndLimitsOperatingRangePos, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimitsOperatingRangeZeroPositionPos, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -837,7 +834,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //48 End limits (4): Operating range (neg)
             this.endLimitsOperatingRangeZeroPositionNeg = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_EndLimitsOperatingRangeNeg, (byte)Map.RegisterAddress.Config_EndLimitsOperatingRangeNeg, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimitsOperatingRangeZeroPositionNeg, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -846,7 +843,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             }
 
             //49 End limits(5): Name selection
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_EndLimitsName1_0, (byte)Map.RegisterAddress.Config_EndLimitsName1_0, out b_1, out b_2, out b_3, out b_4);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimits1Name1, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             CRC32.ByteList.Add(b_1, b_2, b_3, b_4);
 
@@ -854,19 +851,19 @@ namespace VelleLia.FSIMonitor.CRCApp
             // encoding is involved. Example: bytes 'A', 'B', 0, 0 end up as "AB" once the NULs are
             // removed.
             this.endLimitsName1 = System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
-            errorcode1 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_EndLimitsName1_1, (byte)Map.RegisterAddress.Config_EndLimitsName1_1, out b_1, out b_2, out b_3, out b_4);
+            errorcode1 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimits1Name2, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             CRC32.ByteList.Add(b_1, b_2, b_3, b_4);
             this.endLimitsName1 += System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
-            errorcode2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_EndLimitsName1_2, (byte)Map.RegisterAddress.Config_EndLimitsName1_2, out b_1, out b_2, out b_3, out b_4);
+            errorcode2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimits1Name3, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             CRC32.ByteList.Add(b_1, b_2, b_3, b_4);
             this.endLimitsName1 += System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
-            errorcode3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_EndLimitsName1_3, (byte)Map.RegisterAddress.Config_EndLimitsName1_3, out b_1, out b_2, out b_3, out b_4);
+            errorcode3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimits1Name4, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             CRC32.ByteList.Add(b_1, b_2, b_3, b_4);
             this.endLimitsName1 += System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
-            errorcode4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_EndLimitsName1_4, (byte)Map.RegisterAddress.Config_EndLimitsName1_4, out b_1, out b_2, out b_3, out b_4);
+            errorcode4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimits1Name5, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             CRC32.ByteList.Add(b_1, b_2, b_3, b_4);
             this.endLimitsName1 += System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
@@ -877,24 +874,24 @@ namespace VelleLia.FSIMonitor.CRCApp
             if (errorcode > 0 || errorcode1 > 0 || errorcode2 > 0 || errorcode3 > 0 || errorcode4 > 0) this.endLimitsName1 = ""; //Error
 
             //50 End limits(6): Name selection
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_EndLimitsName2_0, (byte)Map.RegisterAddress.Config_EndLimitsName2_0, out b_1, out b_2, out b_3, out b_4);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimits2Name1, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             CRC32.ByteList.Add(b_1, b_2, b_3, b_4);
 
             this.endLimitsName2 = System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
-            errorcode1 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_EndLimitsName2_1, (byte)Map.RegisterAddress.Config_EndLimitsName2_1, out b_1, out b_2, out b_3, out b_4);
+            errorcode1 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimits2Name2, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             CRC32.ByteList.Add(b_1, b_2, b_3, b_4);
             this.endLimitsName2 += System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
-            errorcode2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_EndLimitsName2_2, (byte)Map.RegisterAddress.Config_EndLimitsName2_2, out b_1, out b_2, out b_3, out b_4);
+            errorcode2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimits2Name3, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             CRC32.ByteList.Add(b_1, b_2, b_3, b_4);
             this.endLimitsName2 += System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
-            errorcode3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_EndLimitsName2_3, (byte)Map.RegisterAddress.Config_EndLimitsName2_3, out b_1, out b_2, out b_3, out b_4);
+            errorcode3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimits2Name4, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             CRC32.ByteList.Add(b_1, b_2, b_3, b_4);
             this.endLimitsName2 += System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
-            errorcode4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_EndLimitsName2_4, (byte)Map.RegisterAddress.Config_EndLimitsName2_4, out b_1, out b_2, out b_3, out b_4);
+            errorcode4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimits2Name5, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             CRC32.ByteList.Add(b_1, b_2, b_3, b_4);
             this.endLimitsName2 += System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
@@ -907,7 +904,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             // Used as 1 or 2. It decides whether the second end limit rows and the operating range
             // values appear, and whether Config_Register74 and Config_Register75 enter the
             // checksum with their stored value.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_EndLimitCounts, (byte)Map.RegisterAddress.Config_EndLimitCounts, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimitsCounts, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -917,7 +914,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //52 End limits, digital output
             this.endLimitsDigitalOutput1Id = "";
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_EndLimitsDigitalOutput1, (byte)Map.RegisterAddress.Config_EndLimitsDigitalOutput1, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimits0DigitalOutputId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -942,7 +939,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //53 End limits, digital output 2
             this.endLimitsDigitalOutput2Id = "";
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_EndLimitsDigitalOutput2, (byte)Map.RegisterAddress.Config_EndLimitsDigitalOutput2, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimits1DigitalOutputId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -967,7 +964,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //54 Overspeed: Speed limit 1
             this.overspeed0SpeedLimit1 = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_OverspeedSpeedLimit1, (byte)Map.RegisterAddress.Config_OverspeedSpeedLimit1, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.Overspeed0SpeedLimit1, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -977,7 +974,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //55 Overspeed: Speed limit 2
             this.overspeed0SpeedLimit2 = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_OverspeedSpeedLimit2, (byte)Map.RegisterAddress.Config_OverspeedSpeedLimit2, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.Overspeed0SpeedLimit2, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -987,7 +984,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //56 Overspeed: Output
             this.overspeed0DigitalOutputId = "";
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_OverspeedDigitalOutput, (byte)Map.RegisterAddress.Config_OverspeedDigitalOutput, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.Overspeed0DigitalOutputId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1012,7 +1009,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //57 Overspeed2: Speed limit 1
             this.overspeed1SpeedLimit1 = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_OverspeedSpeedLimit1_2, (byte)Map.RegisterAddress.Config_OverspeedSpeedLimit1_2, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.Overspeed1SpeedLimit1, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1022,7 +1019,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //58 Overspeed2: Speed limit 2
             this.overspeed1SpeedLimit2 = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_OverspeedSpeedLimit2_2, (byte)Map.RegisterAddress.Config_OverspeedSpeedLimit2_2, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.Overspeed1SpeedLimit2, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1032,7 +1029,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //59 Overspeed2: Input
             this.overspeed1DigitalInputId = "";
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_OverspeedDigitalInput2, (byte)Map.RegisterAddress.Config_OverspeedDigitalInput2, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.Overspeed1DigitalInputId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1056,7 +1053,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             }
 
             //60 Overspeed2: Overspeed input type
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_OverspeedInputType, (byte)Map.RegisterAddress.Config_OverspeedInputType, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.Overspeed1SelectMethod, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1067,7 +1064,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             this.overspeed1DigitalOutputId = "";
             // A known output code here is what makes the additional overspeed row appear. An
             // unknown code or a failed read hides that row.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_OverspeedDigitalOutput2, (byte)Map.RegisterAddress.Config_OverspeedDigitalOutput2, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.Overspeed1DigitalOutputId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1092,7 +1089,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //62 Acceleration: Speed limit 1
             this.acceleration0SpeedLimit1 = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_AccelerationSpeedLimit1, (byte)Map.RegisterAddress.Config_AccelerationSpeedLimit1, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.Acceleration0SpeedLimit1, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1102,7 +1099,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //63 Acceleration: Speed limit 2
             this.acceleration0SpeedLimit2 = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_AccelerationSpeedLimit2, (byte)Map.RegisterAddress.Config_AccelerationSpeedLimit2, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.Acceleration0SpeedLimit2, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1112,7 +1109,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //66 Acceleration: Output
             this.acceleration0DigitalOutputId = "";
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_AccelerationDigitalOutput, (byte)Map.RegisterAddress.Config_AccelerationDigitalOutput, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.Acceleration0DigitalOutputId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1137,7 +1134,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //67 Acceleration2: Speed limit 1
             this.acceleration1SpeedLimit1 = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_AccelerationSpeedLimit1_2, (byte)Map.RegisterAddress.Config_AccelerationSpeedLimit1_2, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.Acceleration1SpeedLimit1, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1147,7 +1144,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //68 Acceleration2: Speed limit 2
             this.acceleration1SpeedLimit2 = 0;
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_AccelerationSpeedLimit2_2, (byte)Map.RegisterAddress.Config_AccelerationSpeedLimit2_2, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.Acceleration1SpeedLimit2, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1157,7 +1154,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             //69 Acceleration2: Input
             this.acceleration1DigitalInputId = "";
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_AccelerationDigitalInput2, (byte)Map.RegisterAddress.Config_AccelerationDigitalInput2, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.Acceleration1DigitalInputId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1181,7 +1178,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             }
 
             //70 Acceleration2: Overspeed input type
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_AccelerationInputType, (byte)Map.RegisterAddress.Config_AccelerationInputType, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.Acceleration1SelectMethod, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1192,7 +1189,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             this.acceleration1DigitalOutputId = "";
             // A known output code here is what makes the additional acceleration row appear. An
             // unknown code or a failed read hides that row.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_AccelerationDigitalOutput2, (byte)Map.RegisterAddress.Config_AccelerationDigitalOutput2, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.Acceleration1DigitalOutputId, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1216,21 +1213,21 @@ namespace VelleLia.FSIMonitor.CRCApp
             }
 
             //Further configuration values, part of the CRC32 only
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_Register71, (byte)Map.RegisterAddress.Config_Register71, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.PSMserialnumberCommissioning, out result);
             result = ~result;
             if (errorcode == 0)
             {
                 CRC32.ByteList.Add((uint)result);
             }
 
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_Register72, (byte)Map.RegisterAddress.Config_Register72, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimits1Value1, out result);
             result = ~result;
             if (errorcode == 0)
             {
                 CRC32.ByteList.Add((uint)result);
             }
 
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_Register73, (byte)Map.RegisterAddress.Config_Register73, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimits1Value2, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1238,7 +1235,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             }
 
             //Only counted with two end limits
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_Register74, (byte)Map.RegisterAddress.Config_Register74, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimits2Value1, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1250,7 +1247,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             }
 
             //Only counted with two end limits
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_Register75, (byte)Map.RegisterAddress.Config_Register75, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimits2Value2, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1258,42 +1255,42 @@ namespace VelleLia.FSIMonitor.CRCApp
                 CRC32.ByteList.Add((uint)result);
             }
 
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_Register76, (byte)Map.RegisterAddress.Config_Register76, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.OperatingRangeValue1, out result);
             result = ~result;
             if (errorcode == 0)
             {
                 CRC32.ByteList.Add((uint)result);
             }
 
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_Register77, (byte)Map.RegisterAddress.Config_Register77, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.OperatingRangeValue2, out result);
             result = ~result;
             if (errorcode == 0)
             {
                 CRC32.ByteList.Add((uint)result);
             }
 
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_Register78, (byte)Map.RegisterAddress.Config_Register78, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.OperatingRangeZeroPositionValue1, out result);
             result = ~result;
             if (errorcode == 0)
             {
                 CRC32.ByteList.Add((uint)result);
             }
 
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_Register79, (byte)Map.RegisterAddress.Config_Register79, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.OperatingRangeZeroPositionValue2, out result);
             result = ~result;
             if (errorcode == 0)
             {
                 CRC32.ByteList.Add((uint)result);
             }
 
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_Register80, (byte)Map.RegisterAddress.Config_Register80, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.Direction1Set, out result);
             result = ~result;
             if (errorcode == 0)
             {
                 CRC32.ByteList.Add((uint)result);
             }
 
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Config_Register81, (byte)Map.RegisterAddress.Config_Register81, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.Direction2Set, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1309,19 +1306,19 @@ namespace VelleLia.FSIMonitor.CRCApp
             // Same five-register, four-byte layout as the end limit names, but not added to the
             // checksum. Trailing spaces are kept here and trimmed where the name is shown or
             // written to the report.
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Machine, (byte)Map.RegisterAddress.Machine, out b_1, out b_2, out b_3, out b_4);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupIdentification1, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             this.machine = System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
-            errorcode1 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Machine_1, (byte)Map.RegisterAddress.Machine_1, out b_1, out b_2, out b_3, out b_4);
+            errorcode1 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupIdentification2, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             this.machine += System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
-            errorcode2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Machine_2, (byte)Map.RegisterAddress.Machine_2, out b_1, out b_2, out b_3, out b_4);
+            errorcode2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupIdentification3, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             this.machine += System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
-            errorcode3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Machine_3, (byte)Map.RegisterAddress.Machine_3, out b_1, out b_2, out b_3, out b_4);
+            errorcode3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupIdentification4, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             this.machine += System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
-            errorcode4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.Machine_4, (byte)Map.RegisterAddress.Machine_4, out b_1, out b_2, out b_3, out b_4);
+            errorcode4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.SetupIdentification5, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             this.machine += System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
             this.machine = this.machine.Replace("\0", ""); //remove \0
@@ -1331,7 +1328,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             this.lastConfigured = "";
             // Kept only as the text from ConvertHandler.ConvertDec2TextDate. A failed read leaves
             // it empty for the report's [Date].
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.LastConfigured, (byte)Map.RegisterAddress.LastConfigured, out result);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.UnitLastConfiguredDate, out result);
             result = ~result;
             if (errorcode == 0)
             {
@@ -1339,19 +1336,19 @@ namespace VelleLia.FSIMonitor.CRCApp
             }
 
             //99 99
-            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.LastConfiguredBy, (byte)Map.RegisterAddress.LastConfiguredBy, out b_1, out b_2, out b_3, out b_4);
+            errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.UnitLastConfiguredBy1, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             this.lastConfiguredBy = System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
-            errorcode1 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.LastConfiguredBy_1, (byte)Map.RegisterAddress.LastConfiguredBy_1, out b_1, out b_2, out b_3, out b_4);
+            errorcode1 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.UnitLastConfiguredBy2, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             this.lastConfiguredBy += System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
-            errorcode2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.LastConfiguredBy_2, (byte)Map.RegisterAddress.LastConfiguredBy_2, out b_1, out b_2, out b_3, out b_4);
+            errorcode2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.UnitLastConfiguredBy3, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             this.lastConfiguredBy += System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
-            errorcode3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.LastConfiguredBy_3, (byte)Map.RegisterAddress.LastConfiguredBy_3, out b_1, out b_2, out b_3, out b_4);
+            errorcode3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.UnitLastConfiguredBy4, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             this.lastConfiguredBy += System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
-            errorcode4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Map.Registers.LastConfiguredBy_4, (byte)Map.RegisterAddress.LastConfiguredBy_4, out b_1, out b_2, out b_3, out b_4);
+            errorcode4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.UnitLastConfiguredBy5, out b_1, out b_2, out b_3, out b_4);
             b_1 = (byte)~b_1; b_2 = (byte)~b_2; b_3 = (byte)~b_3; b_4 = (byte)~b_4;
             this.lastConfiguredBy += System.Convert.ToChar(b_1).ToString() + System.Convert.ToChar(b_2).ToString() + System.Convert.ToChar(b_3).ToString() + System.Convert.ToChar(b_4).ToString();
             this.lastConfiguredBy = this.lastConfiguredBy.Replace("\0", ""); //remove \0
