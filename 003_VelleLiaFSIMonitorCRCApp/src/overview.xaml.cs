@@ -12,10 +12,8 @@ using System.IO;
 using System.IO.Ports;
 using System.Reflection;
 using Spire.Doc;
-using Spire;
 using VelleLia.FSIMonitor.SerialCom;
 using Microsoft.Win32;
-using Spire.Doc.Documents;
 
 namespace VelleLia.FSIMonitor.CRCApp
 {
