@@ -104,7 +104,9 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             // The ConfigApp passes its culture; without the argument the default stays.
             if (App.ApplicationArgs.ContainsKey("culture"))
+            {
                 App.CurrentCulture = App.ApplicationArgs["culture"];
+            }
             CultureHandler.Init();
             CultureHandler.Apply(this);
         }
