@@ -6,7 +6,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 	/// <summary>
 	/// Interaction logic for ComboBoxes.xaml
 	/// </summary>
-	public class ComboBoxes : ResourceDictionary
+	public partial class ComboBoxes : ResourceDictionary
 	{
 		/// <summary>
 		/// Public and parameterless, so XAML can instantiate it; no setup beyond the base
