@@ -8,7 +8,7 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 
 
-namespace VelleLia.FSIMonitor.CRCApp
+namespace VelleLia.FSIMonitor.ConfigApp
 {
     /// <summary>
     /// Base window that sets layout rounding from the screen DPI and focuses the first control once
