@@ -6,7 +6,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 	/// <summary>
 	/// Interaction logic for TextBlocks.xaml
 	/// </summary>
-	public class TextBlocks : ResourceDictionary
+	public partial class TextBlocks : ResourceDictionary
 	{
 		/// <summary>
 		/// Public and parameterless, so XAML can create this dictionary; it adds nothing beyond
