@@ -956,7 +956,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
         ValidationsHandler.CheckStyleCustomisedButton(this, ButtonLimit2, "Endlimit2");
       }
       ValidationsHandler.CheckStyleCustomisedButton(this, ButtonOperatingRange, "EndlimitOpRange");
-      ValidationsHandler.CheckStyleCustomisedTextBox(this, TextBoxOperatingRange, "EndlimitOpRangeRevolutions");
+      ValidationsHandler.CheckStyleCustomisedTextBox(this, TextBoxOperatingRange, "EndlimitOpRangeRevolutions", "Enter data");
 
       // Re-evaluating the output flag here keeps it in step with the stored output id after
       // validation.
@@ -1560,7 +1560,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
         PreferenceHandler.SetPreference("Configuration.Status", "Edit");
 
         var correctSender = sender as CustomisedComboBox;
-        if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_SelectedItemChanged)
+        if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_Selected)
         {
           var selectedItem = correctSender.ComboBox.SelectedItem as DigitalOutputs;
           if (selectedItem != null)
