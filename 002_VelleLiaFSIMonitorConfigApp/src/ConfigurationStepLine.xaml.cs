@@ -8,7 +8,6 @@ using System.Windows.Shapes;
 using System.Configuration;
 using System.ComponentModel;
 
-using VelleLia.FSIMonitor.Database;
 using VelleLia.FSIMonitor.SerialCom;
 
 namespace VelleLia.FSIMonitor.ConfigApp

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Resources;
-using VelleLia.FSIMonitor.ConfigApp.Windows;
 using VelleLia.FSIMonitor.Common;
 using VelleLia.FSIMonitor.ConfigApp.DBModel;
 using System.Runtime.Serialization.Json;
@@ -48,7 +47,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 #region Clear dictionary
                 // Cleared before units and culture are reloaded. Apply and GetText only translate
                 // tags found in this dictionary.
-                CultureHandler.CultureDictionary.Clear(); 
+                VelleLia.FSIMonitor.Common.CultureHandler.CultureDictionary.Clear(); 
                 #endregion
 
                 //# Units
@@ -103,7 +102,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 if (culture == "")
                 {
                     // Culture has not yet been set. Use 'EN' (english) as default culture
-                    string id = CultureHandler.Cultures["1"];
+                    string id = VelleLia.FSIMonitor.Common.CultureHandler.Cultures["1"];
                     App.CurrentCulture = id;
                 }
                 else 
@@ -111,7 +110,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     App.CurrentCulture = culture;                
                 }
                 
-                CultureHandler.Init(App.CurrentCulture);
+                VelleLia.FSIMonitor.Common.CultureHandler.Init(App.CurrentCulture);
                
             }catch(Exception e){
                 // Failures are logged and swallowed. Values assigned before the failing step are
@@ -153,9 +152,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
                                 {
                                     string tag = tagObject.ToString();
 
-                                    if (tag != "" && CultureHandler.CultureDictionary.ContainsKey(tag))
+                                    if (tag != "" && VelleLia.FSIMonitor.Common.CultureHandler.CultureDictionary.ContainsKey(tag))
                                     {
-                                        string text = GetUnitText(CultureHandler.CultureDictionary[tag]);
+                                        string text = GetUnitText(VelleLia.FSIMonitor.Common.CultureHandler.CultureDictionary[tag]);
 
                                         text = GetDirectionText(text);
 
@@ -261,9 +260,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
             string text = myTag;
 
             // An unknown or empty tag is returned as-is, so the caller sees the key itself.
-            if (myTag != "" && CultureHandler.CultureDictionary.ContainsKey(myTag))
+            if (myTag != "" && VelleLia.FSIMonitor.Common.CultureHandler.CultureDictionary.ContainsKey(myTag))
             {
-                text = GetUnitText(CultureHandler.CultureDictionary[myTag]);
+                text = GetUnitText(VelleLia.FSIMonitor.Common.CultureHandler.CultureDictionary[myTag]);
 
                 text = GetDirectionText(text);
 

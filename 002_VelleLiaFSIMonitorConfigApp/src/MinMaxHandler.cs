@@ -1,3 +1,5 @@
+using VelleLia.FSIMonitor.ConfigApp.DBModel;
+
 namespace VelleLia.FSIMonitor.ConfigApp
 {
     /// <summary>

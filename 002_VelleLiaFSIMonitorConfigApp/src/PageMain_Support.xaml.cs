@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.ComponentModel;
 using System.Resources;
-using Spire.Doc;
 using VelleLia.FSIMonitor.SerialCom;
 using VelleLia.FSIMonitor.Common;
 
@@ -93,7 +92,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
         private void AlertInternalError_Event(object sender, AlertInternalError.UCEventArgs e)
         {
             // Reset and link click map to different main-window actions. Other types are ignored.
-            if (e.Type == AlertInternalError.UCEventArgs.UCEventsTypes.Reset) {
+            if (e.Type == AlertInternalError.UCEventArgs.UCEventsTypes.AlarmReset_Click) {
                 MainWindow.MainWindowEventArgs eventUC = new MainWindow.MainWindowEventArgs(MainWindow.MainWindowEventArgs.MainWindowEventsTypes.AlertInternalError_Reset);
                 RaiseUCEvent(this, eventUC);
             }
