@@ -98,7 +98,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             StackPanelAccelerationLimit2.Visibility = System.Windows.Visibility.Hidden;
             StackPanelAdditionalAccelerationLimit2.Visibility = System.Windows.Visibility.Hidden;
             
-            int tmpFunction = ConfigSetupHandler.GetFunction(App.ConfigurationEditId);
+            int tmpFunction = (int)ConfigSetupHandler.GetFunction(App.ConfigurationEditId);
             // First production type
             bool blnFirstType = ConvertHandler.IsBitSet(tmpFunction, 4);
             // With bit 4 of the function word set (first production type), the direction section
@@ -1067,7 +1067,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 long value = -1;
                 switch (((CustomisedComboBox.UCEventArgs)e).Type)
                 {
-                    case (CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_SelectionChanged):
+                    case (CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_Selected):
                         DigitalOutputs tmpDigitalOutputs = tmp.ComboBox.SelectedItem as DigitalOutputs;
                         if (tmpDigitalOutputs != null)
                         {
@@ -1103,7 +1103,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 long value = -1;
                 switch (((CustomisedComboBox.UCEventArgs)e).Type)
                 {
-                    case (CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_SelectionChanged):
+                    case (CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_Selected):
                         DigitalOutputs tmpDigitalOutputs = tmp.ComboBox.SelectedItem as DigitalOutputs;
                         if (tmpDigitalOutputs != null)
                         {
@@ -1135,7 +1135,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 long value = -1;
                 switch (((CustomisedComboBox.UCEventArgs)e).Type)
                 {
-                    case (CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_SelectionChanged):
+                    case (CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_Selected):
                         DigitalInputs tmpDigitalInput = tmp.ComboBox.SelectedItem as DigitalInputs;
                         if (tmpDigitalInput != null)
                         {

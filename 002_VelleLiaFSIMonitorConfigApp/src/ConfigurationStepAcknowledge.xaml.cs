@@ -1058,7 +1058,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
         private void TextBoxSafetyCode_UCEvent(object sender, CustomisedTextBox.UCEventArgs e)
         {
-            if (e.Type == CustomisedTextBox.UCEventArgs.UCEventTypes.Changed)
+            if (e.Type == CustomisedTextBox.UCEventArgs.UCEventsTypes.TextChanged)
             {
                 if (TextBoxSafetyCode.TextBoxText.Length == 8)
                 {

@@ -769,7 +769,7 @@ namespace VelleLia.FSIMonitor.ConfigApp {
                 PreferenceHandler.SetPreference("Configuration.Status", "Edit");
                 var customisedComboBox = sender as CustomisedComboBox;
                 long id = -1;
-                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_SelectionChanged) {
+                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_Selected) {
                     var selectedDigitalOutput = customisedComboBox.ComboBox.SelectedItem as DBModel.DigitalOutputs;
                     if (selectedDigitalOutput != null) {
                         id = selectedDigitalOutput.DigitalOutputId;
@@ -789,7 +789,7 @@ namespace VelleLia.FSIMonitor.ConfigApp {
                 PreferenceHandler.SetPreference("Configuration.Status", "Edit");
                 var customisedComboBox = sender as CustomisedComboBox;
                 long id = -1;
-                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_SelectionChanged) {
+                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_Selected) {
                     var selectedDigitalOutput = customisedComboBox.ComboBox.SelectedItem as DBModel.DigitalOutputs;
                     if (selectedDigitalOutput != null) {
                         id = selectedDigitalOutput.DigitalOutputId;
@@ -809,7 +809,7 @@ namespace VelleLia.FSIMonitor.ConfigApp {
                 PreferenceHandler.SetPreference("Configuration.Status", "Edit");
                 var customisedComboBox = sender as CustomisedComboBox;
                 long id = -1;
-                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_SelectionChanged) {
+                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_Selected) {
                     var selectedDigitalInput = customisedComboBox.ComboBox.SelectedItem as DBModel.DigitalInputs;
                     if (selectedDigitalInput != null) {
                         id = selectedDigitalInput.DigitalInputId;

@@ -2745,7 +2745,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             {
                 PreferenceHandler.SetPreference("Configuration.Status", "Edit");
 
-                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_SelectionChanged)
+                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_Selected)
                 {
                     UnitsPosition unitPositionToSet = comboBoxTemp.ComboBox.SelectedItem as UnitsPosition;
                     if (unitPositionToSet != null)
@@ -2817,7 +2817,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             {
                 PreferenceHandler.SetPreference("Configuration.Status", "Edit");
 
-                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_SelectionChanged)
+                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_Selected)
                 {
                     UnitsPosition unitPositionToSet = comboBoxTemp.ComboBox.SelectedItem as UnitsPosition;
                     if (unitPositionToSet != null)
@@ -2965,7 +2965,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             {
                 PreferenceHandler.SetPreference("Configuration.Status", "Edit");
 
-                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_SelectionChanged)
+                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_Selected)
                 {
                     UnitsSpeed unitSpeedToSet = comboBoxTemp.ComboBox.SelectedItem as UnitsSpeed;
                     if (unitSpeedToSet != null)
@@ -3039,7 +3039,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             CustomisedComboBox comboBoxTemp = sender as CustomisedComboBox;
             if (comboBoxSignalOutput_Disabled == false)
             {
-                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_SelectionChanged)
+                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_Selected)
                 {
                     DigitalOutputsTypes digitalOutputTypeToSet = comboBoxTemp.ComboBox.SelectedItem as DigitalOutputsTypes;
                     if (digitalOutputTypeToSet != null)
@@ -3068,7 +3068,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             if (comboBoxStatusMonitoringType_Disabled == false)
             {
                
-                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_SelectionChanged)
+                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_Selected)
                 {
                     StatusMonitoringTypes statusMonitoringTypeToSet = comboBoxTemp.ComboBox.SelectedItem as StatusMonitoringTypes;
                     if (statusMonitoringTypeToSet != null)
@@ -3095,7 +3095,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             if (comboBoxAlarmResetDigitalInput_Disabled == false)
             {
                 
-                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_SelectionChanged)
+                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_Selected)
                 {
                     DigitalInputs digitalInputTypeToSet = comboBoxTemp.ComboBox.SelectedItem as DigitalInputs;
                     if (digitalInputTypeToSet != null)
@@ -3151,7 +3151,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             if (comboBoxAlarmResetDigitalInputType_Disabled == false)
             {
                 
-                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_SelectionChanged)
+                if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_Selected)
                 {
                     DigitalInputsTypes digitalInputTypeToSet = comboBoxTemp.ComboBox.SelectedItem as DigitalInputsTypes;
                     if (digitalInputTypeToSet != null)

@@ -294,7 +294,7 @@ namespace VelleLia.FSIMonitor.ConfigApp {
       if (!comboBoxStandstillOutput_Disabled) {
         // Any enabled event marks the configuration as edited, dropdown closing included.
         PreferenceHandler.SetPreference("Configuration.Status", "Edit");
-        if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_SelectionChanged) {
+        if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_Selected) {
           DigitalOutputs selectedOutput = CustomisedComboBox.ComboBox.SelectedItem as DigitalOutputs;
 
           if (selectedOutput != null) {

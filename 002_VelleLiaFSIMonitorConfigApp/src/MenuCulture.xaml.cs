@@ -44,7 +44,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
                     if (!DBModel.Cultures.ExistCode(sysThreadCulture))
                     {
-                        App.CurrentCulture = CultureHandler.Cultures["1"];
+                        App.CurrentCulture = VelleLia.FSIMonitor.Common.CultureHandler.Cultures["1"];
                     }
                     else
                     {

@@ -106,7 +106,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
         /// <param name="e"></param>
         private void AlertInternalError_Event(object sender, AlertInternalError.UCEventArgs e)
         {
-            if (e.Type == AlertInternalError.UCEventArgs.UCEventsTypes.AlarmButton_Click)
+            if (e.Type == AlertInternalError.UCEventArgs.UCEventsTypes.AlarmReset_Click)
             {
                 MainWindow.MainWindowEventArgs eventArgs =
                     new MainWindow.MainWindowEventArgs(MainWindow.MainWindowEventArgs.MainWindowEventsTypes.AlertInternalError_Reset);

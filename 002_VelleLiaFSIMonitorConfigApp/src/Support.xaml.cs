@@ -146,7 +146,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 		{
 			// Reacts only to selections made by the user. The flag blocks selection changes caused
 			// by the reset below.
-			if (!comboBoxManual_Disabled && e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.SelectionChanged)
+			if (!comboBoxManual_Disabled && e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_Selected)
 			{
 				CustomisedComboBox myCustomisedComboBox = (sender as CustomisedComboBox);
 				Cultures myCulture = myCustomisedComboBox.ComboBox.SelectedItem as Cultures;
@@ -267,7 +267,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 		/// <param name="myType">set the type of information</param>
 		/// <param name="myText">the text to display</param>
 		/// <param name="seconds">the time in seconds after with the alert will be hidden automatically</param>
-		public void Show(Types myType, string myText, Int64 seconds)
+		public void Show(Types myType, string myText, Int64 seconds = 0)
 		{
 			BrushConverter myBrushConverter = new BrushConverter();
 

@@ -833,7 +833,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
         /// </summary>
         private void AlertInternalError_Event(object sender, AlertInternalError.UCEventArgs e)
         {
-            if (e.Type == AlertInternalError.UCEventArgs.UCEventsTypes.AlarmClear)
+            if (e.Type == AlertInternalError.UCEventArgs.UCEventsTypes.AlarmReset_Click)
             {
                 MainWindow.MainWindowEventArgs args1 = new MainWindow.MainWindowEventArgs(MainWindow.MainWindowEventArgs.MainWindowEventsTypes.AlertInternalError_Reset);
                 RaiseUCEvent(this, args1);
