@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Interop;
 using System.Windows.Controls;
 using VelleLia.FSIMonitor.SerialCom;
-using System.Data.Entity.Validation;
 using VelleLia.FSIMonitor.Common;
 using System.Diagnostics;
 using System.Threading;
@@ -849,7 +848,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     this.Dispatcher.BeginInvoke((Action)delegate() { Instance.pageMain_History.status.Connection = myMode; }, System.Windows.Threading.DispatcherPriority.Background);
                     this.Dispatcher.BeginInvoke((Action)delegate() { Instance.pageMain_Support.status.Connection = myMode; }, System.Windows.Threading.DispatcherPriority.Background);
                     
-                    uint myDataFormatVersion = 0;
+                    int myDataFormatVersion = 0;
 
                     //Try a few times to avoid occational error
                     while ((myLoop < 3) && (myResult != 0))

@@ -57,7 +57,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             return result;
         }
 
-        public static int GetPreferenceIx(String preferenceName, int defaultValue)
+        public static int GetPreferenceIx(String preferenceName, int defaultValue = 1)
         {
             String result = "";
 

@@ -221,7 +221,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             test.Warning = !valid;
         }
 
-        public static void CheckStyleCustomisedButton(System.Windows.Controls.UserControl uc, object sender, string name, string text)
+        public static void CheckStyleCustomisedButton(System.Windows.Controls.UserControl uc, object sender, string name, string text = "")
         {
             CustomisedButton test = (CustomisedButton)sender;
             bool valid2 = GetValueByName(name);

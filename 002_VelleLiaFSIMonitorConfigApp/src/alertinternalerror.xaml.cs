@@ -33,7 +33,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
         /// A seconds value of zero or less starts no timer, so the banner stays up until Hide is
         /// called.
         /// </summary>
-        public void Show(Types myType, string myText, long seconds)
+        public void Show(Types myType, string myText, long seconds = 0)
         {
             var converter = new BrushConverter();
             // Hides every part first so that only the parts for myType end up visible.
