@@ -2,13 +2,15 @@ namespace VelleLia.FSIMonitor.ConfigApp
 {
 	using System;
 	using System.Configuration;
+	using System.Data.SQLite;
+	using System.IO;
 	using System.Threading;
 	using System.Windows;
 
 	public partial class App : Application
 	{
 		public static string ProductName = "VelleLia.FSIMonitor.ConfigApp";
-		public static string ConnectionString = "metadata=res://*/DBModel.DBModel.csdl|res://*/DBModel.DBModel.ssdl|res://*/DBModel.DBModel.msl;provider=System.Data.SQLite;provider connection string='data source=|DataDirectory|FSIMonitor.sqlite;Password=<database-password>'";
+		public static string ConnectionString = "metadata=res://*/DBModel.DBModel.csdl|res://*/DBModel.DBModel.ssdl|res://*/DBModel.DBModel.msl;provider=System.Data.SQLite;provider connection string='data source=|DataDirectory|FSIMonitor.sqlite'";
 		public static string ResourcePathImages = "/VelleLia.FSIMonitor.ConfigApp;component/Images/";
 		public static bool SafetyVerification = false;
 		public static bool SerialCom = false;
@@ -115,6 +117,19 @@ namespace VelleLia.FSIMonitor.ConfigApp
 			// context opens the database. Both app settings keys must exist, or ToString throws
 			// before any window appears.
 			AppDomain.CurrentDomain.SetData("DataDirectory", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\" + strManufacturer + "\\" + strProgramName);
+			// First start: where the database is missing, the folder and the database are created
+			// from the script shipped in this assembly.
+			string dataDirectory = (string)AppDomain.CurrentDomain.GetData("DataDirectory");
+			if (!File.Exists(Path.Combine(dataDirectory, "FSIMonitor.sqlite")))
+			{
+				Directory.CreateDirectory(dataDirectory);
+				using (SQLiteConnection connection = new SQLiteConnection("data source=|DataDirectory|FSIMonitor.sqlite"))
+				using (SQLiteCommand command = new SQLiteCommand(new StreamReader(typeof(App).Assembly.GetManifestResourceStream("VelleLia.FSIMonitor.ConfigApp.DBModel.FSIMonitor.sql")).ReadToEnd(), connection))
+				{
+					connection.Open();
+					command.ExecuteNonQuery();
+				}
+			}
 
             BackgroundSender buh = new BackgroundSender();
 			buh.Start();
