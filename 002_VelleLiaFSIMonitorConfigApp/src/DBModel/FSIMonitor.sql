@@ -414,9 +414,8 @@ INSERT INTO DigitalInputs VALUES
 
 -- Outputs: 1 to 3 the safe relays (DigitalOutputsHandler.cs:62-118) with the unit's codes 1, 2, 3;
 -- 4 the status monitoring output DO (Overview.xaml.cs:879, iotest.xaml.cs:1907), code 0x1000
--- (CRCApp's overview.xaml.cs:726);
--- 5 and 6 the signal outputs on RO1 and RO2 (iotest.xaml.cs:1269, 1350), which no code looks up
--- by code. None is in use yet.
+-- (CRCApp's overview.xaml.cs:726); 5 and 6 the signal outputs on RO1 and RO2 (iotest.xaml.cs:
+-- 1269, 1350), which no code looks up by code. None is in use yet.
 -- Columns: id, name, used standstill, combined, safety, code, used signal output.
 INSERT INTO DigitalOutputs VALUES
 (1, 'F-RO1', 0, 0, 1, 1, 0),
@@ -433,8 +432,9 @@ INSERT INTO DigitalOutputs VALUES
 -- circumference up to UnitMaxPositionMm; speed and acceleration as GetMaxSpeed and
 -- GetMaxAcceleration give them at ratio 1 : 1 and that largest circumference (the code checks
 -- these values against those functions, not against the maxima here). Where App.xaml.cs has no
--- limit: percent 0 to 100, counts and times 0 to 2147483647, ratios, circumference and pinion
--- wheel module from 1 (the code takes values below 1 as unset); every other minimum 0.
+-- limit: percent 0 to 100, counts and times 0 to 2147483647; ratios and circumference from 1
+-- (GetMaxPosition and the others take a ratio below 1 as 1 and a circumference not above 0 as
+-- none), the pinion wheel module from 1 too; every other minimum 0.
 -- Columns: id, name, min, max, position, speed, acceleration, time, percent, no-unit unit id.
 INSERT INTO MinMax VALUES
 (1, 'StandstillMaximumMovement', 0, 10000, 1, NULL, NULL, NULL, NULL, NULL),
