@@ -144,7 +144,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
         }
 
         /// <summary>
-        /// Assigned from the ComponentManufactureDate value before each use in CheckAlarm_Delegate.
+        /// Assigned from the UnitProductionDate value before each use in CheckAlarm_Delegate.
         /// </summary>
         bool fromProduction = true;
 
@@ -325,7 +325,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // read neither clears noConfiguration nor raises the communication warning.
             // setupProtectionLevel stays 0 when this read fails, which also skips the protection
             // level 2 reads further down.
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_ProtectionLevel, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.DataFormatVersion, out value);
             if ((errorReceive == 0) && (value != 0))
             {
                 noConfiguration = false;
@@ -333,14 +333,14 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             // End limit set pulse duration or external input
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_NOP3, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupZeroSetDigitalInputId, out value);
             if ((errorReceive == 0) && (value != 0))
             {
                 noConfiguration = false;
             }
 
             // Digital input alarm reset
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_AlarmResetDigitalInput2, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupAlarmResetDigitalInputId, out value);
             if ((errorReceive == 0) && (value != 0))
             {
                 noConfiguration = false;
@@ -350,7 +350,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             validConfiguration = false;
             // The configuration counts as valid only when this status read succeeds and bits 12,
             // 13 and 14 are all clear. A failed read leaves it invalid.
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadStatus_SafetyStatus, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.VolatileData.StatusFPGA1, out value);
             if ((errorReceive == 0) && 
                 (!VelleLia.FSIMonitor.Common.ConvertHandler.IsBitSet(value, 12)) && 
                 (!VelleLia.FSIMonitor.Common.ConvertHandler.IsBitSet(value, 13)) && 
@@ -362,7 +362,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // Units
             setupUnitPositionFixedId = 0;
             setupUnitId = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_UnitField1, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupUnitPositionFixedId, out value);
             if (errorReceive == 0)
             {
                 // Every value the device returns selects millimetres and metric. Only a failed
@@ -386,7 +386,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             App.ActiveUnitId = setupUnitId;
 
             setupUnitStandstillId = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_UnitField2, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupUnitStandstillId, out value);
             if (errorReceive == 0)
             {
                 setupUnitStandstillId = UnitsHandler.GetUnitIdByFSIBitCode(value, UnitsHandler.Units.Position);
@@ -396,7 +396,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             App.ActiveUnitsStandstillId = setupUnitStandstillId;
 
             setupUnitEndLimitsId = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_UnitField3, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupUnitEndLimitsId, out value);
             if (errorReceive == 0)
             {
                 setupUnitEndLimitsId = UnitsHandler.GetUnitIdByFSIBitCode(value, UnitsHandler.Units.Position);
@@ -406,7 +406,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             App.ActiveUnitsEndLimitsId = setupUnitEndLimitsId;
 
             setupUnitSpeedId = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_UnitField4, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupUnitSpeedId, out value);
             if (errorReceive == 0)
             {
                 setupUnitSpeedId = UnitsHandler.GetUnitIdByFSIBitCode(value, UnitsHandler.Units.Speed);
@@ -416,7 +416,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             App.ActiveUnitsSpeedId = setupUnitSpeedId;
 
             setupUnitAccelerationId = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_UnitField5, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupUnitAccelerationId, out value);
             if (errorReceive == 0)
             {
                 setupUnitAccelerationId = UnitsHandler.GetUnitIdByFSIBitCode(value, UnitsHandler.Units.Acceleration);
@@ -432,7 +432,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // Direction
             setupDirectionId = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_UnitField7, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupDirectionId, out value);
             if (errorReceive == 0)
             {
                 setupDirectionId = DirectionsHandler.GetIdByFSIBitCode(value);
@@ -465,7 +465,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // Setup function
             setupFunction = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_Function, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupFunction, out value);
             if (errorReceive == 0)
             {
                 // A failed read leaves setupZeroPosition and externalFDIReset at their values from
@@ -514,7 +514,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // Standstill
             standstillMaximumMovement = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_MaximumMovement, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.StandstillMaximumMovement, out value);
             if (errorReceive == 0)
             {
                 standstillMaximumMovement = value;
@@ -523,7 +523,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
 
             standstillMaximumTimeMovement = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_MaximumTimeMovement, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.StandstillMaximumTimeMovement, out value);
             if (errorReceive == 0)
             {
                 standstillMaximumTimeMovement = value;
@@ -532,7 +532,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
 
             standstillDigitalOutputId = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_StandstillWarningConf, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.StandstillDigitalOutputId, out value);
             if (errorReceive == 0)
             {
                 standstillDigitalOutputId = DigitalOutputsHandler.GetIdByFSIBitCode(value);
@@ -542,7 +542,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // End limits
             endLimitsCounts = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_EndLimitConfiguration, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.EndLimitsCounts, out value);
             if (errorReceive == 0)
             {
                 endLimitsCounts = value;
@@ -551,7 +551,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
 
             endLimits0DigitalOutputId = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_EndPositionConfig1, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.EndLimits0DigitalOutputId, out value);
             if (errorReceive == 0)
             {
                 endLimits0DigitalOutputId = DigitalOutputsHandler.GetIdByFSIBitCode(value);
@@ -560,7 +560,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
 
             endLimits1DigitalOutputId = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_SwitchPointConf1, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.EndLimits1DigitalOutputId, out value);
             if (errorReceive == 0)
             {
                 endLimits1DigitalOutputId = DigitalOutputsHandler.GetIdByFSIBitCode(value);
@@ -572,15 +572,15 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // Each end limit name comes from five reads of four bytes, up to 20 characters. Null
             // bytes are removed anywhere in the name, and only trailing spaces are trimmed, so
             // leading spaces stay.
-            errorReceive =  MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_EndLimit1Name1, out u1, out u2, out u3, out u4);
+            errorReceive =  MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.EndLimits1Name1, out u1, out u2, out u3, out u4);
             endLimitsName1 = Convert.ToChar(u1).ToString() + Convert.ToChar(u2).ToString() + Convert.ToChar(u3).ToString() + Convert.ToChar(u4).ToString();
-            int errorReceive1 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_EndLimit1Name2, out u1, out u2, out u3, out u4);
+            int errorReceive1 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.EndLimits1Name2, out u1, out u2, out u3, out u4);
             endLimitsName1 = endLimitsName1 + Convert.ToChar(u1).ToString() + Convert.ToChar(u2).ToString() + Convert.ToChar(u3).ToString() + Convert.ToChar(u4).ToString();
-            int errorReceive2 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_EndLimit1Name3, out u1, out u2, out u3, out u4);
+            int errorReceive2 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.EndLimits1Name3, out u1, out u2, out u3, out u4);
             endLimitsName1 = endLimitsName1 + Convert.ToChar(u1).ToString() + Convert.ToChar(u2).ToString() + Convert.ToChar(u3).ToString() + Convert.ToChar(u4).ToString();
-            int errorReceive3 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_EndLimit1Name4, out u1, out u2, out u3, out u4);
+            int errorReceive3 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.EndLimits1Name4, out u1, out u2, out u3, out u4);
             endLimitsName1 = endLimitsName1 + Convert.ToChar(u1).ToString() + Convert.ToChar(u2).ToString() + Convert.ToChar(u3).ToString() + Convert.ToChar(u4).ToString();
-            int errorReceive4 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_EndLimit1Name5, out u1, out u2, out u3, out u4);
+            int errorReceive4 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.EndLimits1Name5, out u1, out u2, out u3, out u4);
             endLimitsName1 = endLimitsName1 + Convert.ToChar(u1).ToString() + Convert.ToChar(u2).ToString() + Convert.ToChar(u3).ToString() + Convert.ToChar(u4).ToString();
             endLimitsName1 = endLimitsName1.Replace("\0", "");
             endLimitsName1 = endLimitsName1.TrimEnd(' ');
@@ -594,15 +594,15 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             endLimitsName2 = "";
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_EndLimit2Name1, out u1, out u2, out u3, out u4);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.EndLimits2Name1, out u1, out u2, out u3, out u4);
             endLimitsName2 = Convert.ToChar(u1).ToString() + Convert.ToChar(u2).ToString() + Convert.ToChar(u3).ToString() + Convert.ToChar(u4).ToString();
-            errorReceive1 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_EndLimit2Name2, out u1, out u2, out u3, out u4);
+            errorReceive1 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.EndLimits2Name2, out u1, out u2, out u3, out u4);
             endLimitsName2 = endLimitsName2 + Convert.ToChar(u1).ToString() + Convert.ToChar(u2).ToString() + Convert.ToChar(u3).ToString() + Convert.ToChar(u4).ToString();
-            errorReceive2 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_EndLimit2Name3, out u1, out u2, out u3, out u4);
+            errorReceive2 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.EndLimits2Name3, out u1, out u2, out u3, out u4);
             endLimitsName2 = endLimitsName2 + Convert.ToChar(u1).ToString() + Convert.ToChar(u2).ToString() + Convert.ToChar(u3).ToString() + Convert.ToChar(u4).ToString();
-            errorReceive3 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_EndLimit2Name4, out u1, out u2, out u3, out u4);
+            errorReceive3 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.EndLimits2Name4, out u1, out u2, out u3, out u4);
             endLimitsName2 = endLimitsName2 + Convert.ToChar(u1).ToString() + Convert.ToChar(u2).ToString() + Convert.ToChar(u3).ToString() + Convert.ToChar(u4).ToString();
-            errorReceive4 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_EndLimit2Name5, out u1, out u2, out u3, out u4);
+            errorReceive4 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.EndLimits2Name5, out u1, out u2, out u3, out u4);
             endLimitsName2 = endLimitsName2 + Convert.ToChar(u1).ToString() + Convert.ToChar(u2).ToString() + Convert.ToChar(u3).ToString() + Convert.ToChar(u4).ToString();
             endLimitsName2 = endLimitsName2.Replace("\0", "");
             endLimitsName2 = endLimitsName2.TrimEnd(' ');
@@ -614,7 +614,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // Overspeed
             overspeed0DigitalOutputId = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_OverspeedLimit1DigitalOutput, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.Overspeed0DigitalOutputId, out value);
             if (errorReceive == 0)
             {
                 overspeed0DigitalOutputId = DigitalOutputsHandler.GetIdByFSIBitCode(value);
@@ -623,7 +623,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
             
             overspeed1DigitalOutputId = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_OverspeedLimit2DigitalOutput, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.Overspeed1DigitalOutputId, out value);
             if (errorReceive == 0)
             {
                 overspeed1DigitalOutputId = DigitalOutputsHandler.GetIdByFSIBitCode(value);
@@ -632,7 +632,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
             
             overspeed1DigitalInputId = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_OverspeedLimit2DigitalInput, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.Overspeed1DigitalInputId, out value);
             if (errorReceive == 0)
             {
                 overspeed1DigitalInputId = DigitalInputsHandler.GetIdByFSIBitCode(value);
@@ -641,7 +641,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
 
             overspeed0SpeedLimit1 = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_OverspeedLimit1Threshold1, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.Overspeed0SpeedLimit1, out value);
             if (errorReceive == 0)
             {
                 overspeed0SpeedLimit1 = value;
@@ -650,7 +650,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
 
             overspeed0SpeedLimit2 = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_OverspeedLimit1Threshold2, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.Overspeed0SpeedLimit2, out value);
             if (errorReceive == 0)
             {
                 overspeed0SpeedLimit2 = value;
@@ -659,7 +659,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
 
             overspeed1SpeedLimit1 = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_OverspeedLimit2Threshold1, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.Overspeed1SpeedLimit1, out value);
             if (errorReceive == 0)
             {
                 overspeed1SpeedLimit1 = value;
@@ -668,7 +668,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
 
             overspeed1SpeedLimit2 = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_OverspeedLimit2Threshold2, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.Overspeed1SpeedLimit2, out value);
             if (errorReceive == 0)
             {
                 overspeed1SpeedLimit2 = value;
@@ -678,7 +678,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // Acceleration
             acceleration0DigitalOutputId = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_Acceleration1DigitalOutput, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.Acceleration0DigitalOutputId, out value);
             if (errorReceive == 0)
             {
                 acceleration0DigitalOutputId = DigitalOutputsHandler.GetIdByFSIBitCode(value);
@@ -687,7 +687,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
 
             acceleration1DigitalOutputId = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_Acceleration2DigitalOutput, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.Acceleration1DigitalOutputId, out value);
             if (errorReceive == 0)
             {
                 acceleration1DigitalOutputId = DigitalOutputsHandler.GetIdByFSIBitCode(value);
@@ -696,7 +696,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
 
             acceleration1DigitalInputId = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_Acceleration2DigitalInput, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.Acceleration1DigitalInputId, out value);
             if (errorReceive == 0)
             {
                 acceleration1DigitalInputId = DigitalInputsHandler.GetIdByFSIBitCode(value);
@@ -705,7 +705,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
 
             acceleration0SpeedLimit1 = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_Acceleration1Threshold1, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.Acceleration0SpeedLimit1, out value);
             if (errorReceive == 0)
             {
                 acceleration0SpeedLimit1 = value;
@@ -714,7 +714,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
 
             acceleration0SpeedLimit2 = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_Acceleration1Threshold2, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.Acceleration0SpeedLimit2, out value);
             if (errorReceive == 0)
             {
                 acceleration0SpeedLimit2 = value;
@@ -723,7 +723,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
 
             acceleration1SpeedLimit1 = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_Acceleration2Threshold1, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.Acceleration1SpeedLimit1, out value);
             if (errorReceive == 0)
             {
                 acceleration1SpeedLimit1 = value;
@@ -732,7 +732,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
 
             acceleration1SpeedLimit2 = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_Acceleration2Threshold2, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.Acceleration1SpeedLimit2, out value);
             if (errorReceive == 0)
             {
                 acceleration1SpeedLimit2 = value;
@@ -742,7 +742,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // F-DIGITAL SIGNAL Output
             setupDigitalOutputTypeId = -1;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_SignalOutputType, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupDigitalOutputTypeId, out value);
             if (errorReceive == 0)
             {
                 // Only 0, 1 and 2 are mapped. Any other value leaves -1, which UpdateSignalOutput
@@ -765,7 +765,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // F-Device status output
             setupStatusMonitoringTypeId = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_DeviceStatusOutput, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupStatusMonitoringTypeId, out value);
             if (errorReceive == 0)
             {
                 // Values other than 0, 1 and 2 leave 0, which hides the device status output row.
@@ -787,7 +787,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // F-DI alarm reset
             setupAlarmResetDigitalInputId = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_AlarmResetDigitalInput, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupAlarmResetDigitalInputId, out value);
             if (errorReceive == 0)
             {
                 setupAlarmResetDigitalInputId = DigitalInputsHandler.GetIdByFSIBitCode(value);
@@ -796,13 +796,13 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
 
             setupAlarmResetDigitalInputTypeId = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_AlarmResetDigitalInputType, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupAlarmResetDigitalInputTypeId, out value);
             if (errorReceive == 0)
             {
                 // The pulse length is read only when the type read succeeded, and the type is
                 // mapped only when both reads succeeded. Type 2 builds its lookup key from the
                 // length: 200 gives "Single pulse, 200 ms". Types other than 1, 2 and 4 leave 0.
-                int errorReceive2b = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_AlarmResetDigitalInputLength, out int value2b);
+                int errorReceive2b = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupAlarmResetPulseDuration, out int value2b);
                 if (errorReceive2b == 0)
                 {
                     switch (value)
@@ -826,7 +826,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // F-DI automatic reset
             setupAlarmResetAutomaticEndLimits = false;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_AlarmResetAutomaticEndLimits, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupAlarmResetAutomaticEndLimits, out value);
             if (errorReceive == 0)
             {
                 // Only exactly 1 switches these reset flags on. Any other value leaves them false,
@@ -841,7 +841,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // F-DI power cycle reset
             setupAlarmResetPowerCycleStandstill = false;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_AlarmResetStandstill, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupAlarmResetPowerCycleStandstill, out value);
             if (errorReceive == 0)
             {
                 if (value == 1)
@@ -853,7 +853,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
 
             setupAlarmResetPowerCycleOverspeed = false;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_AlarmResetOverspeed, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupAlarmResetPowerCycleOverspeed, out value);
             if (errorReceive == 0)
             {
                 if (value == 1)
@@ -865,7 +865,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             { ReceiveErrorAlert(); }
 
             setupAlarmResetPowerCycleAcceleration = false;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_AlarmResetAcceleration, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupAlarmResetPowerCycleAcceleration, out value);
             if (errorReceive == 0)
             {
                 if (value == 1)
@@ -882,9 +882,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // of the speed limit monitoring setting gives the sign, and a clear bit negates the
             // value. A reading of 1500 with that bit clear is stored as -1500 and shown as 1500
             // with the direction 2 text. All three reads must succeed, or the speed stays 0.
-            int errorReceiveA = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadSpeed_SpeedLsbWord, out int value2);
-            int errorReceiveB = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadSpeed_SpeedMsbWord, out int value3);
-            int errorReceiveC = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_SpeedLimitMonitoring, out int value4);
+            int errorReceiveA = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.VolatileData.CurrentSpeed1, out int value2);
+            int errorReceiveB = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.VolatileData.CurrentSpeed2, out int value3);
+            int errorReceiveC = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.Direction1Set, out int value4);
             if ((errorReceiveA == 0) && (errorReceiveB == 0) && (errorReceiveC == 0))
             {
                 currentSpeed = VelleLia.FSIMonitor.Common.ConvertHandler.ConvertIntegers2Long(value2, value3);
@@ -899,9 +899,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // Current acceleration
             currentAcceleration = 0;
             // Acceleration takes its sign from the same setting bit as speed, read again here.
-            errorReceiveA = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadSpeed_AccelerationLsbWord, out value2);
-            errorReceiveB = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadSpeed_AccelerationMsbWord, out value3);
-            errorReceiveC = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_SpeedLimitMonitoring, out value4);
+            errorReceiveA = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.VolatileData.CurrentAcceleration1, out value2);
+            errorReceiveB = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.VolatileData.CurrentAcceleration2, out value3);
+            errorReceiveC = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.Direction1Set, out value4);
             if ((errorReceiveA == 0) && (errorReceiveB == 0) && (errorReceiveC == 0))
             {
                 currentAcceleration = VelleLia.FSIMonitor.Common.ConvertHandler.ConvertIntegers2Long(value2, value3);
@@ -915,7 +915,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // Set zero digital input (2 & 3)
             SetupZeroSetDigitalInputId = -1;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_ResetDigitalInput, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupZeroSetDigitalInputId, out value);
             if (errorReceive == 0)
             {
                 SetupZeroSetDigitalInputId = value;
@@ -929,7 +929,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             if (setupProtectionLevel == 2) // 1,2
             {
                 SetupZeroSetDigitalInputTypeId = -1;
-                errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_ResetDigitalInputType, out value);
+                errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupZeroSetDigitalInputTypeId, out value);
                 if (errorReceive == 0)
                 {
                     SetupZeroSetDigitalInputTypeId = value;
@@ -938,7 +938,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 { ReceiveErrorAlert(); }
 
                 SetupZeroSetPulseDuration = -1;
-                errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_ResetPulseDuration, out value);
+                errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupZeroSetPulseDuration, out value);
                 if (errorReceive == 0)
                 {
                     SetupZeroSetPulseDuration = value;
@@ -949,7 +949,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // Set zero digital input  enable (4)
             SetupZeroSetEnableInput = -1;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_ResetEnDigitalInput, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupZeroSetEnableInput, out value);
             if (errorReceive == 0)
             {
                 SetupZeroSetEnableInput = value;
@@ -960,7 +960,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             if (setupProtectionLevel == 2) // 1,2
             {
                 SetupZeroSetEnableMethod = -1;
-                errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_EnTimeMethod, out value);
+                errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupZeroSetEnableMethod, out value);
                 if (errorReceive == 0)
                 {
                     SetupZeroSetEnableMethod = value;
@@ -969,7 +969,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 { ReceiveErrorAlert(); }
 
                 SetupZeroSetEnableInactiveDuration = -1;
-                errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_EnInactiveTime, out value);
+                errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupZeroSetEnableInactiveDuration, out value);
                 if (errorReceive == 0)
                 {
                     SetupZeroSetEnableInactiveDuration = value;
@@ -978,7 +978,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 { ReceiveErrorAlert(); }
 
                 SetupZeroSetEnablePulseProlongation = -1;
-                errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadWriteSetting_EnPulseProlongation, out value);
+                errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupZeroSetEnablePulseProlongation, out value);
                 if (errorReceive == 0)
                 {
                     SetupZeroSetEnablePulseProlongation = value;
@@ -999,7 +999,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             prooftest = 1;
             // prooftest starts at 1 so that a failed read does not raise the proof test warning. A
             // value of 0 or below raises it.
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadSpeed_Prooftest, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.VolatileData.SecondsToProofTest, out value);
             if (errorReceive == 0)
             {
                 prooftest = value;
@@ -1988,7 +1988,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
         {
             int errorReceive = 0;
             int value = 0;
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadPosition_Multiturn, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.VolatileData.UnitResolutionMultiturnPos1, out value);
             MainWindow.Instance.Dispatcher.BeginInvoke(new Action(() =>
             {
                 if (errorReceive == 0)
@@ -2012,7 +2012,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // The callback reads value and errorReceive from this call. A failed read skips the
             // whole callback body.
-            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadStatus_ActiveWarnings, out value);
+            errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.VolatileData.Alarm, out value);
             // Only the active warnings read runs on the calling thread. Every later serial read in
             // this method runs inside this callback on the UI thread, which SetAlarm and the
             // alerts require.
@@ -2028,7 +2028,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 // state on screen.
                 if (errorReceive == 0)
                 {
-                    errorReceive1 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadStatus_SafetyStatus, out value1);
+                    errorReceive1 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.VolatileData.StatusFPGA1, out value1);
                     // The unit counts as standing still when bit 16 of the safety status is set.
                     // It also counts as standing still when diagnostic bit 31 of the warnings is
                     // set, even if the safety status read failed.
@@ -2132,7 +2132,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                         // The safety status is read again here, and each set bit from 0 to 15 is
                         // listed one-based. Example: bits 0 and 13 set with diagnostic number 7
                         // give "1, 14:7".
-                        errorReceive1 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadStatus_SafetyStatus, out value1);
+                        errorReceive1 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.VolatileData.StatusFPGA1, out value1);
                         string str = "";
                         if (errorReceive1 == 0)
                         {
@@ -2150,7 +2150,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                                     // alone.
                                     if (i == 13)
                                     {
-                                        errorReceive1 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadStatus_DiagnosticNumber, out value2);
+                                        errorReceive1 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeStatus, (byte)FSIMonitor.SerialCom.Map.VolatileData.ParameterErrorAddress, out value2);
                                         if (errorReceive1 == 0)
                                         {
                                             str = str + ":" + Convert.ToString(value2);
@@ -2166,10 +2166,10 @@ namespace VelleLia.FSIMonitor.ConfigApp
                         {
                             int errorReceivecm = 0;
                             int datacm = -1;
-                            // A ComponentManufactureDate value of 0 sets fromProduction and clears
-                            // the internal error alarm. Any other value raises the alarm with the
-                            // bit list.
-                            int addressCm = FSIMonitor.SerialCom.Map.GetConfigurationData(FSIMonitor.SerialCom.Map.ConfigurationData.ComponentManufactureDate);
+                            // A UnitProductionDate value of 0 sets fromProduction and clears the
+                            // internal error alarm. Any other value raises the alarm with the bit
+                            // list. GetValue translates the item to its register itself.
+                            int addressCm = (int)FSIMonitor.SerialCom.Map.ConfigurationData.UnitProductionDate;
                             errorReceivecm = errorReceivecm + MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)addressCm, out datacm);
                             if (datacm == 0)
                             {
@@ -2204,16 +2204,16 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
                     // Four reads of four bytes each are joined in order into one string of up to
                     // 16 characters. Each byte becomes the char with the same code.
-                    errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadDevice_ActiveFunctions, out byte0, out byte1, out byte2, out byte3);
+                    errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.ProductCodeKey1, out byte0, out byte1, out byte2, out byte3);
                     functions = Convert.ToChar(byte0).ToString() + Convert.ToChar(byte1).ToString() + Convert.ToChar(byte2).ToString() + Convert.ToChar(byte3).ToString();
 
-                    errorReceive1 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadDevice_ModifierType, out byte0, out byte1, out byte2, out byte3);
+                    errorReceive1 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.ProductCodeKey2, out byte0, out byte1, out byte2, out byte3);
                     functions = functions + Convert.ToChar(byte0).ToString() + Convert.ToChar(byte1).ToString() + Convert.ToChar(byte2).ToString() + Convert.ToChar(byte3).ToString();
 
-                    errorReceive2 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadDevice_AvailableFunctions1, out byte0, out byte1, out byte2, out byte3);
+                    errorReceive2 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.ProductCodeKey3, out byte0, out byte1, out byte2, out byte3);
                     functions = functions + Convert.ToChar(byte0).ToString() + Convert.ToChar(byte1).ToString() + Convert.ToChar(byte2).ToString() + Convert.ToChar(byte3).ToString();
 
-                    errorReceive3 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.DataAddress.ReadDevice_AvailableFunctions2, out byte0, out byte1, out byte2, out byte3);
+                    errorReceive3 = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.ProductCodeKey4, out byte0, out byte1, out byte2, out byte3);
                     functions = functions + Convert.ToChar(byte0).ToString() + Convert.ToChar(byte1).ToString() + Convert.ToChar(byte2).ToString() + Convert.ToChar(byte3).ToString();
                     // Null bytes are removed wherever they occur. Positions 5 and 6 therefore
                     // refer to the string after removal, and a null byte among the first seven
@@ -2421,7 +2421,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     buttonFirstFocus.Focus();
 
                     // Reset
-                    error = MainWindow.Instance.CurrentSerialCom.SetValue((byte)FSIMonitor.SerialCom.Map.FunctionCode.Write_AlarmReset, (byte)FSIMonitor.SerialCom.Map.DataAddress.AlarmReset_SimulatedProtectiveReset, 1);
+                    error = MainWindow.Instance.CurrentSerialCom.SetValue((byte)FSIMonitor.SerialCom.SerialHandler.Command.Write_Volatile_Data, (byte)FSIMonitor.SerialCom.Map.VolatileData.AlarmReset, 1);
                 }
             }
 
@@ -2612,7 +2612,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 if (reset)
                 {
                     // Reset
-                    error2 = MainWindow.Instance.CurrentSerialCom.SetValue((byte)FSIMonitor.SerialCom.Map.FunctionCode.Write_AlarmReset, (byte)FSIMonitor.SerialCom.Map.DataAddress.AlarmReset_SimulatedProtectiveReset, 1);
+                    error2 = MainWindow.Instance.CurrentSerialCom.SetValue((byte)FSIMonitor.SerialCom.SerialHandler.Command.Write_Volatile_Data, (byte)FSIMonitor.SerialCom.Map.VolatileData.AlarmReset, 1);
                 }
             }
 
@@ -2710,7 +2710,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
         private void AlertNoConfig_Event(object sender, Alert.UCEventArgs e)
         {
-            if (e.Type == Alert.UCEventArgs.UCEventsTypes.HyperLink_Click)
+            if (e.Type == Alert.UCEventArgs.UCEventsTypes.InformationHyperLink_Click)
             {
                 UCEventArgs e1 = new UCEventArgs(UCEventArgs.UCEventsTypes.InformationHyperLink_Click);
                 RaiseUCEvent(this, e1);
@@ -2719,7 +2719,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
         private void AlertInternalError_Event(object sender, AlertInternalError.UCEventArgs e)
         {
-            if (e.Type == AlertInternalError.UCEventArgs.UCEventsTypes.CloseButton_Click)
+            if (e.Type == AlertInternalError.UCEventArgs.UCEventsTypes.AlarmReset_Click)
             {
                 // Closing the alert writes the reset command and hides it. The next
                 // CheckAlarm_Delegate pass that finds the diagnostic bits set can raise it again.
