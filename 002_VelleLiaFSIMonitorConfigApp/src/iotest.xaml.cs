@@ -312,7 +312,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             #region Unit
             setupUnitPositionFixedId = 0;
             setupUnitId = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_UNIT_POSITION_FIXED, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupUnitPositionFixedId, out value);
             if (ret == 0)
             {
                 // Both branches give mm and Metric, so any successful read yields the same ids. A
@@ -341,7 +341,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             #region SetupUnits
             setupUnitStandstillId = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_UNIT_STANDSTILL, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupUnitStandstillId, out value);
             if (ret == 0)
             {
                 // Codes are single bits 1, 2, 4 and 8. Any other value, including combined bits,
@@ -372,7 +372,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             App.ActiveUnitsStandstillId = setupUnitStandstillId;
 
             setupUnitEndLimitsId = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_UNIT_END_LIMITS, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupUnitEndLimitsId, out value);
             if (ret == 0)
             {
                 switch (value)
@@ -401,7 +401,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             App.ActiveUnitsEndLimitsId = setupUnitEndLimitsId;
 
             setupUnitSpeedId = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_UNIT_SPEED, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupUnitSpeedId, out value);
             if (ret == 0)
             {
                 setupUnitSpeedId = UnitsHandler.GetUnitIdByFSIBitCode(value, UnitsHandler.Units.Speed);
@@ -413,7 +413,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             App.ActiveUnitsSpeedId = setupUnitSpeedId;
 
             setupUnitAccelerationId = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_UNIT_ACCELERATION, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupUnitAccelerationId, out value);
             if (ret == 0)
             {
                 setupUnitAccelerationId = UnitsHandler.GetUnitIdByFSIBitCode(value, UnitsHandler.Units.Acceleration);
@@ -430,7 +430,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             App.ActiveUnitsPercentId = UnitsHandler.GetUnitUnitIdByValue("%", UnitsHandler.Units.Percent);
 
             setupDirectionId = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_DIRECTION, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupDirectionId, out value);
             if (ret == 0)
             {
                 setupDirectionId = DirectionsHandler.GetIdByFSIBitCode(value);
@@ -468,7 +468,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // On a failed read, setupFunction stays 0, so every row gated on it is hidden at the
             // next refresh.
             setupFunction = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_FUNCTION, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupFunction, out value);
             if (ret == 0)
             {
                 if (ConvertHandler.IsBitSet(value, 4))
@@ -506,7 +506,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             standstillMaximumMovement = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_STANDSTILL_MAXIMUM_MOVEMENT, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.StandstillMaximumMovement, out value);
             if (ret == 0)
             {
                 standstillMaximumMovement = (long)value;
@@ -517,7 +517,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             standstillMaximumTimeMovement = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_STANDSTILL_MAXIMUM_TIME_MOVEMENT, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.StandstillMaximumTimeMovement, out value);
             if (ret == 0)
             {
                 standstillMaximumTimeMovement = (long)value;
@@ -528,7 +528,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             standstillDigitalOutputId = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_STANDSTILL_TURN_OFF_DIGITAL_OUTPUT, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.StandstillDigitalOutputId, out value);
             if (ret == 0)
             {
                 standstillDigitalOutputId = DigitalOutputsHandler.GetIdByFSIBitCode(value);
@@ -539,7 +539,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             endLimitsCounts = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_END_LIMIT_COUNTS, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.EndLimitsCounts, out value);
             if (ret == 0)
             {
                 endLimitsCounts = (long)value;
@@ -550,7 +550,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             endLimits0DigitalOutputId = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_END_LIMIT_0_DIGITAL_OUTPUT, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.EndLimits0DigitalOutputId, out value);
             if (ret == 0)
             {
                 endLimits0DigitalOutputId = DigitalOutputsHandler.GetIdByFSIBitCode(value);
@@ -561,7 +561,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             endLimits1DigitalOutputId = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_END_LIMIT_1_DIGITAL_OUTPUT, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.EndLimits1DigitalOutputId, out value);
             if (ret == 0)
             {
                 endLimits1DigitalOutputId = DigitalOutputsHandler.GetIdByFSIBitCode(value);
@@ -577,15 +577,15 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // are trimmed. Example: "AB\0\0" + "CD  " followed by three all-NUL blocks gives
             // "ABCD". If any of the five reads fails, the whole name is cleared and a single alert
             // is raised.
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_END_LIMITS_NAME, out byte0, out byte1, out byte2, out byte3);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.EndLimits1Name1, out byte0, out byte1, out byte2, out byte3);
             endLimitsName1 = Convert.ToChar(byte0).ToString() + Convert.ToChar(byte1) + Convert.ToChar(byte2) + Convert.ToChar(byte3);
-            ret1 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_END_LIMITS_NAME_1, out byte0, out byte1, out byte2, out byte3);
+            ret1 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.EndLimits1Name2, out byte0, out byte1, out byte2, out byte3);
             endLimitsName1 += Convert.ToChar(byte0).ToString() + Convert.ToChar(byte1) + Convert.ToChar(byte2) + Convert.ToChar(byte3);
-            ret2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_END_LIMITS_NAME_2, out byte0, out byte1, out byte2, out byte3);
+            ret2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.EndLimits1Name3, out byte0, out byte1, out byte2, out byte3);
             endLimitsName1 += Convert.ToChar(byte0).ToString() + Convert.ToChar(byte1) + Convert.ToChar(byte2) + Convert.ToChar(byte3);
-            ret3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_END_LIMITS_NAME_3, out byte0, out byte1, out byte2, out byte3);
+            ret3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.EndLimits1Name4, out byte0, out byte1, out byte2, out byte3);
             endLimitsName1 += Convert.ToChar(byte0).ToString() + Convert.ToChar(byte1) + Convert.ToChar(byte2) + Convert.ToChar(byte3);
-            ret4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_END_LIMITS_NAME_4, out byte0, out byte1, out byte2, out byte3);
+            ret4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.EndLimits1Name5, out byte0, out byte1, out byte2, out byte3);
             endLimitsName1 += Convert.ToChar(byte0).ToString() + Convert.ToChar(byte1) + Convert.ToChar(byte2) + Convert.ToChar(byte3);
             endLimitsName1 = endLimitsName1.Replace("\0", "");
             endLimitsName1 = endLimitsName1.TrimEnd(' ');
@@ -597,15 +597,15 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             endLimitsName2 = "";
             // This is the same layout as the first name, taken from the next five indexes.
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_END_LIMITS_NAME_5, out byte0, out byte1, out byte2, out byte3);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.EndLimits2Name1, out byte0, out byte1, out byte2, out byte3);
             endLimitsName2 = Convert.ToChar(byte0).ToString() + Convert.ToChar(byte1) + Convert.ToChar(byte2) + Convert.ToChar(byte3);
-            ret1 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_END_LIMITS_NAME_6, out byte0, out byte1, out byte2, out byte3);
+            ret1 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.EndLimits2Name2, out byte0, out byte1, out byte2, out byte3);
             endLimitsName2 += Convert.ToChar(byte0).ToString() + Convert.ToChar(byte1) + Convert.ToChar(byte2) + Convert.ToChar(byte3);
-            ret2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_END_LIMITS_NAME_7, out byte0, out byte1, out byte2, out byte3);
+            ret2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.EndLimits2Name3, out byte0, out byte1, out byte2, out byte3);
             endLimitsName2 += Convert.ToChar(byte0).ToString() + Convert.ToChar(byte1) + Convert.ToChar(byte2) + Convert.ToChar(byte3);
-            ret3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_END_LIMITS_NAME_8, out byte0, out byte1, out byte2, out byte3);
+            ret3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.EndLimits2Name4, out byte0, out byte1, out byte2, out byte3);
             endLimitsName2 += Convert.ToChar(byte0).ToString() + Convert.ToChar(byte1) + Convert.ToChar(byte2) + Convert.ToChar(byte3);
-            ret4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_END_LIMITS_NAME_9, out byte0, out byte1, out byte2, out byte3);
+            ret4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.EndLimits2Name5, out byte0, out byte1, out byte2, out byte3);
             endLimitsName2 += Convert.ToChar(byte0).ToString() + Convert.ToChar(byte1) + Convert.ToChar(byte2) + Convert.ToChar(byte3);
             endLimitsName2 = endLimitsName2.Replace("\0", "");
             endLimitsName2 = endLimitsName2.TrimEnd(' ');
@@ -616,7 +616,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             overspeed0DigitalOutputId = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_OVERSPEED_0_DIGITAL_OUTPUT, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Overspeed0DigitalOutputId, out value);
             if (ret == 0)
             {
                 overspeed0DigitalOutputId = DigitalOutputsHandler.GetIdByFSIBitCode(value);
@@ -627,7 +627,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             overspeed1DigitalOutputId = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_OVERSPEED_1_DIGITAL_OUTPUT, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Overspeed1DigitalOutputId, out value);
             if (ret == 0)
             {
                 overspeed1DigitalOutputId = DigitalOutputsHandler.GetIdByFSIBitCode(value);
@@ -638,7 +638,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             overspeed1DigitalInputId = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_OVERSPEED_1_DIGITAL_INPUT, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Overspeed1DigitalInputId, out value);
             if (ret == 0)
             {
                 overspeed1DigitalInputId = DigitalInputsHandler.GetIdByFSIBitCode(value);
@@ -649,7 +649,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             overspeed0SpeedLimit1 = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_OVERSPEED_0_SPEED_LIMIT_1, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Overspeed0SpeedLimit1, out value);
             if (ret == 0)
             {
                 overspeed0SpeedLimit1 = (long)value;
@@ -660,7 +660,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             overspeed0SpeedLimit2 = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_OVERSPEED_0_SPEED_LIMIT_2, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Overspeed0SpeedLimit2, out value);
             if (ret == 0)
             {
                 overspeed0SpeedLimit2 = (long)value;
@@ -671,7 +671,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             overspeed1SpeedLimit1 = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_OVERSPEED_1_SPEED_LIMIT_1, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Overspeed1SpeedLimit1, out value);
             if (ret == 0)
             {
                 overspeed1SpeedLimit1 = (long)value;
@@ -682,7 +682,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             overspeed1SpeedLimit2 = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_OVERSPEED_1_SPEED_LIMIT_2, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Overspeed1SpeedLimit2, out value);
             if (ret == 0)
             {
                 overspeed1SpeedLimit2 = (long)value;
@@ -693,7 +693,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             acceleration0DigitalOutputId = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_ACCELERATION_0_DIGITAL_OUTPUT, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Acceleration0DigitalOutputId, out value);
             if (ret == 0)
             {
                 acceleration0DigitalOutputId = DigitalOutputsHandler.GetIdByFSIBitCode(value);
@@ -704,7 +704,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             acceleration1DigitalOutputId = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_ACCELERATION_1_DIGITAL_OUTPUT, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Acceleration1DigitalOutputId, out value);
             if (ret == 0)
             {
                 acceleration1DigitalOutputId = DigitalOutputsHandler.GetIdByFSIBitCode(value);
@@ -715,7 +715,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             acceleration1DigitalInputId = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_ACCELERATION_1_DIGITAL_INPUT, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Acceleration1DigitalInputId, out value);
             if (ret == 0)
             {
                 acceleration1DigitalInputId = DigitalInputsHandler.GetIdByFSIBitCode(value);
@@ -726,7 +726,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             acceleration0SpeedLimit1 = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_ACCELERATION_0_SPEED_LIMIT_1, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Acceleration0SpeedLimit1, out value);
             if (ret == 0)
             {
                 acceleration0SpeedLimit1 = (long)value;
@@ -737,7 +737,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             acceleration0SpeedLimit2 = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_ACCELERATION_0_SPEED_LIMIT_2, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Acceleration0SpeedLimit2, out value);
             if (ret == 0)
             {
                 acceleration0SpeedLimit2 = (long)value;
@@ -748,7 +748,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             acceleration1SpeedLimit1 = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_ACCELERATION_1_SPEED_LIMIT_1, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Acceleration1SpeedLimit1, out value);
             if (ret == 0)
             {
                 acceleration1SpeedLimit1 = (long)value;
@@ -759,7 +759,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             acceleration1SpeedLimit2 = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_ACCELERATION_1_SPEED_LIMIT_2, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Acceleration1SpeedLimit2, out value);
             if (ret == 0)
             {
                 acceleration1SpeedLimit2 = (long)value;
@@ -773,7 +773,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // test > 0, so -1 behaves like 0 there: no signal output rows, and the F-RO2 row may
             // show.
             setupDigitalOutputTypeId = -1;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_DIGITAL_OUTPUT_TYPE, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupDigitalOutputTypeId, out value);
             if (ret == 0)
             {
                 switch (value)
@@ -799,7 +799,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // Only codes 1 and 2 enable the status monitoring row. Other codes and failed reads
             // leave 0, which hides it.
             setupStatusMonitoringTypeId = 0;  //Disable
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_STATUS_MONITORING_TYPE, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupStatusMonitoringTypeId, out value);
             if (ret == 0)
             {
                 switch (value)
@@ -823,7 +823,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             setupAlarmResetDigitalInputId = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_ALARM_RESET_DIGITAL_INPUT, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupAlarmResetDigitalInputId, out value);
             if (ret == 0)
             {
                 setupAlarmResetDigitalInputId = DigitalInputsHandler.GetIdByFSIBitCode(value);
@@ -834,14 +834,14 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             setupAlarmResetDigitalInputTypeId = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_ALARM_RESET_DIGITAL_INPUT_TYPE, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupAlarmResetDigitalInputTypeId, out value);
             if (ret == 0)
             {
                 // The level is read for every type, but only the pulse type uses it. Example: a
                 // level of 50 looks up "Single pulse, 50 ms". If the level read fails, the type id
                 // stays 0 even for edge or pulse-train types.
                 int setupAlarmResetDigitalInputTypeValue;
-                ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SETUP, (byte)Commands.Index.SETUP_ALARM_RESET_DIGITAL_INPUT_LEVEL, out setupAlarmResetDigitalInputTypeValue);
+                ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupAlarmResetPulseDuration, out setupAlarmResetDigitalInputTypeValue);
                 if (ret == 0)
                 {
                     // Codes are single bits (1, 2, 4). Any other code leaves the type id at 0.
@@ -875,7 +875,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // reads.
             signalDO1 = false;  //High
             value = 0;
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SIGNAL, (byte)Commands.Index.SIGNAL_1_DIGITAL_OUTPUT, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.CommissioningControlRegularDigitalOutputs, out value);
             if ((ret == 0) && !ConvertHandler.IsBitSet((int)value, 0))
             {
                 signalDO1 = true;
@@ -886,7 +886,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             signalFDI3 = false;
             value = 0;
             // Input flags use positive logic: a set bit means the input is on.
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SIGNAL, (byte)Commands.Index.SIGNAL_1_DIGITAL_INPUT, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.FailsafeDigitalInputsFPGA1, out value);
             if (ret == 0)
             {
                 if (ConvertHandler.IsBitSet((int)value, 0))
@@ -909,7 +909,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             value = 0;
             // A flag is set when its bit is clear. Bit 1 feeds both signalFRO2 and signalRO1, so
             // those two always show the same state.
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SIGNAL, (byte)Commands.Index.SIGNAL_DIGITAL_SAFE_OUTPUT, out value);      //negative logic 1=Low, 0=High
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.FailsafeDigitalOutputsFPGA1, out value);      //negative logic 1=Low, 0=High
             if (ret == 0)
             {
                 if (!ConvertHandler.IsBitSet((int)value, 0))
@@ -926,7 +926,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             signalRO2 = false;
             value = 0;
             // This flag comes from bit 1 of its own index, not bit 0.
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SIGNAL, (byte)Commands.Index.SIGNAL_DIGITAL_OUTPUT_2, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.FailsafeDigitalOutputsFPGA2, out value);
             if ((ret == 0) && !ConvertHandler.IsBitSet((int)value, 1))
             {
                 signalRO2 = true;
@@ -1390,7 +1390,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 Enable = true;
                 TextDigitalOutputStatusMonitoring_Output.Text = DigitalOutputsHandler.GetName(4);     //DO
                 // The DO button uses signalDO1, which is true when bit 0 of
-                // SIGNAL_1_DIGITAL_OUTPUT is clear.
+                // CommissioningControlRegularDigitalOutputs is clear.
                 ButtonDigitalOutputStatusMonitoring_OutputStatus.Content = GetDOSetReset(TextDigitalOutputStatusMonitoring_Output.Text, signalDO1);
             }
             else
@@ -1615,8 +1615,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 ButtonOutput2_OutputStatus.Content = CultureHandler.GetText("Set");
             }
             // The F-RO2 row is hidden whenever any signal output type is configured. The RO1 row
-            // then toggles bit 1 of SIGNAL_1_DIGITAL_SAFE_OUTPUT, which is the F-RO2 bit (see
-            // SetROSetReset).
+            // then toggles bit 1 of CommissioningControlFailsafeDigitalOutputsFPGA1, which is the
+            // F-RO2 bit (see SetROSetReset).
             if (ExistOutputSignal("F-RO2") || (setupDigitalOutputTypeId > 0))
             {
                 BorderOutput2.Visibility = Visibility.Hidden;
@@ -1863,7 +1863,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
         /// <summary>
         /// Puts the unit in online test mode if needed, after the operator confirms, then flips bit
-        /// 0 of SIGNAL_1_DIGITAL_OUTPUT when the text names DO.
+        /// 0 of CommissioningControlRegularDigitalOutputs when the text names DO.
         /// </summary>
         private void SetDOSetReset(string text)
         {
@@ -1871,12 +1871,12 @@ namespace VelleLia.FSIMonitor.ConfigApp
             int value = 0;
             bool operationalMode = true;
 
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SIGNAL, (byte)Commands.Index.GENERAL_COMMAND, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.CommissioningEnable, out value);
             if (ret == 0)
             {
                 // The test is an exact match on the whole word, so any other value, including
-                // extra bits, brings up the prompt. A failed read of GENERAL_COMMAND skips the
-                // toggle without prompting.
+                // extra bits, brings up the prompt. A failed read of CommissioningEnable skips
+                // the toggle without prompting.
                 if (value != 0x00240000)  //Device mode online test
                 {
                     operationalMode = false;
@@ -1887,7 +1887,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     var answer = MainWindow.Instance.customisedMessageBox.GetAnswer(CustomisedMessageBox.Type.YesNo, s);
                     if (answer == CustomisedMessageBox.Result.Yes)
                     {
-                        ret = MainWindow.Instance.CurrentSerialCom.SetValue((byte)Commands.Id.SET, (byte)Commands.Index.GENERAL_COMMAND, 0x00240000);
+                        ret = MainWindow.Instance.CurrentSerialCom.SetValue((byte)SerialHandler.Command.Write_Volatile_Data, (byte)Map.VolatileData.CommissioningEnable, 0x00240000);
                         if (ret == 0)
                         {
                             operationalMode = true;
@@ -1902,7 +1902,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             if (operationalMode)
             {
-                ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SIGNAL, (byte)Commands.Index.SIGNAL_1_DIGITAL_OUTPUT, out value);
+                ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.CommissioningControlRegularDigitalOutputs, out value);
                 // The bit is flipped only when the text contains "DO" and the read succeeded.
                 if (text.Contains("DO"))
                 {
@@ -1919,7 +1919,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     }
                 }
 
-                ret = MainWindow.Instance.CurrentSerialCom.SetValue((byte)Commands.Id.SET, (byte)Commands.Index.SIGNAL_1_DIGITAL_OUTPUT, (uint)value);
+                ret = MainWindow.Instance.CurrentSerialCom.SetValue((byte)SerialHandler.Command.Write_Volatile_Data, (byte)Map.VolatileData.CommissioningControlRegularDigitalOutputs, (uint)value);
             }
         }
 
@@ -1933,7 +1933,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             int value = 0;
             bool operationalMode = true;
 
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SIGNAL, (byte)Commands.Index.GENERAL_COMMAND, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.CommissioningEnable, out value);
             if (ret == 0)
             {
                 // The same mode check and prompt are used as in SetDOSetReset, so every click
@@ -1947,7 +1947,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     var answer = MainWindow.Instance.customisedMessageBox.GetAnswer(CustomisedMessageBox.Type.YesNo, s);
                     if (answer == CustomisedMessageBox.Result.Yes)
                     {
-                        ret = MainWindow.Instance.CurrentSerialCom.SetValue((byte)Commands.Id.SET, (byte)Commands.Index.GENERAL_COMMAND, 0x00240000);
+                        ret = MainWindow.Instance.CurrentSerialCom.SetValue((byte)SerialHandler.Command.Write_Volatile_Data, (byte)Map.VolatileData.CommissioningEnable, 0x00240000);
                         if (ret == 0)
                         {
                             operationalMode = true;
@@ -1962,7 +1962,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             if (operationalMode)
             {
-                ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SIGNAL, (byte)Commands.Index.SIGNAL_1_DIGITAL_SAFE_OUTPUT, out value);       //F-RO2:DO2 F-RO1:DO1
+                ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.CommissioningControlFailsafeDigitalOutputsFPGA1, out value);       //F-RO2:DO2 F-RO1:DO1
                 // The same ordering rule applies as in GetFDOSetReset. For the combined name, bits
                 // 0 and 1 are each flipped on their own, so a mixed state stays mixed: 0b01
                 // becomes 0b10.
@@ -2018,11 +2018,11 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     }
                 }
 
-                ret = MainWindow.Instance.CurrentSerialCom.SetValue((byte)Commands.Id.SET, (byte)Commands.Index.SIGNAL_1_DIGITAL_SAFE_OUTPUT, (uint)value);       //F-RO2:DO2 F-RO1:DO1
+                ret = MainWindow.Instance.CurrentSerialCom.SetValue((byte)SerialHandler.Command.Write_Volatile_Data, (byte)Map.VolatileData.CommissioningControlFailsafeDigitalOutputsFPGA1, (uint)value);       //F-RO2:DO2 F-RO1:DO1
                 // Both registers receive the same word. After any F-RO toggle the second register
                 // holds the first register's bits, so the RO2 state that SetROSetReset wrote to
                 // bit 1 there is replaced by the F-RO2 bit.
-                ret = MainWindow.Instance.CurrentSerialCom.SetValue((byte)Commands.Id.SET, (byte)Commands.Index.SIGNAL_2_DIGITAL_SAFE_OUTPUT, (uint)value);       //RO2:F-RO2 RO1:F-RO1
+                ret = MainWindow.Instance.CurrentSerialCom.SetValue((byte)SerialHandler.Command.Write_Volatile_Data, (byte)Map.VolatileData.CommissioningControlFailsafeDigitalOutputsFPGA2, (uint)value);       //RO2:F-RO2 RO1:F-RO1
             }
         }
 
@@ -2038,7 +2038,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             int value2 = 0;
             bool operationalMode = true;
 
-            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SIGNAL, (byte)Commands.Index.GENERAL_COMMAND, out value);
+            ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.CommissioningEnable, out value);
             if (ret == 0)
             {
                 // The same mode check and prompt are used as in SetDOSetReset.
@@ -2051,7 +2051,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     var answer = MainWindow.Instance.customisedMessageBox.GetAnswer(CustomisedMessageBox.Type.YesNo, s);
                     if (answer == CustomisedMessageBox.Result.Yes)
                     {
-                        ret = MainWindow.Instance.CurrentSerialCom.SetValue((byte)Commands.Id.SET, (byte)Commands.Index.GENERAL_COMMAND, 0x00240000);
+                        ret = MainWindow.Instance.CurrentSerialCom.SetValue((byte)SerialHandler.Command.Write_Volatile_Data, (byte)Map.VolatileData.CommissioningEnable, 0x00240000);
                         if (ret == 0)
                         {
                             operationalMode = true;
@@ -2066,10 +2066,10 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             if (operationalMode)
             {
-                ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SIGNAL, (byte)Commands.Index.SIGNAL_1_DIGITAL_SAFE_OUTPUT, out value);
+                ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.CommissioningControlFailsafeDigitalOutputsFPGA1, out value);
                 // Both registers are read and both are written back below, even though at most one
                 // is toggled. The other one is written back with the bits just read.
-                ret2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)Commands.Id.SIGNAL, (byte)Commands.Index.SIGNAL_2_DIGITAL_SAFE_OUTPUT, out value2);       //RO2:F-RO2 RO1:F-RO1
+                ret2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.CommissioningControlFailsafeDigitalOutputsFPGA2, out value2);       //RO2:F-RO2 RO1:F-RO1
                 if (text.Contains("RO1"))
                 {
                     if (ret == 0)
@@ -2102,8 +2102,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     }
                 }
 
-                ret = MainWindow.Instance.CurrentSerialCom.SetValue((byte)Commands.Id.SET, (byte)Commands.Index.SIGNAL_1_DIGITAL_SAFE_OUTPUT, (uint)value);
-                ret2 = MainWindow.Instance.CurrentSerialCom.SetValue((byte)Commands.Id.SET, (byte)Commands.Index.SIGNAL_2_DIGITAL_SAFE_OUTPUT, (uint)value2);       //RO2:F-RO2 RO1:F-RO1
+                ret = MainWindow.Instance.CurrentSerialCom.SetValue((byte)SerialHandler.Command.Write_Volatile_Data, (byte)Map.VolatileData.CommissioningControlFailsafeDigitalOutputsFPGA1, (uint)value);
+                ret2 = MainWindow.Instance.CurrentSerialCom.SetValue((byte)SerialHandler.Command.Write_Volatile_Data, (byte)Map.VolatileData.CommissioningControlFailsafeDigitalOutputsFPGA2, (uint)value2);       //RO2:F-RO2 RO1:F-RO1
             }
         }
     }
