@@ -162,8 +162,10 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     if (functionsActivatedResult != 0)
                         readResult = functionsActivatedResult;
 
+                    // Bits of the raw function word: 0 standstill, 1 end limits, 2 overspeed,
+                    // 3 acceleration, 4 zero position (fetched with the end limits).
                     // Standstill
-                    if (ConvertHandler.IsBitSet(functionsActivatedTmp, (int)ConfigurationFunctions.Standstill))
+                    if (ConvertHandler.IsBitSet(functionsActivatedTmp, 0))
                     {
                         functionsActivatedResult = ConfigStandstillHandler.FetchFromUnit(App.ConfigurationEditId);
                         if (functionsActivatedResult != 0)
@@ -171,8 +173,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     }
 
                     // Limits
-                    if (ConvertHandler.IsBitSet(functionsActivatedTmp, (int)ConfigurationFunctions.Limits) ||
-                        ConvertHandler.IsBitSet(functionsActivatedTmp, (int)ConfigurationFunctions.Motion))
+                    if (ConvertHandler.IsBitSet(functionsActivatedTmp, 1) ||
+                        ConvertHandler.IsBitSet(functionsActivatedTmp, 4))
                     {
                         functionsActivatedResult = ConfigEndLimitsHandler.FetchFromUnit(App.ConfigurationEditId);
                         if (functionsActivatedResult != 0)
@@ -180,7 +182,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     }
 
                     // Overspeed
-                    if (ConvertHandler.IsBitSet(functionsActivatedTmp, (int)ConfigurationFunctions.Overspeed))
+                    if (ConvertHandler.IsBitSet(functionsActivatedTmp, 2))
                     {
                         functionsActivatedResult = ConfigOverspeedHandler.FetchFromUnit(App.ConfigurationEditId);
                         if (functionsActivatedResult != 0)
@@ -188,7 +190,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     }
 
                     // Acceleration
-                    if (ConvertHandler.IsBitSet(functionsActivatedTmp, (int)ConfigurationFunctions.Acceleration))
+                    if (ConvertHandler.IsBitSet(functionsActivatedTmp, 3))
                     {
                         functionsActivatedResult = ConfigAccelerationHandler.FetchFromUnit(App.ConfigurationEditId);
                         if (functionsActivatedResult != 0)
@@ -329,7 +331,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
         /// </summary>
         private void ButtonRecalibrate_Click(object sender, RoutedEventArgs e)
         {
-            int result = (int)CommandUnitResult.OK;
+            int result = 0;
             UInt32 recalibrateBlock = 195;
             int positionInverting;
 
@@ -343,7 +345,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 // The writes below run only if this read succeeds. If the read fails, its result
                 // alone triggers the warning.
                 result = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, 82, out positionInverting);
-                if (result == (int)CommandUnitResult.OK)
+                if (result == 0)
                 {
                     // The value read is flipped before it is written back. A read of 0 writes 13,
                     // and any non-zero read, such as 13 or 5, writes 0.
@@ -352,13 +354,13 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     else
                         positionInverting = 0;
 
-                    // Both write results are added into result, which is then compared with OK
-                    // below.
+                    // Both write results are added into result, which is then compared with 0
+                    // (success) below.
                     result += MainWindow.Instance.CurrentSerialCom.SetValue(137, 51, recalibrateBlock);
                     result += MainWindow.Instance.CurrentSerialCom.SetValue(136, 82, Convert.ToUInt32(positionInverting));
                 }                
 
-                if (result != (int)CommandUnitResult.OK)
+                if (result != 0)
                 {
                     this.AlertCommon.Show(Alert.Types.Warning, "Failed to recalibrate, try again.", 4);
                 }
