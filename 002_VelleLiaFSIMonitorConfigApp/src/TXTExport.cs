@@ -2,10 +2,6 @@ using System;
 using System.IO;
 using System.Windows;
 using System.Windows.Forms;
-using Spire.Doc;
-using Spire.Doc.Documents;
-using Spire.Doc.Fields;
-using Spire.Doc.Interface;
 
 using VelleLia.FSIMonitor.ConfigApp.DBModel;
 using VelleLia.FSIMonitor.SerialCom;
@@ -113,9 +109,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // ByteList. Lines and list entries must stay paired and in the same order, or the
             // checksum no longer reflects the file.
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.FormatVersion), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.DataFormatVersion), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.FormatVersion));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.DataFormatVersion));
             // Hex has already rejected values outside 0 to 4294967295 for this line, so the uint
             // cast never has to drop bits.
             CRC8.ByteList.Add((uint)lw);
@@ -123,161 +119,161 @@ namespace VelleLia.FSIMonitor.ConfigApp
             //Function
             lw = (long)cu.ConfigUnitFunction;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.Function), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupFunction), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.Function));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupFunction));
             CRC8.ByteList.Add((uint)lw);
 
             //StAndStillUnitId
             lw = (long)cu.ConfigUnitUnitStandstillId;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.StAndStillUnitId), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupUnitStandstillId), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.StAndStillUnitId));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupUnitStandstillId));
             CRC8.ByteList.Add((uint)lw);
 
             //OperatingrangeUnitId
             lw = (long)cu.ConfigUnitUnitOperatingRangeId;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.OperatingrangeUnitId), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupUnitOperatingRangeId), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.OperatingrangeUnitId));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupUnitOperatingRangeId));
             CRC8.ByteList.Add((uint)lw);
 
             //EndLimitsUnitId
             lw = (long)cu.ConfigUnitUnitEndLimitsId;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimitsUnitId), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupUnitEndLimitsId), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimitsUnitId));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupUnitEndLimitsId));
             CRC8.ByteList.Add((uint)lw);
 
             //SpeedUnitId
             lw = (long)cu.ConfigUnitUnitSpeedId;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SpeedUnitId), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupUnitSpeedId), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SpeedUnitId));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupUnitSpeedId));
             CRC8.ByteList.Add((uint)lw);
 
             //AccelerationUnitId
             lw = (long)cu.ConfigUnitUnitAccelerationId;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.AccelerationUnitId), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupUnitAccelerationId), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.AccelerationUnitId));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupUnitAccelerationId));
             CRC8.ByteList.Add((uint)lw);
 
             //PositionFixedId
             lw = (long)cu.ConfigUnitUnitPositionFixedId;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.PositionFixedId), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupUnitPositionFixedId), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.PositionFixedId));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupUnitPositionFixedId));
             CRC8.ByteList.Add((uint)lw);
 
             //Ratio1
             lw = (long)cu.ConfigUnitUnitRatio1;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.Ratio1), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupUnitRatio1), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.Ratio1));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupUnitRatio1));
             CRC8.ByteList.Add((uint)lw);
 
             //Ratio2
             lw = (long)cu.ConfigUnitUnitRatio2;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.Ratio2), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupUnitRatio2), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.Ratio2));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupUnitRatio2));
             CRC8.ByteList.Add((uint)lw);
 
             //Circumference
             lw = (long)cu.ConfigUnitUnitCircumference;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.Circumference), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupUnitCircumference), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.Circumference));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupUnitCircumference));
             CRC8.ByteList.Add((uint)lw);
 
             //ModulePinionWheel
             lw = (long)cu.ConfigUnitUnitPinionWheelModule;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.ModulePinionWheel), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupUnitPinionWheelModule), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.ModulePinionWheel));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupUnitPinionWheelModule));
             CRC8.ByteList.Add((uint)lw);
 
             //OperatingDirectionStatus1
             lw = (long)cu.ConfigUnitDirectionId;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.OperatingDirectionStatus1), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupDirectionId), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.OperatingDirectionStatus1));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupDirectionId));
             CRC8.ByteList.Add((uint)lw);
 
             //HysteresisPosition
             lw = (long)cu.ConfigUnitHysteresisPosition;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.HysteresisPosition), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupHysteresisPosition), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.HysteresisPosition));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupHysteresisPosition));
             CRC8.ByteList.Add((uint)lw);
 
             //ReturnHysteresisPosition
             lw = (long)cu.ConfigUnitReturnHysteresisPosition;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.ReturnHysteresisPosition), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupReturnHysteresisPosition), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.ReturnHysteresisPosition));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupReturnHysteresisPosition));
             CRC8.ByteList.Add((uint)lw);
 
             //TolerancePositionCounting
             lw = (long)cu.ConfigUnitMaxAcknowledges;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.TolerancePositionCounting), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupMaxAcknowledgePosition), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.TolerancePositionCounting));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupMaxAcknowledgePosition));
             CRC8.ByteList.Add((uint)lw);
 
             //HysteresisSpeedAcc
             lw = (long)cu.ConfigUnitHysteresisSpeedAcc;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.HysteresisSpeedAcc), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupHysteresisSpeedAcc), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.HysteresisSpeedAcc));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupHysteresisSpeedAcc));
             CRC8.ByteList.Add((uint)lw);
 
             //SignalDigitalOutputTypeId
             lw = (long)cu.ConfigUnitSignalDigitalOutputTypeId;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SignalDigitalOutputTypeId), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupDigitalOutputTypeId), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SignalDigitalOutputTypeId));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupDigitalOutputTypeId));
             CRC8.ByteList.Add((uint)lw);
 
             //StatusMonitoringTypeId
             lw = (long)cu.ConfigUnitStatusMonitoringTypeId;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.StatusMonitoringTypeId), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupStatusMonitoringTypeId), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.StatusMonitoringTypeId));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupStatusMonitoringTypeId));
             CRC8.ByteList.Add((uint)lw);
 
             //AlarmResetDigitalInputId
             lw = (long)cu.ConfigUnitAlarmResetDigitalInputId;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.AlarmResetDigitalInputId), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetDigitalInputId), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.AlarmResetDigitalInputId));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetDigitalInputId));
             CRC8.ByteList.Add((uint)lw);
 
             //AlarmResetDigitalInputType
             lw = (long)cu.ConfigUnitAlarmResetDigitalInputTypeId;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.AlarmResetDigitalInputType), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetDigitalInputTypeId), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.AlarmResetDigitalInputType));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetDigitalInputTypeId));
             CRC8.ByteList.Add((uint)lw);
 
             // Format version 2 only: frequency and pulse count sit between the input type and the
@@ -287,26 +283,26 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 //AlarmResetDigitalInputFrequency
                 lw = (long)cu.ConfigUnitAlarmResetFrequency;
                 retval =
-                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.AlarmResetDigitalInputFrequency), 4) + "=" +
+                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetFrequency), 4) + "=" +
                          Hex(lw, 8) + Environment.NewLine;
-                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.AlarmResetDigitalInputFrequency));
+                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetFrequency));
                 CRC8.ByteList.Add((uint)lw);
 
                 //AlarmResetNumberOfPulses
                 lw = (long)cu.ConfigUnitAlarmResetNumberOfPulses;
                 retval =
-                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.AlarmResetNumberOfPulses), 4) + "=" +
+                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetNumberOfPulses), 4) + "=" +
                          Hex(lw, 8) + Environment.NewLine;
-                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.AlarmResetNumberOfPulses));
+                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetNumberOfPulses));
                 CRC8.ByteList.Add((uint)lw);
             }
 
             //AlarmResetPulseDuration
             lw = (long)cu.ConfigUnitAlarmResetPulseDuration;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.AlarmResetPulseDuration), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetPulseDuration), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.AlarmResetPulseDuration));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetPulseDuration));
             CRC8.ByteList.Add((uint)lw);
 
             //AlarmResetEndLimits
@@ -316,33 +312,33 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 // under its own address. Any version other than 2 or 3 writes none of them.
                 lw = (long)cu.ConfigUnitAlarmResetAutomaticEndLimits;
                 retval =
-                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.AlarmResetEndLimits), 4) + "=" +
+                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetAutomaticEndLimits), 4) + "=" +
                          Hex(lw, 8) + Environment.NewLine;
-                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.AlarmResetEndLimits));
+                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetAutomaticEndLimits));
                 CRC8.ByteList.Add((uint)lw);
 
                 //AlarmResetPowerCycleStandstill
                 lw = (long)cu.ConfigUnitAlarmResetPowerCycleStandstill;
                 retval =
-                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.AlarmResetPowerCycleStandstill), 4) + "=" +
+                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetPowerCycleStandstill), 4) + "=" +
                          Hex(lw, 8) + Environment.NewLine;
-                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.AlarmResetPowerCycleStandstill));
+                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetPowerCycleStandstill));
                 CRC8.ByteList.Add((uint)lw);
 
                 //AlarmResetPowerCycleOverspeed
                 lw = (long)cu.ConfigUnitAlarmResetPowerCycleOverspeed;
                 retval =
-                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.AlarmResetPowerCycleOverspeed), 4) + "=" +
+                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetPowerCycleOverspeed), 4) + "=" +
                          Hex(lw, 8) + Environment.NewLine;
-                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.AlarmResetPowerCycleOverspeed));
+                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetPowerCycleOverspeed));
                 CRC8.ByteList.Add((uint)lw);
 
                 //AlarmResetPowerCycleAcceleration
                 lw = (long)cu.ConfigUnitAlarmResetPowerCycleAcceleration;
                 retval =
-                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.AlarmResetPowerCycleAcceleration), 4) + "=" +
+                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetPowerCycleAcceleration), 4) + "=" +
                          Hex(lw, 8) + Environment.NewLine;
-                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.AlarmResetPowerCycleAcceleration));
+                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetPowerCycleAcceleration));
                 CRC8.ByteList.Add((uint)lw);
             }
             else if (prod == 3)
@@ -358,9 +354,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 lw = lw + ((long)cu.ConfigUnitAlarmResetPowerCycleOverspeed << 2);
                 lw = lw + ((long)cu.ConfigUnitAlarmResetPowerCycleAcceleration << 3);
                 retval =
-                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.AlarmResetPowerCycleAcceleration), 4) + "=" +
+                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetPowerCycleAcceleration), 4) + "=" +
                          Hex(lw, 8) + Environment.NewLine;
-                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.AlarmResetPowerCycleAcceleration));
+                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetPowerCycleAcceleration));
                 CRC8.ByteList.Add((uint)lw);
             }
 
@@ -376,25 +372,25 @@ namespace VelleLia.FSIMonitor.ConfigApp
             //StandstillMaximumTime
             lw = (long)cu.ConfigUnitStandstillMaximumTimeMovement;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.StandstillMaximumTime), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.StandstillMaximumTimeMovement), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.StandstillMaximumTime));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.StandstillMaximumTimeMovement));
             CRC8.ByteList.Add((uint)lw);
 
             //DigitalOutputStandstillMonitoringId
             lw = (long)cu.ConfigUnitStandstillDigitalOutputId;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.DigitalOutputStandstillMonitoringId), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.StandstillDigitalOutputId), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.DigitalOutputStandstillMonitoringId));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.StandstillDigitalOutputId));
             CRC8.ByteList.Add((uint)lw);
 
             //ZeroSetTypeInputId
             lw = (long)cu.ConfigUnitZeroSetDigitalInputId;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.ZeroSetTypeInputId), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupZeroSetDigitalInputId), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.ZeroSetTypeInputId));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupZeroSetDigitalInputId));
             CRC8.ByteList.Add((uint)lw);
 
             // Version 2 only: input type, frequency, pulse count and pulse duration of the
@@ -404,42 +400,42 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 //ZeroSetInputType
                 lw = (long)cu.ConfigUnitZeroSetDigitalInputTypeId;
                 retval =
-                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.ZeroSetInputType), 4) + "=" +
+                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupZeroSetDigitalInputTypeId), 4) + "=" +
                          Hex(lw, 8) + Environment.NewLine;
-                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.ZeroSetInputType));
+                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupZeroSetDigitalInputTypeId));
                 CRC8.ByteList.Add((uint)lw);
 
                 //ZeroSetInputFrequency
                 lw = (long)cu.ConfigUnitZeroSetFrequency;
                 retval =
-                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.ZeroSetInputFrequency), 4) + "=" +
+                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupZeroSetFrequency), 4) + "=" +
                          Hex(lw, 8) + Environment.NewLine;
-                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.ZeroSetInputFrequency));
+                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupZeroSetFrequency));
                 CRC8.ByteList.Add((uint)lw);
 
                 //ZeroSetInputCounts
                 lw = (long)cu.ConfigUnitZeroSetNumberOfPulses;
                 retval =
-                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.ZeroSetInputCounts), 4) + "=" +
+                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupZeroSetNumberOfPulses), 4) + "=" +
                          Hex(lw, 8) + Environment.NewLine;
-                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.ZeroSetInputCounts));
+                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupZeroSetNumberOfPulses));
                 CRC8.ByteList.Add((uint)lw);
 
                 //ZeroSetInputPulseDuration
                 lw = (long)cu.ConfigUnitZeroSetPulseDuration;
                 retval =
-                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.ZeroSetInputPulseDuration), 4) + "=" +
+                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupZeroSetPulseDuration), 4) + "=" +
                          Hex(lw, 8) + Environment.NewLine;
-                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.ZeroSetInputPulseDuration));
+                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupZeroSetPulseDuration));
                 CRC8.ByteList.Add((uint)lw);
             }
 
             //ZeroSetInputEnable
             lw = (long)cu.ConfigUnitZeroSetEnableInput;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.ZeroSetInputEnable), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupZeroSetEnableInput), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.ZeroSetInputEnable));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupZeroSetEnableInput));
             CRC8.ByteList.Add((uint)lw);
 
             // Version 2 only: enable method, inactive duration and pulse prolongation.
@@ -448,25 +444,25 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 //ZeroSetInputEnableMethod
                 lw = (long)cu.ConfigUnitZeroSetEnableMethod;
                 retval =
-                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.ZeroSetInputEnableMethod), 4) + "=" +
+                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupZeroSetEnableMethod), 4) + "=" +
                          Hex(lw, 8) + Environment.NewLine;
-                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.ZeroSetInputEnableMethod));
+                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupZeroSetEnableMethod));
                 CRC8.ByteList.Add((uint)lw);
 
                 //ZeroSetInputEnableInactiveDuration
                 lw = (long)cu.ConfigUnitZeroSetEnableInactiveDuration;
                 retval =
-                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.ZeroSetInputEnableInactiveDuration), 4) + "=" +
+                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupZeroSetEnableInactiveDuration), 4) + "=" +
                          Hex(lw, 8) + Environment.NewLine;
-                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.ZeroSetInputEnableInactiveDuration));
+                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupZeroSetEnableInactiveDuration));
                 CRC8.ByteList.Add((uint)lw);
 
                 //ZeroSetInputPulseProlongation
                 lw = (long)cu.ConfigUnitZeroSetEnablePulseProlongation;
                 retval =
-                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.ZeroSetInputPulseProlongation), 4) + "=" +
+                retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.SetupZeroSetEnablePulseProlongation), 4) + "=" +
                          Hex(lw, 8) + Environment.NewLine;
-                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.ZeroSetInputPulseProlongation));
+                CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupZeroSetEnablePulseProlongation));
                 CRC8.ByteList.Add((uint)lw);
             }
 
@@ -508,9 +504,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 lw += Convert.ToInt64(c);
             }
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimitsSet1Name1), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimits1Name1), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimitsSet1Name1));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimits1Name1));
             CRC8.ByteList.Add((uint)lw);
             lw = 0;
             s = str.Substring(4, 4);
@@ -520,9 +516,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 lw += Convert.ToInt64(c);
             }
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimitsSet1Name2), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimits1Name2), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimitsSet1Name2));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimits1Name2));
             CRC8.ByteList.Add((uint)lw);
             lw = 0;
             s = str.Substring(8, 4);
@@ -532,9 +528,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 lw += Convert.ToInt64(c);
             }
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimitsSet1Name3), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimits1Name3), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimitsSet1Name3));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimits1Name3));
             CRC8.ByteList.Add((uint)lw);
             lw = 0;
             s = str.Substring(12, 4);
@@ -544,9 +540,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 lw += Convert.ToInt64(c);
             }
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimitsSet1Name4), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimits1Name4), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimitsSet1Name4));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimits1Name4));
             CRC8.ByteList.Add((uint)lw);
             lw = 0;
             s = str.Substring(16, 4);
@@ -556,9 +552,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 lw += Convert.ToInt64(c);
             }
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimitsSet1Name5), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimits1Name5), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimitsSet1Name5));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimits1Name5));
             CRC8.ByteList.Add((uint)lw);
 
             //EndLimitSet2Name
@@ -573,9 +569,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 lw += Convert.ToInt64(c);
             }
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimitSet2Name1), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimits2Name1), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimitSet2Name1));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimits2Name1));
             CRC8.ByteList.Add((uint)lw);
             lw = 0;
             s = str.Substring(4, 4);
@@ -585,9 +581,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 lw += Convert.ToInt64(c);
             }
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimitSet2Name2), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimits2Name2), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimitSet2Name2));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimits2Name2));
             CRC8.ByteList.Add((uint)lw);
             lw = 0;
             s = str.Substring(8, 4);
@@ -597,9 +593,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 lw += Convert.ToInt64(c);
             }
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimitSet2Name3), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimits2Name3), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimitSet2Name3));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimits2Name3));
             CRC8.ByteList.Add((uint)lw);
             lw = 0;
             s = str.Substring(12, 4);
@@ -609,9 +605,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 lw += Convert.ToInt64(c);
             }
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimitSet2Name4), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimits2Name4), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimitSet2Name4));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimits2Name4));
             CRC8.ByteList.Add((uint)lw);
             lw = 0;
             s = str.Substring(16, 4);
@@ -621,9 +617,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 lw += Convert.ToInt64(c);
             }
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimitSet2Name5), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimits2Name5), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimitSet2Name5));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimits2Name5));
             CRC8.ByteList.Add((uint)lw);
 
             //EndLimitsCounts
@@ -637,17 +633,17 @@ namespace VelleLia.FSIMonitor.ConfigApp
             //EndLimitsDigitalOutputId1
             lw = (long)cu.ConfigUnitEndLimitsDigitalOutput1Id;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimitsDigitalOutputId1), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimits0DigitalOutputId), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimitsDigitalOutputId1));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimits0DigitalOutputId));
             CRC8.ByteList.Add((uint)lw);
 
             //EndLimitsDigitalOutputId2
             lw = (long)cu.ConfigUnitEndLimitsDigitalOutput2Id;
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimitsDigitalOutputId2), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.EndLimits1DigitalOutputId), 4) + "=" +
                      Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimitsDigitalOutputId2));
+            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.EndLimits1DigitalOutputId));
             CRC8.ByteList.Add((uint)lw);
 
             //Overspeed0SpeedLimit1
@@ -778,96 +774,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
             CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.Acceleration1DigitalOutputId));
             CRC8.ByteList.Add((uint)lw);
 
-            // Configuration generation and the Log assignment entries below always export as 0,
-            // whatever the unit holds. They still count toward the checksum.
-            lw = (long)0;
-
-            //Configurationdata generation
-            retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.ConfigurationGeneration), 4) + "=" +
-                     Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.ConfigurationGeneration));
-            CRC8.ByteList.Add((uint)lw);
-
-            //LogSignalAssignmentId
-            lw = (long)0;
-            retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.LogSignalAssignmentId), 4) + "=" +
-                     Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.LogSignalAssignmentId));
-            CRC8.ByteList.Add((uint)lw);
-
-            //LogLimitSwitchAssignmentId
-            lw = (long)0;
-            retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.LogLimitSwitchAssignmentId), 4) + "=" +
-                     Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.LogLimitSwitchAssignmentId));
-            CRC8.ByteList.Add((uint)lw);
-
-            //LogErrorAssignmentId
-            lw = (long)0;
-            retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.LogErrorAssignmentId), 4) + "=" +
-                     Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.LogErrorAssignmentId));
-            CRC8.ByteList.Add((uint)lw);
-
-            //LogStatusAssignmentId
-            lw = (long)0;
-            retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.LogStatusAssignmentId), 4) + "=" +
-                     Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.LogStatusAssignmentId));
-            CRC8.ByteList.Add((uint)lw);
-
-            //LogOverspeed0AssignmentId
-            lw = (long)0;
-            retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.LogOverspeed0AssignmentId), 4) + "=" +
-                     Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.LogOverspeed0AssignmentId));
-            CRC8.ByteList.Add((uint)lw);
-
-            //LogOverspeed1AssignmentId
-            lw = (long)0;
-            retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.LogOverspeed1AssignmentId), 4) + "=" +
-                     Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.LogOverspeed1AssignmentId));
-            CRC8.ByteList.Add((uint)lw);
-
-            //LogAcceleration0AssignmentId
-            lw = (long)0;
-            retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.LogAcceleration0AssignmentId), 4) + "=" +
-                     Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.LogAcceleration0AssignmentId));
-            CRC8.ByteList.Add((uint)lw);
-
-            //LogAcceleration1AssignmentId
-            lw = (long)0;
-            retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.LogAcceleration1AssignmentId), 4) + "=" +
-                     Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.LogAcceleration1AssignmentId));
-            CRC8.ByteList.Add((uint)lw);
-
-            //LogStandstillAssignmentId
-            lw = (long)0;
-            retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.LogStandstillAssignmentId), 4) + "=" +
-                     Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.LogStandstillAssignmentId));
-            CRC8.ByteList.Add((uint)lw);
-
-            //LogZeroSetAssignmentId
-            lw = (long)0;
-            retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.LogZeroSetAssignmentId), 4) + "=" +
-                     Hex(lw, 8) + Environment.NewLine;
-            CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.LogZeroSetAssignmentId));
-            CRC8.ByteList.Add((uint)lw);
+            // Configuration generation and the ten Log assignment entries, which always exported
+            // 0, are left out: Map holds no item, so no register, for any of them.
 
             //Checksum
             byte crc = CRC8.ByteList.Calculate();
@@ -876,7 +784,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // last. crc is a single byte, so its value always prints as six zeros followed by two
             // hex digits.
             retval =
-            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.Checksum), 4) + "=" +
+            retval + Hex(Map.GetConfigurationData(Map.ConfigurationData.ConfigCRC), 4) + "=" +
                      Hex(crc, 8) + Environment.NewLine;
 
             return retval;
