@@ -6,7 +6,6 @@ using System.Net.Sockets;
 using System.Windows.Threading;
 using System.Data.SqlTypes;
 using VelleLia.FSIMonitor.Common;
-using VelleLia.FSIMonitor.Common.Database;
 using System.ComponentModel;
 
 namespace VelleLia.FSIMonitor.ConfigApp {
@@ -96,12 +95,12 @@ public partial class PageMain_IOTest : UserControl {
         }
 
         /// <summary>
-        /// Only the order click is forwarded, as a configuration order request. Other child event
-        /// types are ignored.
+        /// Only the information link click is forwarded, as a configuration order request. Other
+        /// child event types are ignored.
         /// </summary>
         private void IOTest_Event(object sender, IOTest.UCEventArgs e) {
             switch (e.Type) {
-                case IOTest.UCEventArgs.UCEventsTypes.Order_Click:
+                case IOTest.UCEventArgs.UCEventsTypes.InformationHyperLink_Click:
                     MainWindow.MainWindowEventArgs args = new MainWindow.MainWindowEventArgs(MainWindow.MainWindowEventArgs.MainWindowEventsTypes.Menu_Configuration_Order);
                     RaiseUCEvent(this, args);
                     break;
@@ -127,7 +126,7 @@ public partial class PageMain_IOTest : UserControl {
         private void AlertInternalError_Event(object sender, AlertInternalError.UCEventArgs e) {
 
                 switch (e.Type) {
-                    case AlertInternalError.UCEventArgs.UCEventsTypes.AlertReset_Click:
+                    case AlertInternalError.UCEventArgs.UCEventsTypes.AlarmReset_Click:
 
                         MainWindow.MainWindowEventArgs args1 = new MainWindow.MainWindowEventArgs(MainWindow.MainWindowEventArgs.MainWindowEventsTypes.AlertInternalError_Reset);
                         RaiseUCEvent(this, args1);

@@ -84,12 +84,12 @@ namespace VelleLia.FSIMonitor.ConfigApp
         #endregion
         #region Overview_Event
         /// <summary>
-        /// AdjustComplete leads to Configuration and the alarm link to Help through the main
-        /// window. Header show and hide are handled locally.
+        /// The no-configuration link leads to Configuration and the alarm link to Help through
+        /// the main window. Header show and hide are handled locally.
         /// </summary>
         private void Overview_Event(object sender, OverviewActive.UCEventArgs e)
         {
-            if (e.Type == OverviewActive.UCEventArgs.UCEventsTypes.AdjustComplete_Click)
+            if (e.Type == OverviewActive.UCEventArgs.UCEventsTypes.InformationHyperLink_Click)
             {
                 MainWindow.MainWindowEventArgs e2 = new MainWindow.MainWindowEventArgs(MainWindow.MainWindowEventArgs.MainWindowEventsTypes.Menu_Configuration_Order);
                 RaiseUCEvent(this, e2);
