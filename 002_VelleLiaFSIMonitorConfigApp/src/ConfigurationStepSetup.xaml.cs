@@ -1176,8 +1176,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             ValidationsHandler.SetValueByName("SetupStatusMonitoringType", false);
 
-            ValidationsHandler.SetValueByName("SetupInputAlarmResetDigitalInputType", false);
-            ValidationsHandler.SetValueByName("SetupInputAlarmResetDigitalInput", false);
+            ValidationsHandler.SetValueByName("SetupAlarmResetDigitalInputType", false);
+            ValidationsHandler.SetValueByName("SetupAlarmResetDigitalInput", false);
 
             ValidationsHandler.SetValueByName("SetupOutput", true);
             

@@ -472,10 +472,9 @@ INSERT INTO MinMax VALUES
 -- One row per name that the code reads or sets through ValidationsHandler, in the step its name
 -- starts with (Setup, Standstill, Endlimit and ZeroSet, Overspeed, Acceleration, Acknowledge),
 -- not yet passed; SetupOutput starts passed, as Preset sets it (ConfigurationStepSetup.xaml.cs:
--- 1182). Names that the code only ever sets false count in no step, since they would never pass:
--- SetupInputAlarmResetDigitalInput(Type) (Preset, ConfigurationStepSetup.xaml.cs:1179-1180) and
--- AcknowledgeUser. Columns: id, name, value, then the flags setup, standstill, end limits,
--- overspeed, acceleration, acknowledge.
+-- 1182). AcknowledgeUser, which the code only ever sets false, counts in no step, since it would
+-- never pass. Columns: id, name, value, then the flags setup, standstill, end limits, overspeed,
+-- acceleration, acknowledge.
 INSERT INTO Validations VALUES
 (1, 'SetupAlarmResetDigitalInput', 0, 1, 0, 0, 0, 0, 0),
 (2, 'SetupAlarmResetDigitalInputType', 0, 1, 0, 0, 0, 0, 0),
@@ -483,8 +482,6 @@ INSERT INTO Validations VALUES
 (4, 'SetupHysteresisPosition', 0, 1, 0, 0, 0, 0, 0),
 (5, 'SetupHysteresisSpeedAcc', 0, 1, 0, 0, 0, 0, 0),
 (6, 'SetupIdentification', 0, 1, 0, 0, 0, 0, 0),
-(7, 'SetupInputAlarmResetDigitalInput', 0, 0, 0, 0, 0, 0, 0),
-(8, 'SetupInputAlarmResetDigitalInputType', 0, 0, 0, 0, 0, 0, 0),
 (9, 'SetupMaxAcknowledges', 0, 1, 0, 0, 0, 0, 0),
 (10, 'SetupOutput', 1, 1, 0, 0, 0, 0, 0),
 (11, 'SetupPinionWheelModule', 0, 1, 0, 0, 0, 0, 0),
