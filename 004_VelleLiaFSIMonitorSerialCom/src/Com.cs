@@ -133,9 +133,12 @@ namespace VelleLia.FSIMonitor.SerialCom
             byte bCheckSumBit = 0;
             byte bChecksum = 0;
 
-            // Returns once a byte arrives or the timer has fired. After a timeout, ReadByte still
-            // blocks for up to 50 ms and yields 0 with error 37.
+            // Returns once a byte arrives or the timer has fired; then the reply is missing (30).
             WaitForBytes();
+            if (error == 30)
+            {
+                return error;       //Antwort ausgeblieben
+            }
             bCommand = this.ReadByte();
             if (bCommand != data[0])
             {
@@ -239,6 +242,10 @@ namespace VelleLia.FSIMonitor.SerialCom
             byte bChecksum = 0;
 
             WaitForBytes();
+            if (error == 30)
+            {
+                return error;       //Antwort ausgeblieben
+            }
             bCommand = this.ReadByte();
             if (bCommand != data[0])
             {
