@@ -38,6 +38,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
         {
             var bc = new BrushConverter();
 
+            // The header's MenuCulture falls back to Cultures["1"] while InitializeComponent builds
+            // it, so Common's culture list is filled first.
+            VelleLia.FSIMonitor.Common.CultureHandler.InitDictionary();
             InitializeComponent();
             CultureHandler.Init();
             CultureHandler.Apply(this);
@@ -577,7 +580,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     // Active configuration function from preferences, -1 when none is stored.
                     App.UnitFunction = PreferenceHandler.GetPreferenceIx("Configuration.Function.Preset", -1);     //active configuration.function!
 
-                    if (login.Visibility != Visibility.Visible)
+                    if (Dispatcher.Invoke(() => login.Visibility) != Visibility.Visible)
                     //if window was hide because login then it is not needed to close serial com. It is mostly done by main bacause a login event.
                     {
                         // Port detection is posted to the UI thread because it may show the port
@@ -685,7 +688,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     // detection.
                     App.SerialComConnectedFlag = true; 
 
-                    if (pageMain_MyProduct.imageHide.Visibility == Visibility.Visible)
+                    if (Dispatcher.Invoke(() => pageMain_MyProduct.imageHide.Visibility) == Visibility.Visible)
                     {  
                         Instance.pageMain_MyProduct.Update_Delegate();
                     }
@@ -693,7 +696,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     // Only visible pages are refreshed, and only when the unit's function is
                     // supported (or VelleLia mode is set) and its data format version is
                     // supported.
-                    if (pageMain_OverView.Visibility == Visibility.Visible)
+                    if (Dispatcher.Invoke(() => pageMain_OverView.Visibility) == Visibility.Visible)
                     {
                         if ((App.UnitFunctionIsSupported) || App.VelleLiaMode)
                         {
@@ -704,7 +707,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                         }
                     }
 
-                    if (pageMain_IOTest.Visibility == Visibility.Visible)
+                    if (Dispatcher.Invoke(() => pageMain_IOTest.Visibility) == Visibility.Visible)
                     {
                         if ((App.UnitFunctionIsSupported) || App.VelleLiaMode)
                         {
@@ -728,7 +731,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 if (App.SerialCom)                                                                      //Ready to reconnect
                 {
                     //Only if extra error handling is not shown!
-                    if (Instance.customisedMessageBox.Visibility != Visibility.Visible)
+                    if (Dispatcher.Invoke(() => Instance.customisedMessageBox.Visibility) != Visibility.Visible)
                     {
                         serialInitTimerTimeout++;
                     }
@@ -772,7 +775,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
         {
             // While login is shown the check is retried every 10 s. After the first check the
             // timer is not re-armed, so the driver is checked once per run.
-            if (login.Visibility != Visibility.Visible)
+            if (Dispatcher.Invoke(() => login.Visibility) != Visibility.Visible)
             {
                 serialDriverTimer.Enabled = false;
 
