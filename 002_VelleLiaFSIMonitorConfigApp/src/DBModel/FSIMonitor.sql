@@ -539,6 +539,6 @@ INSERT INTO Validations VALUES
 -- others are created when first set.
 INSERT INTO Preferences VALUES (1, 'DataFormatVersion', '3');
 
--- The default culture (App.xaml.cs:42) with its flag image; no manual ships for it.
-INSERT INTO Cultures VALUES (1, 'English', 'en-UK', 'flag_en-UK.png', 0);
+-- The default culture (App.xaml.cs:44) with its flag image and its manual, Manual_en-UK.pdf.
+INSERT INTO Cultures VALUES (1, 'English', 'en-UK', 'flag_en-UK.png', 1);
 COMMIT;
