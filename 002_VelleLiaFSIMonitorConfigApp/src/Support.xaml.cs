@@ -326,7 +326,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 			if (myText != "")
 			{
 				// The text is translated, and the untranslated key is kept in Tag. The link
-				// variants are not changed. With empty text, the previous text stays.
+				// variants show it as their link. With empty text, the previous text stays.
 				TypeSuccessText.Text = CultureHandler.GetText(myText);
 				TypeSuccessText.Tag = myText;
 				TypeInformationText.Text = CultureHandler.GetText(myText);
@@ -335,6 +335,10 @@ namespace VelleLia.FSIMonitor.ConfigApp
 				TypeWarningText.Tag = myText;
 				TypeAlarmText.Text = CultureHandler.GetText(myText);
 				TypeAlarmText.Tag = myText;
+				TypeInformationLinkText.Text = CultureHandler.GetText(myText);
+				TypeInformationLinkText.Tag = myText;
+				TypeAlarmLinkText.Text = CultureHandler.GetText(myText);
+				TypeAlarmLinkText.Tag = myText;
 			}
 
 			this.Visibility = Visibility.Visible;

@@ -49,10 +49,11 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     break;
             }
             // Empty text keeps whatever text an earlier call set. Other text goes through
-            // CultureHandler.GetText before display.
+            // CultureHandler.GetText before display, as the text and as the link.
             if (myText != "")
             {
                 this.TypeAlarmText.Text = CultureHandler.GetText(myText);
+                this.TypeAlarmLinkText.Text = CultureHandler.GetText(myText);
             }
             this.Visibility = Visibility.Visible;
             if (seconds > 0) // Auto Hide
