@@ -1036,7 +1036,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
                     // The header is shown only when neither the compatibility alert nor the data
                     // format alert is visible. CheckAlarm_Delegate applies the matching test.
-                    if ((AlertNoCompatible.Visibility == Visibility.Collapsed) && (AlertNoDataFormatVersion.Visibility == Visibility.Collapsed))
+                    if ((AlertNoCompatible.Visibility != Visibility.Visible) && (AlertNoDataFormatVersion.Visibility != Visibility.Visible))
                     {
                         UCEventArgs e2 = new UCEventArgs(UCEventArgs.UCEventsTypes.ShowHeader_Order);
                         RaiseUCEvent(this, e2);
@@ -2346,7 +2346,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                             // blocking alerts is visible. Update_Delegate and the compatibility
                             // branch below apply the same test, so whichever runs last cannot show
                             // the header over another alert.
-                            if ((AlertNoConfig.Visibility == Visibility.Collapsed) && (AlertNoCompatible.Visibility == Visibility.Collapsed))
+                            if ((AlertNoConfig.Visibility != Visibility.Visible) && (AlertNoCompatible.Visibility != Visibility.Visible))
                             {
                                 UCEventArgs e1 = new UCEventArgs(UCEventArgs.UCEventsTypes.ShowHeader_Order);
                                 RaiseUCEvent(this, e1);
@@ -2375,7 +2375,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                         else
                         {
                             AlertNoCompatible.Hide();
-                            if ((AlertNoConfig.Visibility == Visibility.Collapsed) && (AlertNoDataFormatVersion.Visibility == Visibility.Collapsed))
+                            if ((AlertNoConfig.Visibility != Visibility.Visible) && (AlertNoDataFormatVersion.Visibility != Visibility.Visible))
                             {
                                 UCEventArgs e1 = new UCEventArgs(UCEventArgs.UCEventsTypes.ShowHeader_Order);
                                 RaiseUCEvent(this, e1);
