@@ -474,9 +474,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
                         int errOutRestart = 0;
                         errOutDepartment = MainWindow.Instance.CurrentSerialCom.SetValue(0x89, 0x02, 0x01);
-                        // The code is parsed as hexadecimal. The 8-character check before
-                        // activation keeps it within 32 bits, so "0001A2FF" gives 107263. Any
-                        // character outside 0-9 and A-F throws FormatException.
+                        // The code is parsed as hexadecimal. The box takes only 0-9 and A-F (type
+                        // HEX), and the 8-character check before activation keeps it within 32
+                        // bits, so "0001A2FF" gives 107263.
                         UInt32 safetyCode = Convert.ToUInt32(TextBoxSafetyCode.TextBoxText, 16);
                         errOutRestart = MainWindow.Instance.CurrentSerialCom.SetValue(0x88, 0x52, safetyCode);
 
