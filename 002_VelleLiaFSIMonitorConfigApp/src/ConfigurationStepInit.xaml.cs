@@ -265,6 +265,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 int processResult = XMLImport.Import();
                 if (processResult == 0)
                 {
+                    // The step line is built from the function the import has stored
+                    RaiseUCEvent(this, new PageMain_Configuration.ConfigurationEventArgs(PageMain_Configuration.ConfigurationEventArgs.ConfigurationEventsTypes.StepLineInit, 0));
                     PreferenceHandler.SetPreference("Configuration.Status", "Import");
                     // This is queued at Background priority, while the navigation below is queued
                     // at the default Normal priority. Normal runs first, so the page moves on
