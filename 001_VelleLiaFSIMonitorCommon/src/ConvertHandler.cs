@@ -262,14 +262,14 @@ namespace VelleLia.FSIMonitor.Common {
     }
 
     /// <summary>
-    /// Remove disallowed directory characters from path
+    /// Remove characters not allowed in a file name, such as the '/' of a short date
     /// </summary>
     /// <param name="myString">Given string value</param>
     /// <returns>Cleaned string</returns>
     public static string EliminateInvalidPathCharacters(string myString) {
-      char[] unsuitableChars = Path.GetInvalidPathChars();
+      char[] unsuitableChars = Path.GetInvalidFileNameChars();
       for (int index = 0; index < unsuitableChars.Length; index++) {
-        // Only characters invalid in paths are removed, not characters invalid in file names. A
+        // Every character invalid in a file name is removed, path separators included. A
         // null string throws here.
         myString = myString.Replace(unsuitableChars[index].ToString(), "");
       }

@@ -25,6 +25,7 @@ namespace VelleLia.FSIMonitor.Tests {
 
       Assert.Equal(13, ConvertHandler.GetResolutionInBits(8192));
       Assert.Equal("FSIMonitor.txt", ConvertHandler.EliminateInvalidPathCharacters("FSI\0Monitor.txt"));
+      Assert.Equal("History MACH 13122026", ConvertHandler.EliminateInvalidPathCharacters("History MACH 13/12/2026"));
     }
 
     [Fact]
