@@ -666,7 +666,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
             else
             {
-                returnCode = receiveCode;
+                returnCode = receiveCode != 0 ? receiveCode : subCode01;
             }
 
             // 2 Value
@@ -688,7 +688,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
             else
             {
-                returnCode = receiveCode;
+                returnCode = receiveCode != 0 ? receiveCode : subCode01;
             }
 
             // Operating Range Reference Value
@@ -730,7 +730,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
             else
             {
-                returnCode = receiveCode;
+                returnCode = receiveCode != 0 ? receiveCode : subCode01;
             }
 
             return returnCode;
