@@ -142,6 +142,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             {
                 CheckBoxAdditionalAccelerationLimit.IsChecked = false;
                 ConfigAccelerationHandler.SetCounts(App.ConfigurationEditId, 0);
+                lngCounts = 0;
             }
             checkBoxAdditionalAccelerationLimit_Disabled = false;
 

@@ -87,6 +87,7 @@ namespace VelleLia.FSIMonitor.ConfigApp {
             } else {
                 this.CheckBoxAdditionalOverspeedLimit.IsChecked = false;
                 ConfigOverspeedHandler.SetCounts(App.ConfigurationEditId, 0);
+                count = 0;
             }
 
             this.checkBoxAdditionalOverspeedLimit_Disabled = false;
