@@ -473,7 +473,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
                             errOutDepartment = errOut;
 
                         int errOutRestart = 0;
-                        errOutDepartment = MainWindow.Instance.CurrentSerialCom.SetValue(0x89, 0x02, 0x01);
+                        errOut = MainWindow.Instance.CurrentSerialCom.SetValue(0x89, 0x02, 0x01);
+                        if (errOut != 0)
+                            errOutDepartment = errOut;
                         // The code is parsed as hexadecimal. The box takes only 0-9 and A-F (type
                         // HEX), and the 8-character check before activation keeps it within 32
                         // bits, so "0001A2FF" gives 107263.
