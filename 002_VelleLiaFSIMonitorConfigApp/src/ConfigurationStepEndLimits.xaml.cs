@@ -734,6 +734,10 @@ namespace VelleLia.FSIMonitor.ConfigApp
         {
           CheckBoxZeroSetDigitalInput.IsChecked = true;
         }
+        else
+        {
+          CheckBoxZeroSetDigitalInput.IsChecked = false;
+        }
         if(CheckBoxZeroSetDigitalInput.IsChecked == true)
         {
           StackPanelZeroSetInput.Visibility = Visibility.Visible;
