@@ -44,6 +44,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
         /// </summary>
         public delegate void UCEventHandler(object sender, PageMain_Configuration.ConfigurationEventArgs e);
         public event UCEventHandler UCEvents;
+
+        // Set by ButtonOpenActive_Click: true only when the last unit read completed without error.
+        private bool openActiveReadOk;
         
         #region Event Raisers
         private void RaiseUCEvent(object sender, PageMain_Configuration.ConfigurationEventArgs e)
@@ -145,6 +148,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 MainWindow.Instance.processing.Show();
                 // readResult keeps the last non-zero code from any fetch. A failure does not stop
                 // the later fetches, so every enabled block is still attempted.
+                openActiveReadOk = false;
                 int readResult = 0, functionsActivatedTmp;
                 int functionsActivatedResult = ConfigSetupHandler.GetFunctionFromUnit(App.ConfigurationEditId, out functionsActivatedTmp);
                 if (functionsActivatedResult != 0)
@@ -197,6 +201,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                             readResult = functionsActivatedResult;
                     }
 
+                    openActiveReadOk = readResult == 0;
                     if (readResult != 0)
                     {
                         this.AlertCommunication.Show(Alert.Types.Warning, "Communication error", 4);
@@ -303,9 +308,13 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 this.AlertCommon.Hide();
 
                 // Passing a null sender reloads the unit's data without raising navigation events
-                // or changing Configuration.Status. Export runs whatever that read returns; a
-                // failed read only shows the communication alert.
+                // or changing Configuration.Status. Export runs only if that read succeeds.
                 ButtonOpenActive_Click(null, null);
+                if (!openActiveReadOk)
+                {
+                    this.AlertCommon.Show(Alert.Types.Warning, "Failed to export configuration.");
+                    return;
+                }
                 XMLExport XMLExport = new XMLExport();
                 int processResult = XMLExport.Export();
                 if (processResult == 0)
