@@ -459,7 +459,7 @@ namespace VelleLia.FSIMonitor.ConfigApp.DBModel
                 }
                 // In SQL, "=0" never matches NULL. An output whose nullable flag (Combined or
                 // UsedSignalOutput) is NULL is therefore not returned when that flag is filtered.
-                list = entities.ExecuteStoreQuery<DigitalOutputs>("Select * from DigitalOutputs Where DigitalOutputSafety=1 And " + where).ToList();
+                list = entities.ExecuteStoreQuery<DigitalOutputs>("Select * from DigitalOutputs Where DigitalOutputSafety=1" + (where != "" ? " And " + where : "")).ToList();
             }
             return list;
         }
