@@ -57,8 +57,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
         /// </summary>
         protected void AdjustControls(object sender, EventArgs e)
         {
-            Window window = new Window();
-            window = (Window)sender;
+            Window window = (Window)sender;
 
             // For example, a window 1280 wide gives every sized control its MinWidth, and one 1300
             // or wider gives its MaxWidth. There is no step in between.
