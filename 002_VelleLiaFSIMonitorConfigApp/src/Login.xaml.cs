@@ -104,7 +104,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             timerHide.Enabled = true;
 
             // Set answer
-            if (TextBoxUser.TextBoxText != "")
+            if (_resultStatus == Result.Ok && TextBoxUser.TextBoxText != "")
             {
                 _resultStatus = Result.Ok;
                 ConfigSetupHandler.SetUser(App.ConfigurationEditId, TextBoxUser.TextBoxText);
