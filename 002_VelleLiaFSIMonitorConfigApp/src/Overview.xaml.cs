@@ -635,12 +635,17 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     // with direction2.
                     TextBlockOverspeed1_1_Setting.TextBlockText = VelleLia.FSIMonitor.Common.ConvertHandler.ConvertMinLong2EmptySpace(my0SpeedLimit1);
                     TextBlockOverspeed1_1_Setting.Direction = CultureHandler.GetDirectionText("¤direction1¤");
-                    // The second direction line is filled only when its converted limit text is
-                    // not empty.
+                    // The second direction line is filled when its converted limit text is not
+                    // empty, and cleared otherwise.
                     if (VelleLia.FSIMonitor.Common.ConvertHandler.ConvertMinLong2EmptySpace(my0SpeedLimit2) != "")
                     {
                         TextBlockOverspeed1_2_Setting.TextBlockText = VelleLia.FSIMonitor.Common.ConvertHandler.ConvertMinLong2EmptySpace(my0SpeedLimit2);
                         TextBlockOverspeed1_2_Setting.Direction = CultureHandler.GetDirectionText("¤direction2¤");
+                    }
+                    else
+                    {
+                        TextBlockOverspeed1_2_Setting.TextBlockText = "";
+                        TextBlockOverspeed1_2_Setting.Direction = "";
                     }
                     TextBlockOverspeed1_Output.Text = DigitalOutputsHandler.GetName(my0DigitalOutputId);
 
@@ -659,6 +664,11 @@ namespace VelleLia.FSIMonitor.ConfigApp
                         {
                             TextBlockOverspeed2_2_Setting.TextBlockText = VelleLia.FSIMonitor.Common.ConvertHandler.ConvertMinLong2EmptySpace(my1SpeedLimit2);
                             TextBlockOverspeed2_2_Setting.Direction = CultureHandler.GetDirectionText("¤direction2¤");
+                        }
+                        else
+                        {
+                            TextBlockOverspeed2_2_Setting.TextBlockText = "";
+                            TextBlockOverspeed2_2_Setting.Direction = "";
                         }
                         TextBlockOverspeed2_Input.Text = DigitalInputsHandler.GetName(my1DigitalInputId);
                         TextBlockOverspeed2_Output.Text = DigitalOutputsHandler.GetName(my1DigitalOutputId);
@@ -731,6 +741,11 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     TextBlockAcceleration1_2_Setting.TextBlockText = VelleLia.FSIMonitor.Common.ConvertHandler.ConvertMinLong2EmptySpace(my0AccelerationLimit2);
                     TextBlockAcceleration1_2_Setting.Direction = CultureHandler.GetDirectionText("¤direction2¤");
                 }
+                else
+                {
+                    TextBlockAcceleration1_2_Setting.TextBlockText = "";
+                    TextBlockAcceleration1_2_Setting.Direction = "";
+                }
                 TextBlockAcceleration1_Output.Text = DigitalOutputsHandler.GetName(my0DigitalOutputId);
 
                 StackPanelAcceleration1.Visibility = Visibility.Visible;
@@ -749,6 +764,11 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     {
                         TextBlockAcceleration2_2_Setting.TextBlockText = VelleLia.FSIMonitor.Common.ConvertHandler.ConvertMinLong2EmptySpace(my1AccelerationLimit2);
                         TextBlockAcceleration2_2_Setting.Direction = CultureHandler.GetDirectionText("¤direction2¤");
+                    }
+                    else
+                    {
+                        TextBlockAcceleration2_2_Setting.TextBlockText = "";
+                        TextBlockAcceleration2_2_Setting.Direction = "";
                     }
                     TextBlockAcceleration2_Input.Text = DigitalInputsHandler.GetName(my1DigitalInputId);
                     TextBlockAcceleration2_Output.Text = DigitalOutputsHandler.GetName(my1DigitalOutputId);
