@@ -318,8 +318,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     {
                         // The date write to 0x88/0x73 is sent first, then the mode write to
                         // 0x89/0x03. The mode value is 2*0x10^5 + 4*0x10^4 = 0x200000 + 0x40000 =
-                        // 0x240000 (2359296). Both writes are always sent, even when the first one
-                        // fails.
+                        // 0x240000 (2359296). The mode write is only sent when the date write
+                        // returned 0.
                         int date_DEC = VelleLia.FSIMonitor.Common.ConvertHandler.ConvertDate2Dec(DateTime.Now);
 
                         //date today
@@ -328,7 +328,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                                 (byte)0x88, 0x73, (uint)date_DEC);
                         
                         //start monitoring operational mode
-                        int returnValue = 
+                        int returnValue = ret != 0 ? ret :
                             VelleLia.FSIMonitor.ConfigApp.MainWindow.Instance.CurrentSerialCom.SetValue(
                                 (byte)0x89, 0x03, (uint)((2 * (0x10 * 0x10 * 0x10 * 0x10 * 0x10) +
                                                            4 * (0x10 * 0x10 * 0x10 * 0x10))));
