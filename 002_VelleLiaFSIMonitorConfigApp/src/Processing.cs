@@ -23,8 +23,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
             this.InitializeComponent();
 
             // The interval is overwritten before every start, and AutoReset false makes each start
-            // fire once. Elapsed runs on a pool thread, so OnTimerHide only sets fields and
-            // touches no UI.
+            // fire once. Elapsed runs on a pool thread, so OnTimerHide sets fields and queues
+            // the hide through the dispatcher instead of touching the UI.
             timerHide = new System.Timers.Timer(1);
             timerHide.AutoReset = false;
             timerHide.Enabled = false;
@@ -117,6 +117,10 @@ namespace VelleLia.FSIMonitor.ConfigApp
         {
             timerHide.Enabled = false;
             exit = true;
+            this.Dispatcher.BeginInvoke(new Action(() =>
+                {
+                    this.Hide();
+                }));
         }
     }
 }
