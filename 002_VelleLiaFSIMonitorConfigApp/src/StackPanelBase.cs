@@ -52,8 +52,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
         /// </summary>
         protected void AdjustControls(object sender, EventArgs e)
         {
-            Window senderWindow = new Window();
-            senderWindow = (Window)sender;
+            Window senderWindow = (Window)sender;
 
             // decide which properties should be applied
             if (senderWindow.ActualWidth < 1366)
