@@ -44,8 +44,7 @@ namespace VelleLia.FSIMonitor.CRCApp
         /// </summary>
         protected void AdjustControls(object sender, EventArgs e)
         {
-            Window myWindow = new Window();
-            myWindow = (Window)sender;
+            Window myWindow = (Window)sender;
 
             if (myWindow.ActualWidth < 1300)
             {
