@@ -234,7 +234,7 @@ namespace VelleLia.FSIMonitor.CRCApp
         private void OnTimerHide(Object source, System.Timers.ElapsedEventArgs e)
         {
             this.timerHide.Enabled = false;
-            this.Dispatcher.BeginInvoke(new Action(() => { this.Hide(); }));
+            this.Dispatcher.BeginInvoke(new Action(() => { if (_resultStatus != Result.NotDefined) this.Hide(); }));
         }
 
         private void buttonYes_Click(object sender, RoutedEventArgs e)
