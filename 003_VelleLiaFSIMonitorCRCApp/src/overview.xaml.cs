@@ -2456,8 +2456,9 @@ namespace VelleLia.FSIMonitor.CRCApp
                     // FileFormat.PDF makes Spire.Doc convert the document to PDF while saving.
                     doc.SaveToFile(saveFileDialog.FileName, FileFormat.PDF);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, CultureHandler.GetText("Save as"), MessageBoxButton.OK, MessageBoxImage.Error);
                 }
             }
 
