@@ -113,6 +113,7 @@ namespace VelleLia.FSIMonitor.SerialCom
             try
             {
                 // timer
+                serialReceiveTimer.Enabled = false;
                 serialReceiveTimer.Enabled = true;
 
                 serialPort.Write(data, 0, data.Length);
@@ -225,6 +226,7 @@ namespace VelleLia.FSIMonitor.SerialCom
             // Request
             try
             {
+                serialReceiveTimer.Enabled = false;
                 serialReceiveTimer.Enabled = true; // start receive timer
                 serialPort.Write(data, 0, data.Length);
             }

@@ -184,7 +184,8 @@ namespace VelleLia.FSIMonitor.Tests
         /// <summary>
         /// The test answers on the device end by hand: the request frame is checked byte by byte
         /// (its checksum leaves the CRC out, the reply's takes it in), then each broken reply gives
-        /// its code after the three tries.
+        /// its code after the three tries. Each try waits its own 100 ms: a retry answered 50 ms
+        /// after its request still counts when the broken reply before it also came late.
         /// </summary>
         [Fact]
         public async Task FramesCarryCrc8AndChecksumAndBrokenRepliesGiveTheirCodes()
@@ -195,12 +196,13 @@ namespace VelleLia.FSIMonitor.Tests
                 device.ReadTimeout = 20;
                 device.Open();
                 byte[] good = { 0x09, 0x05, 0x05, 0x12, 0x34, 0x56, 0x78, 0x91, 0xB8 };
-                // Which reply byte is broken, to what, and the code that gives.
-                (int At, byte To, int Code)[] cases = { (-1, 0, 0), (0, 0x0A, 31), (0, 0xFF, 38), (1, 0x06, 32), (2, 0x04, 33), (7, 0x92, 35), (8, 0xB9, 36) };
-                foreach ((int At, byte To, int Code) broken in cases)
+                // Which reply byte is broken, to what, the code that gives, and the ms before each
+                // reply. With code 0 only the first reply is broken.
+                (int At, byte To, int Code, int Wait)[] cases = { (-1, 0, 0, 0), (0, 0x0A, 0, 50), (0, 0x0A, 31, 0), (0, 0xFF, 38, 0), (1, 0x06, 32, 0), (2, 0x04, 33, 0), (7, 0x92, 35, 0), (8, 0xB9, 36, 0) };
+                foreach ((int At, byte To, int Code, int Wait) broken in cases)
                 {
                     // Com stops reading at the broken byte, so the reply ends there: nothing is
-                    // left to drain before the next try, which shares the first try's timer.
+                    // left to drain before the next try.
                     byte[] reply = (byte[])good.Clone();
                     if (broken.At >= 0)
                     {
@@ -223,17 +225,18 @@ namespace VelleLia.FSIMonitor.Tests
                             continue;
                         }
                         Assert.Equal(new byte[] { 0x09, 0x05, 0x01, 0x04, 0x0F }, request);
-                        device.Write(reply, 0, reply.Length);
+                        Thread.Sleep(broken.Wait);
+                        byte[] answer = broken.Code == 0 && requests > 0 ? good : reply;
+                        device.Write(answer, 0, answer.Length);
                         requests++;
                     }
                     Assert.Equal(broken.Code, await call);
-                    Assert.Equal(broken.Code == 0 ? 1 : 3, requests);
+                    // Requests still unread count too.
+                    Assert.Equal(broken.Code != 0 ? 3 : broken.At < 0 ? 1 : 2, requests + device.BytesToRead / 5);
                     if (broken.Code == 0)
                     {
                         Assert.Equal(0x12345678, value);
                     }
-                    // A failed try leaves the 100 ms receive timer running; let it run out.
-                    Thread.Sleep(200);
                 }
             }
         }
