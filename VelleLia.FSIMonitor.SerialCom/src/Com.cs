@@ -57,7 +57,7 @@ namespace VelleLia.FSIMonitor.SerialCom
             }
             catch(Exception e)
             {
-                retCode = 1;
+                retCode = (int)ErrorMessage.Open_Error;
                 // Only the first failure after a successful Open is logged, so repeated open
                 // attempts don't flood the event log.
                 if (writeEventLog)
@@ -96,13 +96,13 @@ namespace VelleLia.FSIMonitor.SerialCom
             
             if (serialPort == null)
             {
-                error = 10; //nicht vorhanden
+                error = (int)ErrorMessage.No_Port_Error; //nicht vorhanden
                 return error;
             }
 
             if (!serialPort.IsOpen)
             {
-                error = 11; //nicht geöffnet
+                error = (int)ErrorMessage.Closed_Port_Error; //nicht geöffnet
                 return error;
             }
 
@@ -120,7 +120,7 @@ namespace VelleLia.FSIMonitor.SerialCom
             }
             catch (Exception e)
             {
-                error = 20;   //nicht gesendet
+                error = (int)ErrorMessage.Send_Write_Error;   //nicht gesendet
                 EventLogHandler.Send(System.Diagnostics.EventLogEntryType.Error, "Exception: " + e.Message + " at\n" + e.StackTrace);
             }
 
@@ -131,12 +131,12 @@ namespace VelleLia.FSIMonitor.SerialCom
             byte bCommand = 0;
             byte bAddress = 0;
             byte bDataCount = 0;
-            byte bCheckSumBit = 0;
+            byte bCrc8 = 0;
             byte bChecksum = 0;
 
             // Returns once a byte arrives or the timer has fired; then the reply is missing (30).
             WaitForBytes();
-            if (error == 30)
+            if (error == (int)ErrorMessage.Receive_Timeout)
             {
                 return error;       //Antwort ausgeblieben
             }
@@ -146,12 +146,12 @@ namespace VelleLia.FSIMonitor.SerialCom
                 // A first byte of 255 is reported as a frame error rather than a wrong echo.
                 if (bCommand == 255)    // frame error
                 {
-                    error = 38;
+                    error = (int)ErrorMessage.Receive_Unit_Error;
                     return error;
                 }
                 else
                 {
-                    error = 31;         //Kommando-Echo falsch
+                    error = (int)ErrorMessage.Receive_Command_Error;         //Kommando-Echo falsch
                     return error;
                 }
             }
@@ -160,7 +160,7 @@ namespace VelleLia.FSIMonitor.SerialCom
             bAddress = this.ReadByte();
             if (bAddress != data[1])
             {
-                error = 32;         //Adress-Echo falsch
+                error = (int)ErrorMessage.Receive_Address_Error;         //Adress-Echo falsch
                 return error;
             }
 
@@ -168,26 +168,26 @@ namespace VelleLia.FSIMonitor.SerialCom
             bDataCount = this.ReadByte();
             if (bDataCount != 1)
             {
-                error = 33;         //Anzahl der Antwortdatenbytes falsch
+                error = (int)ErrorMessage.Receive_NumberOfBytes_Error;         //Anzahl der Antwortdatenbytes falsch
                 return error;
             }
 
 
             WaitForBytes();
-            bCheckSumBit = this.ReadByte();
-            byte bCheckSumBitComputed = CRC8.ComputeCRC8(bCommand, bAddress, bDataCount);
-            if (bCheckSumBit != bCheckSumBitComputed)
+            bCrc8 = this.ReadByte();
+            byte bCrc8Computed = CRC8.ComputeCRC8(bCommand, bAddress, bDataCount);
+            if (bCrc8 != bCrc8Computed)
             {
-                error = 35;  //checksumbit falsch
+                error = (int)ErrorMessage.Receive_CRC_Error;  //checksumbit falsch
                 return error;
             }
 
             WaitForBytes();
             bChecksum = this.ReadByte();
-            byte bChecksumComputed = Checksum.ComputeChecksum(bCommand, bAddress, bDataCount, bCheckSumBit);
+            byte bChecksumComputed = Checksum.ComputeChecksum(bCommand, bAddress, bDataCount, bCrc8);
             if (bChecksum != bChecksumComputed)
             {
-                error = 36;        //Datenchecksum falsch
+                error = (int)ErrorMessage.Receive_Checksum_Error;        //Datenchecksum falsch
                 return error;
             }   
 
@@ -204,20 +204,20 @@ namespace VelleLia.FSIMonitor.SerialCom
         internal int Receive(byte[] data, out byte value0, out byte value1, out byte value2, out byte value3)
         {
             error = 0;
-            value0 = (byte)0;
-            value1 = (byte)0;
-            value2 = (byte)0;
-            value3 = (byte)0;
+            value0 = 0;
+            value1 = 0;
+            value2 = 0;
+            value3 = 0;
 
             if (serialPort == null)
             {
-                error = 10; //nicht vorhanden
+                error = (int)ErrorMessage.No_Port_Error; //nicht vorhanden
                 return error;
             }
             
             if (!serialPort.IsOpen)
             {
-                error = 11; //nicht geöffnet
+                error = (int)ErrorMessage.Closed_Port_Error; //nicht geöffnet
                 return error;
             }
 
@@ -232,7 +232,7 @@ namespace VelleLia.FSIMonitor.SerialCom
             }
             catch (Exception e)
             {
-                error = 20;   //nicht gesendet
+                error = (int)ErrorMessage.Send_Write_Error;   //nicht gesendet
                 EventLogHandler.Send(System.Diagnostics.EventLogEntryType.Error, "Exception: " + e.Message + " at\n" + e.StackTrace);
             }
 
@@ -240,11 +240,11 @@ namespace VelleLia.FSIMonitor.SerialCom
             byte bCommand = 0;
             byte bAddress = 0;
             byte bDataCount = 0;
-            byte bCheckSumBit = 0;
+            byte bCrc8 = 0;
             byte bChecksum = 0;
 
             WaitForBytes();
-            if (error == 30)
+            if (error == (int)ErrorMessage.Receive_Timeout)
             {
                 return error;       //Antwort ausgeblieben
             }
@@ -253,12 +253,12 @@ namespace VelleLia.FSIMonitor.SerialCom
             {
                 if (bCommand == 255)    // frame error
                 {
-                    error = 38;
+                    error = (int)ErrorMessage.Receive_Unit_Error;
                     return error;
                 }
                 else 
                 {
-                    error = 31;         //Kommando-Echo falsch
+                    error = (int)ErrorMessage.Receive_Command_Error;         //Kommando-Echo falsch
                     return error;
                 }
             }
@@ -267,7 +267,7 @@ namespace VelleLia.FSIMonitor.SerialCom
             bAddress = this.ReadByte();
             if (bAddress != data[1])
             {
-                error = 32;         //Adress-Echo falsch
+                error = (int)ErrorMessage.Receive_Address_Error;         //Adress-Echo falsch
                 return error;
             }
 
@@ -275,7 +275,7 @@ namespace VelleLia.FSIMonitor.SerialCom
             bDataCount = this.ReadByte();
             if (bDataCount != 5)
             {
-                error = 33;         //Anzahl der Antwortdatenbytes falsch
+                error = (int)ErrorMessage.Receive_NumberOfBytes_Error;         //Anzahl der Antwortdatenbytes falsch
                 return error;
             }
 
@@ -291,20 +291,20 @@ namespace VelleLia.FSIMonitor.SerialCom
             value3 = this.ReadByte();
             
             WaitForBytes();
-            bCheckSumBit = this.ReadByte();
-            byte bCheckSumBitComputed = CRC8.ComputeCRC8(bCommand, bAddress, bDataCount, value0, value1, value2, value3);
-            if (bCheckSumBit != bCheckSumBitComputed)
+            bCrc8 = this.ReadByte();
+            byte bCrc8Computed = CRC8.ComputeCRC8(bCommand, bAddress, bDataCount, value0, value1, value2, value3);
+            if (bCrc8 != bCrc8Computed)
             {
-                error = 35;  //checksumbit falsch
+                error = (int)ErrorMessage.Receive_CRC_Error;  //checksumbit falsch
                 return error;
             }
 
             WaitForBytes();
             bChecksum = this.ReadByte();
-            byte bChecksumComputed = Checksum.ComputeChecksum(bCommand, bAddress, bDataCount, value0, value1, value2, value3, bCheckSumBit);
+            byte bChecksumComputed = Checksum.ComputeChecksum(bCommand, bAddress, bDataCount, value0, value1, value2, value3, bCrc8);
             if (bChecksum != bChecksumComputed)
             {
-                error = 36;        //Datenchecksum falsch
+                error = (int)ErrorMessage.Receive_Checksum_Error;        //Datenchecksum falsch
                 return error;
             }           
             
@@ -372,7 +372,7 @@ namespace VelleLia.FSIMonitor.SerialCom
             }
             catch (Exception e)
             {
-                error = 37;
+                error = (int)ErrorMessage.Receive_ReadByte_Error;
                 EventLogHandler.Send(System.Diagnostics.EventLogEntryType.Error, "Exception: " + e.Message + " at\n" + e.StackTrace);
             }
             return value;
@@ -384,7 +384,7 @@ namespace VelleLia.FSIMonitor.SerialCom
         /// </summary>
         private void OnSerialReceiveTimer(Object source, ElapsedEventArgs e)
         {
-            error = 30;       //Antwort ausgeblieben
+            error = (int)ErrorMessage.Receive_Timeout;       //Antwort ausgeblieben
             serialReceiveTimer.Enabled = false;
         }
 

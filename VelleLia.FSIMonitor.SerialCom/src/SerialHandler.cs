@@ -166,7 +166,7 @@ namespace VelleLia.FSIMonitor.SerialCom
         /// </summary>
         public int SetValue(byte command, byte address, uint value)
         {
-            uint upper = value / (uint)256 / 256;
+            uint upper = value / 256 / 256;
             uint lower = value - upper * 256 * 256;
 
             byte value0 = (byte)(upper / 256);
@@ -227,7 +227,7 @@ namespace VelleLia.FSIMonitor.SerialCom
                 {
                     // An unknown address is reported like a wrong address echo without touching
                     // the device, and it still counts toward the failure limit.
-                    error = 32; //Address Echo wrong
+                    error = (int)ErrorMessage.Receive_Address_Error; //Address Echo wrong
                 }
                 else if (error == 2)
                 {
@@ -239,10 +239,10 @@ namespace VelleLia.FSIMonitor.SerialCom
             else
             {
                 error = 0;
-                value0 = (byte)0;
-                value1 = (byte)0;
-                value2 = (byte)0;
-                value3 = (byte)0;
+                value0 = 0;
+                value1 = 0;
+                value2 = 0;
+                value3 = 0;
             }
 
             WaitEvent.Set();
@@ -320,10 +320,10 @@ namespace VelleLia.FSIMonitor.SerialCom
             else
             {
                 error = 0;
-                value0 = (byte)0;
-                value1 = (byte)0;
-                value2 = (byte)0;
-                value3 = (byte)0;
+                value0 = 0;
+                value1 = 0;
+                value2 = 0;
+                value3 = 0;
             }
 
             WaitEvent.Set();
@@ -336,7 +336,7 @@ namespace VelleLia.FSIMonitor.SerialCom
             int error = 0;
             // Configuration commands reach the device through the Map translation; all other
             // commands pass the address unchanged.
-            if ((command == 0x88) || (command == 0x08) || (command == 0x0A))
+            if ((command == (byte)Command.Write_FSM_Configuration) || (command == (byte)Command.Read_FSM_Configuration) || (command == (byte)Command.Read_FSM_Configuration_BitwiseNegation))
             {
                 error = GetConfigurationValue(command, address, out value0, out value1, out value2, out value3);
             }
@@ -356,7 +356,7 @@ namespace VelleLia.FSIMonitor.SerialCom
         {
             int error = 0;
             int ad = -1;
-            if ((command == 0x88) || (command == 0x08) || (command == 0x0A))
+            if ((command == (byte)Command.Write_FSM_Configuration) || (command == (byte)Command.Read_FSM_Configuration) || (command == (byte)Command.Read_FSM_Configuration_BitwiseNegation))
             {
                 ad = Map.GetConfigurationData((Map.ConfigurationData)address);
             }
@@ -389,7 +389,7 @@ namespace VelleLia.FSIMonitor.SerialCom
             // return only bit 0 to 3 of value3, with the other bytes zeroed. E.g. a value3 of 0x0A
             // yields 0, 1, 0, 1 for 0x18, 0x19, 0x1A, 0x1B. The bit is extracted even when the
             // read failed.
-            if ((Map.DataFormatVersion == 3) && (address == 0x18))
+            if ((Map.DataFormatVersion == 3) && (address == (byte)Map.ConfigurationData.SetupAlarmResetAutomaticEndLimits))
             {
                 address = (byte)Map.GetConfigurationData((Map.ConfigurationData)address);
                 error = GetValueInternal(command, address, out value0, out value1, out value2, out value3);
@@ -399,7 +399,7 @@ namespace VelleLia.FSIMonitor.SerialCom
                 value2 = 0;
                 value3 = (byte)(temp & 0x00000001);  //return bit 0 of value3
             }
-            else if ((Map.DataFormatVersion == 3) && (address == 0x19))
+            else if ((Map.DataFormatVersion == 3) && (address == (byte)Map.ConfigurationData.SetupAlarmResetPowerCycleStandstill))
             {
                 address = (byte)Map.GetConfigurationData((Map.ConfigurationData)address);
                 error = GetValueInternal(command, address, out value0, out value1, out value2, out value3);
@@ -410,7 +410,7 @@ namespace VelleLia.FSIMonitor.SerialCom
                 temp = temp >> 1;
                 value3 = (byte)(temp & 0x00000001); //return bit 1 of value3                
             }
-            else if ((Map.DataFormatVersion == 3) && (address == 0x1A))
+            else if ((Map.DataFormatVersion == 3) && (address == (byte)Map.ConfigurationData.SetupAlarmResetPowerCycleOverspeed))
             {
                 address = (byte)Map.GetConfigurationData((Map.ConfigurationData)address);
                 error = GetValueInternal(command, address, out value0, out value1, out value2, out value3);
@@ -421,7 +421,7 @@ namespace VelleLia.FSIMonitor.SerialCom
                 temp = temp >> 2;
                 value3 = (byte)(temp & 0x00000001); //return bit 2 of value3                
             }
-            else if ((Map.DataFormatVersion == 3) && (address == 0x1B))
+            else if ((Map.DataFormatVersion == 3) && (address == (byte)Map.ConfigurationData.SetupAlarmResetPowerCycleAcceleration))
             {
                 address = (byte)Map.GetConfigurationData((Map.ConfigurationData)address);
                 error = GetValueInternal(command, address, out value0, out value1, out value2, out value3);
@@ -443,7 +443,7 @@ namespace VelleLia.FSIMonitor.SerialCom
                 }
                 else
                 {
-                    error = 32; //Address Echo wrong
+                    error = (int)ErrorMessage.Receive_Address_Error; //Address Echo wrong
                     value0 = 0;
                     value1 = 0;
                     value2 = 0;
