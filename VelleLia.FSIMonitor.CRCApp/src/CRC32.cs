@@ -63,8 +63,7 @@ namespace VelleLia.FSIMonitor.CRCApp
 
             public static uint Calculate()
             {
-                uint myCrc = ComputeCRC32(myByteList.ToArray<byte>());
-                return myCrc;
+                return ComputeCRC32(myByteList.ToArray<byte>());
             }
         }
 

@@ -74,11 +74,9 @@ namespace VelleLia.FSIMonitor.Common {
     /// <param name="valueLS">Int least sig.</param>
     /// <returns>Long value</returns>
     public static long ConvertIntegers2Long(int valueMS, int valueLS) {
-      long value = -1;
       // The 64-bit constant forces long arithmetic before the multiply. With int inputs a negative
       // valueLS is sign-extended and subtracts, e.g. (1, -1) gives 4294967295, not 8589934591.
-      value = valueMS * 0x100000000L + valueLS;
-      return (value);
+      return valueMS * 0x100000000L + valueLS;
     }
     /// <summary>
     /// Convert two integers to a long
@@ -87,11 +85,9 @@ namespace VelleLia.FSIMonitor.Common {
     /// <param name="valueLS">UInt least sig.</param>
     /// <returns>Long value</returns>
     public static long ConvertIntegers2Long(uint valueMS, uint valueLS) {
-      long value = -1;
       // The uint inputs are zero-extended, so (1, 0xFFFFFFFF) gives 8589934591. A valueMS of
       // 0x80000000 or more makes the long negative.
-      value = valueMS * 0x100000000L + valueLS;
-      return (value);
+      return valueMS * 0x100000000L + valueLS;
     }
     /// <summary>
     /// Convert one long into two uint
