@@ -259,8 +259,8 @@ namespace VelleLia.FSIMonitor.CRCApp
             int value = 0;
             // Only a return of 0 from GetValue counts as an established link.
             errorReceive0 = CurrentSerialCom.GetValue(
-                (byte)9, // Register address of FSI parameter "Alarm" for read command is 9
-                (byte)1, // length of received package is 1 byte
+                (byte)SerialHandler.Command.Read_Volatile_Data,
+                (byte)Map.VolatileData.Alarm,
                 out value);
 
             Action a = new Action(() =>

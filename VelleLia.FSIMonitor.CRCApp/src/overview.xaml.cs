@@ -173,9 +173,9 @@ namespace VelleLia.FSIMonitor.CRCApp
                 // shifting gives 0x1C. Setting bits 0, 1 and 6 then gives 0x5F: Init, Setup,
                 // Standstill, EndLimits, Overspeed and Acknowledge, but not Acceleration.
                 result <<= 2;
-                result = ConvertHandler.SetBit(result, 0); //Init
-                result = ConvertHandler.SetBit(result, 1); //Setup
-                result = ConvertHandler.SetBit(result, 6); //Acknowledges alway be used if something has been configured
+                result = ConvertHandler.SetBit(result, (int)ConfigurationFunctionBitPos.Init);
+                result = ConvertHandler.SetBit(result, (int)ConfigurationFunctionBitPos.Setup);
+                result = ConvertHandler.SetBit(result, (int)ConfigurationFunctionBitPos.Acknowledge); //Acknowledges alway be used if something has been configured
 
                 // Bits 0, 1 and 6 are set whatever the raw value, so only bits 2 to 5 decide which
                 // function rows appear. On a failed read setupFunction stays 0 and every function
@@ -593,7 +593,7 @@ namespace VelleLia.FSIMonitor.CRCApp
             // standstill, bit 2 overspeed, bit 3 acceleration. This value is added once, after the
             // last flag. Version 2 adds each flag as its own entry instead. Example: end limits 1,
             // standstill 0, overspeed 1, acceleration 1 give 1 + 0 + 4 + 8 = 13 as a single entry.
-            int pluseTrainController = 0;
+            int automaticOrPowerCycleReset = 0;
 
             // Automatic alarm reset
             // 39 Limits
@@ -612,7 +612,7 @@ namespace VelleLia.FSIMonitor.CRCApp
                 }
                 else if (dataFormatVersion == 3)
                 {
-                    pluseTrainController += (result << 0);
+                    automaticOrPowerCycleReset += (result << 0);
                 }
                 if (result == 1) setupAlarmResetAutomaticEndLimits = true;
             }
@@ -631,7 +631,7 @@ namespace VelleLia.FSIMonitor.CRCApp
                 }
                 else if (dataFormatVersion == 3)
                 {
-                    pluseTrainController += (result << 1);
+                    automaticOrPowerCycleReset += (result << 1);
                 }
                 if (result == 1) this.setupAlarmResetPowerCycleStandstill = true;
             }
@@ -649,7 +649,7 @@ namespace VelleLia.FSIMonitor.CRCApp
                 }
                 else if (dataFormatVersion == 3)
                 {
-                    pluseTrainController += (result << 2);
+                    automaticOrPowerCycleReset += (result << 2);
                 }
                 if (result == 1) this.setupAlarmResetPowerCycleOverspeed = true;
             }
@@ -667,10 +667,10 @@ namespace VelleLia.FSIMonitor.CRCApp
                 }
                 else if (dataFormatVersion == 3)
                 {
-                    pluseTrainController += (result << 3);
+                    automaticOrPowerCycleReset += (result << 3);
                     // The packed value is added only when this last read succeeds. A failure here
                     // keeps all four flags out of the checksum, including those read successfully.
-                    CRC32.ByteList.Add((uint)pluseTrainController);
+                    CRC32.ByteList.Add((uint)automaticOrPowerCycleReset);
                 }
                 if (result == 1) this.setupAlarmResetPowerCycleAcceleration = true;
             }
@@ -1705,8 +1705,8 @@ namespace VelleLia.FSIMonitor.CRCApp
                 this.TextBlockZeroSet_Input.Text = GetDigitalInputIdName(this.setupZeroSetDigitalInputId);
                 this.TextBlockZeroSetEnable_Input.Text = GetDigitalInputIdName(this.setupZeroSetEnableInput);
 
-                string prozessImageDuration = "";
-                string pluseTrainTimeSlice = "";
+                string zeroSetDuration = "";
+                string zeroSetEnableDuration = "";
                 // Version 2 uses the stored zero set pulse duration and a fixed 1000 ms for
                 // enable. Version 3 uses fixed 1000 ms and 4000 ms. Any other version leaves both
                 // empty, giving a label followed by " ms" with no number. Example, version 2 with
@@ -1714,19 +1714,19 @@ namespace VelleLia.FSIMonitor.CRCApp
                 // ms", each label translated.
                 if (this.dataFormatVersion == 2)
                 {
-                    prozessImageDuration = this.setupZeroSetPulseDuration.ToString();
-                    pluseTrainTimeSlice = "1000";
+                    zeroSetDuration = this.setupZeroSetPulseDuration.ToString();
+                    zeroSetEnableDuration = "1000";
                 }
                 else if (this.dataFormatVersion == 3)
                 {
-                    prozessImageDuration = "1000";
-                    pluseTrainTimeSlice = "4000";
+                    zeroSetDuration = "1000";
+                    zeroSetEnableDuration = "4000";
                 }
 
                 this.TextBlockZeroSet.Text = CultureHandler.GetText("Zero set");
                 this.TextBlockZeroSetEnable.Text = CultureHandler.GetText("Zero set enable");
-                this.TextBlockZeroSet_Setting.Text = CultureHandler.GetText("Zero set method") + " " + prozessImageDuration + " ms";
-                this.TextBlockZeroSetEnable_Setting.Text = CultureHandler.GetText("Zero set enable method") + " " + pluseTrainTimeSlice + " ms";
+                this.TextBlockZeroSet_Setting.Text = CultureHandler.GetText("Zero set method") + " " + zeroSetDuration + " ms";
+                this.TextBlockZeroSetEnable_Setting.Text = CultureHandler.GetText("Zero set enable method") + " " + zeroSetEnableDuration + " ms";
             }
             else
             {
