@@ -69,7 +69,6 @@ namespace VelleLia.FSIMonitor.CRCApp
             set
             {
                 this.TextBlock.Width = value;
-                TextBlock.Width = value;
             }
         }
 
@@ -85,7 +84,6 @@ namespace VelleLia.FSIMonitor.CRCApp
             set
             {
                 this.TextBlock.MinWidth = value;
-                TextBlock.MinWidth = value;
             }
         }
 
@@ -101,7 +99,6 @@ namespace VelleLia.FSIMonitor.CRCApp
             set
             {
                 this.TextBlock.MaxWidth = value;
-                TextBlock.MaxWidth = value;
             }
         }
 

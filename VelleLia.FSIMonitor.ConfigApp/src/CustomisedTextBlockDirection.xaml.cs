@@ -34,17 +34,17 @@ namespace VelleLia.FSIMonitor.ConfigApp
         public double TextBlockWidth
         {
             get { return this.TextBlock.Width; }
-            set { this.TextBlock.Width = value; this.TextBlock.Width = value; }
+            set { this.TextBlock.Width = value; }
         }
         public double TextBlockMinWidth
         {
             get { return this.TextBlock.MinWidth; }
-            set { this.TextBlock.MinWidth = value; this.TextBlock.MinWidth = value; }
+            set { this.TextBlock.MinWidth = value; }
         }
         public double TextBlockMaxWidth
         {
             get { return this.TextBlock.MaxWidth; }
-            set { this.TextBlock.MaxWidth = value; this.TextBlock.MaxWidth = value; }
+            set { this.TextBlock.MaxWidth = value; }
         }
         public double TextBlockHeight
         {

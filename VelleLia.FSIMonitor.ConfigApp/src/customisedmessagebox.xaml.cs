@@ -264,7 +264,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     ComboBoxContent v = customisedComboBox.ComboBox.SelectedItem as ComboBoxContent;
                     if (v != null)
                     {
-                        resultComboBox = (string)v.Text;
+                        resultComboBox = v.Text;
                     }
 
                     break;
