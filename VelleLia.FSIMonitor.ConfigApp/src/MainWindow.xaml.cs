@@ -452,10 +452,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
                             case CustomisedMessageBox.Result.Yes:
                                 {
                                     //Set finish
-                                    byte myGroup = 137;
-                                    byte myId = 3;
                                     uint myValue = 0;  //Finish - this as the last output with indication of active Commission mode
-                                    int myResult = Instance.CurrentSerialCom.SetValue(myGroup, myId, myValue);
+                                    int myResult = Instance.CurrentSerialCom.SetValue((byte)SerialHandler.Command.Write_Volatile_Data, (byte)SerialCom.Map.VolatileData.CommissioningEnable, myValue);
                                     if (myResult == 0)
                                     {
 
@@ -858,15 +856,15 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     {
                         myLoop++;
 
-                        myResult = Instance.CurrentSerialCom.GetValue(8, 0, out myDataFormatVersion);
+                        myResult = Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)SerialCom.Map.ConfigurationData.DataFormatVersion, out myDataFormatVersion);
                         //if myDataFormatVersion == 0 then it indicate that it needs to be updated. Start forced update by sending a value that need update
                         if (myResult == 0)
                         {
                             if (myDataFormatVersion == 0)
                             {
                                 UInt32 myDataToWrite = 2;  //Asking to force update
-                                myResult = Instance.CurrentSerialCom.SetValue(136, 0, myDataToWrite);
-                                myResult = Instance.CurrentSerialCom.GetValue(8, 0, out myDataFormatVersion);
+                                myResult = Instance.CurrentSerialCom.SetValue((byte)SerialHandler.Command.Write_FSM_Configuration, (byte)SerialCom.Map.ConfigurationData.DataFormatVersion, myDataToWrite);
+                                myResult = Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)SerialCom.Map.ConfigurationData.DataFormatVersion, out myDataFormatVersion);
                             }
 
                         }

@@ -17,8 +17,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
         /// FunctionCodeSetting. Status, speed, position and proof test registers are read with
         /// FunctionCodeStatus.
         /// </summary>
-        const byte FunctionCodeSetting = 8;
-        const byte FunctionCodeStatus = 9;
+        const byte FunctionCodeSetting = (byte)FSIMonitor.SerialCom.SerialHandler.Command.Read_FSM_Configuration;
+        const byte FunctionCodeStatus = (byte)FSIMonitor.SerialCom.SerialHandler.Command.Read_Volatile_Data;
 
         /// <summary>
         /// True only when the last read pass found bits 12 to 14 of the safety status clear.

@@ -158,7 +158,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                             // 0 to it ends the test.
                             int returnValue = 
                                 VelleLia.FSIMonitor.ConfigApp.MainWindow.Instance.CurrentSerialCom.SetValue(
-                                    (byte)137, 0x03, 0);
+                                    (byte)VelleLia.FSIMonitor.SerialCom.SerialHandler.Command.Write_Volatile_Data, (byte)VelleLia.FSIMonitor.SerialCom.Map.VolatileData.CommissioningEnable, 0);
 
                             // On a non-zero result Commissioning stays true, the page does not
                             // change and no message is shown.
@@ -232,7 +232,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     {
                         int returnValue = 
                             VelleLia.FSIMonitor.ConfigApp.MainWindow.Instance.CurrentSerialCom.SetValue(
-                            (byte)137, 0x03, 0);
+                            (byte)VelleLia.FSIMonitor.SerialCom.SerialHandler.Command.Write_Volatile_Data, (byte)VelleLia.FSIMonitor.SerialCom.Map.VolatileData.CommissioningEnable, 0);
 
                         if (returnValue == 0)
                         {
@@ -325,12 +325,12 @@ namespace VelleLia.FSIMonitor.ConfigApp
                         //date today
                         int ret =
                             VelleLia.FSIMonitor.ConfigApp.MainWindow.Instance.CurrentSerialCom.SetValue(
-                                (byte)0x88, 0x73, (uint)date_DEC);
+                                (byte)VelleLia.FSIMonitor.SerialCom.SerialHandler.Command.Write_FSM_Configuration, (byte)VelleLia.FSIMonitor.SerialCom.Map.ConfigurationData.UnitCommissioningDate, (uint)date_DEC);
                         
                         //start monitoring operational mode
                         int returnValue = ret != 0 ? ret :
                             VelleLia.FSIMonitor.ConfigApp.MainWindow.Instance.CurrentSerialCom.SetValue(
-                                (byte)0x89, 0x03, (uint)((2 * (0x10 * 0x10 * 0x10 * 0x10 * 0x10) +
+                                (byte)VelleLia.FSIMonitor.SerialCom.SerialHandler.Command.Write_Volatile_Data, (byte)VelleLia.FSIMonitor.SerialCom.Map.VolatileData.CommissioningEnable, (uint)((2 * (0x10 * 0x10 * 0x10 * 0x10 * 0x10) +
                                                            4 * (0x10 * 0x10 * 0x10 * 0x10))));
 
                         // Commissioning and the page switch need both writes to return 0. If
@@ -415,7 +415,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     {
                         int returnValue = 
                             VelleLia.FSIMonitor.ConfigApp.MainWindow.Instance.CurrentSerialCom.SetValue(
-                                (byte)137, 0x03, 0);
+                                (byte)VelleLia.FSIMonitor.SerialCom.SerialHandler.Command.Write_Volatile_Data, (byte)VelleLia.FSIMonitor.SerialCom.Map.VolatileData.CommissioningEnable, 0);
 
                         if (returnValue == 0)
                         {
@@ -496,7 +496,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     {
                         int returnValue = 
                             VelleLia.FSIMonitor.ConfigApp.MainWindow.Instance.CurrentSerialCom.SetValue(
-                                (byte)137, 0x03, 0);
+                                (byte)VelleLia.FSIMonitor.SerialCom.SerialHandler.Command.Write_Volatile_Data, (byte)VelleLia.FSIMonitor.SerialCom.Map.VolatileData.CommissioningEnable, 0);
 
                         if (returnValue == 0)
                         {
@@ -576,7 +576,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                         {
                             int returnValue = 
                                 VelleLia.FSIMonitor.ConfigApp.MainWindow.Instance.CurrentSerialCom.SetValue(
-                                    (byte)137, 0x03, 0);
+                                    (byte)VelleLia.FSIMonitor.SerialCom.SerialHandler.Command.Write_Volatile_Data, (byte)VelleLia.FSIMonitor.SerialCom.Map.VolatileData.CommissioningEnable, 0);
 
                             if (returnValue == 0)
                             {

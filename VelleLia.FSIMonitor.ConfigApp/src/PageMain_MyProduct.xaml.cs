@@ -83,17 +83,17 @@ namespace VelleLia.FSIMonitor.ConfigApp
             data01 = 0;
             data02 = 0;
             data03 = 0;
-            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x5E, out data00, out data01, out data02, out data03);
+            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupIdentification1, out data00, out data01, out data02, out data03);
             // Each register gives four bytes that become four characters in the order data00 to
             // data03. Five registers give up to 20 characters.
             machine = Convert.ToChar(data00).ToString() + Convert.ToChar(data01).ToString() + Convert.ToChar(data02).ToString() + Convert.ToChar(data03).ToString();
-            error2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x5F, out data00, out data01, out data02, out data03);
+            error2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupIdentification2, out data00, out data01, out data02, out data03);
             machine += Convert.ToChar(data00).ToString() + Convert.ToChar(data01).ToString() + Convert.ToChar(data02).ToString() + Convert.ToChar(data03).ToString();
-            error3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x60, out data00, out data01, out data02, out data03);
+            error3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupIdentification3, out data00, out data01, out data02, out data03);
             machine += Convert.ToChar(data00).ToString() + Convert.ToChar(data01).ToString() + Convert.ToChar(data02).ToString() + Convert.ToChar(data03).ToString();
-            error4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x61, out data00, out data01, out data02, out data03);
+            error4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupIdentification4, out data00, out data01, out data02, out data03);
             machine += Convert.ToChar(data00).ToString() + Convert.ToChar(data01).ToString() + Convert.ToChar(data02).ToString() + Convert.ToChar(data03).ToString();
-            error5 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x62, out data00, out data01, out data02, out data03);
+            error5 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupIdentification5, out data00, out data01, out data02, out data03);
             machine += Convert.ToChar(data00).ToString() + Convert.ToChar(data01).ToString() + Convert.ToChar(data02).ToString() + Convert.ToChar(data03).ToString();
             // NUL bytes are removed wherever they occur, so unused bytes in the registers leave no
             // visible characters.
@@ -104,13 +104,13 @@ namespace VelleLia.FSIMonitor.ConfigApp
             {
                 machine = "";
             }
-            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x57, out value);
+            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UnitSerialnumber, out value);
             serial = "";
             if (error == 0)
             {
                 serial = value.ToString();
             }
-            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x59, out value);
+            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UnitPartnumber, out value);
             part = "";
             if (error == 0)
             {
@@ -124,13 +124,13 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
             // The code key uses four registers for up to 16 characters. A positive result from any
             // of these reads blanks the key.
-            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x5A, out data00, out data01, out data02, out data03);
+            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.ProductCodeKey1, out data00, out data01, out data02, out data03);
             codeKey = Convert.ToChar(data00).ToString() + Convert.ToChar(data01).ToString() + Convert.ToChar(data02).ToString() + Convert.ToChar(data03).ToString();
-            error2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x5B, out data00, out data01, out data02, out data03);
+            error2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.ProductCodeKey2, out data00, out data01, out data02, out data03);
             codeKey += Convert.ToChar(data00).ToString() + Convert.ToChar(data01).ToString() + Convert.ToChar(data02).ToString() + Convert.ToChar(data03).ToString();
-            error3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x5C, out data00, out data01, out data02, out data03);
+            error3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.ProductCodeKey3, out data00, out data01, out data02, out data03);
             codeKey += Convert.ToChar(data00).ToString() + Convert.ToChar(data01).ToString() + Convert.ToChar(data02).ToString() + Convert.ToChar(data03).ToString();
-            error4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x5D, out data00, out data01, out data02, out data03);
+            error4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.ProductCodeKey4, out data00, out data01, out data02, out data03);
             codeKey += Convert.ToChar(data00).ToString() + Convert.ToChar(data01).ToString() + Convert.ToChar(data02).ToString() + Convert.ToChar(data03).ToString();
             codeKey = codeKey.Replace("\0", "");
             if (error > 0 || error2 > 0 || error3 > 0 || error4 > 0)
@@ -138,19 +138,19 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 codeKey = "";
             }
             // A failed read leaves the date empty instead of showing a converted value.
-            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x58, out value);
+            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UnitProductionDate, out value);
             productionDate = "";
             if (error == 0)
             {
                 productionDate = ConvertHandler.ConvertDec2TextDate(value);
             }
-            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x73, out value);
+            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UnitCommissioningDate, out value);
             commissioningDate = "";
             if (error == 0)
             {
                 commissioningDate = ConvertHandler.ConvertDec2TextDate(value);
             }
-            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x63, out value);
+            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UnitLastConfiguredDate, out value);
             lastConfigured = "";
             if (error == 0)
             {
@@ -158,15 +158,15 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
             // Built the same way as the machine name, from five registers for up to 20 characters,
             // with the same blanking on any positive read result.
-            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x64, out data00, out data01, out data02, out data03);
+            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UnitLastConfiguredBy1, out data00, out data01, out data02, out data03);
             lastConfiguredBy = Convert.ToChar(data00).ToString() + Convert.ToChar(data01).ToString() + Convert.ToChar(data02).ToString() + Convert.ToChar(data03).ToString();
-            error2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x65, out data00, out data01, out data02, out data03);
+            error2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UnitLastConfiguredBy2, out data00, out data01, out data02, out data03);
             lastConfiguredBy += Convert.ToChar(data00).ToString() + Convert.ToChar(data01).ToString() + Convert.ToChar(data02).ToString() + Convert.ToChar(data03).ToString();
-            error3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x66, out data00, out data01, out data02, out data03);
+            error3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UnitLastConfiguredBy3, out data00, out data01, out data02, out data03);
             lastConfiguredBy += Convert.ToChar(data00).ToString() + Convert.ToChar(data01).ToString() + Convert.ToChar(data02).ToString() + Convert.ToChar(data03).ToString();
-            error4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x67, out data00, out data01, out data02, out data03);
+            error4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UnitLastConfiguredBy4, out data00, out data01, out data02, out data03);
             lastConfiguredBy += Convert.ToChar(data00).ToString() + Convert.ToChar(data01).ToString() + Convert.ToChar(data02).ToString() + Convert.ToChar(data03).ToString();
-            error5 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)8, (byte)0x68, out data00, out data01, out data02, out data03);
+            error5 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UnitLastConfiguredBy5, out data00, out data01, out data02, out data03);
             lastConfiguredBy += Convert.ToChar(data00).ToString() + Convert.ToChar(data01).ToString() + Convert.ToChar(data02).ToString() + Convert.ToChar(data03).ToString();
             lastConfiguredBy = lastConfiguredBy.Replace("\0", "");
             if (error > 0 || error2 > 0 || error3 > 0 || error4 > 0 || error5 > 0)
@@ -174,7 +174,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 lastConfiguredBy = "";
             }
 
-            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)9, (byte)0x2C, out value);
+            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.SecondsToProofTest, out value);
             prooftest = 0;
             if (error == 0)
             {
@@ -183,8 +183,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // The multi-turn read result goes into error2 and the single-turn result into error.
             // Both must be 0; otherwise the resolution text stays empty while the row stays
             // visible.
-            error2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)9, (byte)0x0A, out multiTurnRes);
-            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)9, (byte)0x0B, out singleTurnRes);
+            error2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.UnitResolutionMultiturnPos1, out multiTurnRes);
+            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.UnitResolutionSingleturnPos1, out singleTurnRes);
             resolution = "";
             resolutionVisibility = Visibility.Visible;
             if (error == 0 && error2 == 0)
@@ -214,7 +214,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 }
             }
 
-            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)9, (byte)0x10, out value);
+            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.UnitTemperatureEnDatCoder, out value);
             temperature = "";
 
             if (error == 0)
@@ -231,8 +231,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
             rawPosition = 0;
             rawPositionLsb = "";
-            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)9, (byte)0x16, out value);
-            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)9, (byte)0x17, out value);
+            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.rawPositionDataMsb, out value);
+            error = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.rawPositionDataLsb, out value);
             if (error == 0)
             {
                 // The cast reinterprets the bits, so a negative reading such as -1 is shown as

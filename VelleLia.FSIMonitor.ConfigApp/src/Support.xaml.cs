@@ -103,7 +103,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 			if (App.SerialComConnected)
 			{
 				// read the product type number
-				myValue = MainWindow.Instance.CurrentSerialCom.GetValue((byte)9, (byte)47, out myReadValueInt32);
+				myValue = MainWindow.Instance.CurrentSerialCom.GetValue((byte)VelleLia.FSIMonitor.SerialCom.SerialHandler.Command.Read_Volatile_Data, (byte)VelleLia.FSIMonitor.SerialCom.Map.VolatileData.ProductTypeNumberLsb, out myReadValueInt32);
 
 				// Only a return of 0 counts as success, and only then is the out value shown.
 				if (myValue == 0)

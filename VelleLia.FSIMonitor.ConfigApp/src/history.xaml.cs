@@ -9,6 +9,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Forms;
 using System.Windows.Media;
 using VelleLia.FSIMonitor.Common;
+using VelleLia.FSIMonitor.SerialCom;
 
 namespace VelleLia.FSIMonitor.ConfigApp
 {
@@ -116,31 +117,31 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 string machineString = "";
                 // Five registers, 8/94 to 8/98, each give four bytes, so the name holds at most 20
                 // characters. Convert.ToChar maps each byte 0-255 to U+0000-U+00FF.
-                ret = MainWindow.Instance.CurrentSerialCom.GetValue(8, 94, out b0[0], out b1[0], out b2[0], out b3[0]);
+                ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupIdentification1, out b0[0], out b1[0], out b2[0], out b3[0]);
                 char b0Char = Convert.ToChar(b0[0]); string b0String = b0Char.ToString();
                 char b1Char = Convert.ToChar(b1[0]); string b1String = b1Char.ToString();
                 char b2Char = Convert.ToChar(b2[0]); string b2String = b2Char.ToString();
                 char b3Char = Convert.ToChar(b3[0]); string b3String = b3Char.ToString();
                 machineString = b0String + b1String + b2String + b3String;
-                ret2 = MainWindow.Instance.CurrentSerialCom.GetValue(8, 95, out b0[0], out b1[0], out b2[0], out b3[0]);
+                ret2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupIdentification2, out b0[0], out b1[0], out b2[0], out b3[0]);
                 machineString = machineString +
                     Convert.ToChar(b0[0]) +
                     Convert.ToChar(b1[0]) +
                     Convert.ToChar(b2[0]) +
                     Convert.ToChar(b3[0]);
-                ret3 = MainWindow.Instance.CurrentSerialCom.GetValue(8, 96, out b0[0], out b1[0], out b2[0], out b3[0]);
+                ret3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupIdentification3, out b0[0], out b1[0], out b2[0], out b3[0]);
                 machineString = machineString +
                     Convert.ToChar(b0[0]) +
                     Convert.ToChar(b1[0]) +
                     Convert.ToChar(b2[0]) +
                     Convert.ToChar(b3[0]);
-                ret4 = MainWindow.Instance.CurrentSerialCom.GetValue(8, 97, out b0[0], out b1[0], out b2[0], out b3[0]);
+                ret4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupIdentification4, out b0[0], out b1[0], out b2[0], out b3[0]);
                 machineString = machineString +
                     Convert.ToChar(b0[0]) +
                     Convert.ToChar(b1[0]) +
                     Convert.ToChar(b2[0]) +
                     Convert.ToChar(b3[0]);
-                ret5 = MainWindow.Instance.CurrentSerialCom.GetValue(8, 98, out b0[0], out b1[0], out b2[0], out b3[0]);
+                ret5 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupIdentification5, out b0[0], out b1[0], out b2[0], out b3[0]);
                 machineString = machineString +
                     Convert.ToChar(b0[0]) +
                     Convert.ToChar(b1[0]) +
@@ -174,7 +175,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 MainWindow.Instance.processing.DoEvents(1);
 
                 // Data access in order to retrieve the information
-                ret = MainWindow.Instance.CurrentSerialCom.SetValue(137, 50, 0x55);
+                ret = MainWindow.Instance.CurrentSerialCom.SetValue((byte)SerialHandler.Command.Write_Volatile_Data, (byte)Map.VolatileData.HistoryReadoutEnable, 0x55);
 
                 // Get the data in twenty iterations over the history data
                 string date;
@@ -189,7 +190,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 {
                     // The date is only converted if it was read successfully
                     date = "";
-                    ret = MainWindow.Instance.CurrentSerialCom.GetValue(8, 99, out dateValue);
+                    ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UnitLastConfiguredDate, out dateValue);
                     // For the date, any nonzero return leaves it empty. For the text fields, only
                     // a positive return blanks the field, and negative returns keep the bytes
                     // read.
@@ -199,30 +200,30 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     }
                     MainWindow.Instance.processing.DoEvents(1);
 
-                    ret = MainWindow.Instance.CurrentSerialCom.GetValue(8, 100, out b0[0], out b1[0], out b2[0], out b3[0]);
+                    ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UnitLastConfiguredBy1, out b0[0], out b1[0], out b2[0], out b3[0]);
                     user = Convert.ToChar(b0[0]).ToString() +
                         Convert.ToChar(b1[0]).ToString() +
                         Convert.ToChar(b2[0]).ToString() +
                         Convert.ToChar(b3[0]).ToString();
-                    ret2 = MainWindow.Instance.CurrentSerialCom.GetValue(8, 101, out b0[0], out b1[0], out b2[0], out b3[0]);
+                    ret2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UnitLastConfiguredBy2, out b0[0], out b1[0], out b2[0], out b3[0]);
                     user = user +
                         Convert.ToChar(b0[0]) +
                         Convert.ToChar(b1[0]) +
                         Convert.ToChar(b2[0]) +
                         Convert.ToChar(b3[0]);
-                    ret3 = MainWindow.Instance.CurrentSerialCom.GetValue(8, 102, out b0[0], out b1[0], out b2[0], out b3[0]);
+                    ret3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UnitLastConfiguredBy3, out b0[0], out b1[0], out b2[0], out b3[0]);
                     user = user +
                         Convert.ToChar(b0[0]) +
                         Convert.ToChar(b1[0]) +
                         Convert.ToChar(b2[0]) +
                         Convert.ToChar(b3[0]);
-                    ret4 = MainWindow.Instance.CurrentSerialCom.GetValue(8, 103, out b0[0], out b1[0], out b2[0], out b3[0]);
+                    ret4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UnitLastConfiguredBy4, out b0[0], out b1[0], out b2[0], out b3[0]);
                     user = user +
                         Convert.ToChar(b0[0]) +
                         Convert.ToChar(b1[0]) +
                         Convert.ToChar(b2[0]) +
                         Convert.ToChar(b3[0]);
-                    ret5 = MainWindow.Instance.CurrentSerialCom.GetValue(8, 104, out b0[0], out b1[0], out b2[0], out b3[0]);
+                    ret5 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UnitLastConfiguredBy5, out b0[0], out b1[0], out b2[0], out b3[0]);
                     user = user +
                         Convert.ToChar(b0[0]) +
                         Convert.ToChar(b1[0]) +
@@ -244,30 +245,30 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     }
                     MainWindow.Instance.processing.DoEvents(1);
 
-                    ret = MainWindow.Instance.CurrentSerialCom.GetValue(8, 105, out b0[0], out b1[0], out b2[0], out b3[0]);
+                    ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UserID1, out b0[0], out b1[0], out b2[0], out b3[0]);
                     id = Convert.ToChar(b0[0]).ToString() +
                         Convert.ToChar(b1[0]).ToString() +
                         Convert.ToChar(b2[0]).ToString() +
                         Convert.ToChar(b3[0]).ToString();
-                    ret2 = MainWindow.Instance.CurrentSerialCom.GetValue(8, 106, out b0[0], out b1[0], out b2[0], out b3[0]);
+                    ret2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UserID2, out b0[0], out b1[0], out b2[0], out b3[0]);
                     id = id +
                         Convert.ToChar(b0[0]) +
                         Convert.ToChar(b1[0]) +
                         Convert.ToChar(b2[0]) +
                         Convert.ToChar(b3[0]);
-                    ret3 = MainWindow.Instance.CurrentSerialCom.GetValue(8, 107, out b0[0], out b1[0], out b2[0], out b3[0]);
+                    ret3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UserID3, out b0[0], out b1[0], out b2[0], out b3[0]);
                     id = id +
                         Convert.ToChar(b0[0]) +
                         Convert.ToChar(b1[0]) +
                         Convert.ToChar(b2[0]) +
                         Convert.ToChar(b3[0]);
-                    ret4 = MainWindow.Instance.CurrentSerialCom.GetValue(8, 108, out b0[0], out b1[0], out b2[0], out b3[0]);
+                    ret4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UserID4, out b0[0], out b1[0], out b2[0], out b3[0]);
                     id = id +
                         Convert.ToChar(b0[0]) +
                         Convert.ToChar(b1[0]) +
                         Convert.ToChar(b2[0]) +
                         Convert.ToChar(b3[0]);
-                    ret5 = MainWindow.Instance.CurrentSerialCom.GetValue(8, 109, out b0[0], out b1[0], out b2[0], out b3[0]);
+                    ret5 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.UserID5, out b0[0], out b1[0], out b2[0], out b3[0]);
                     id = id +
                         Convert.ToChar(b0[0]) +
                         Convert.ToChar(b1[0]) +
@@ -287,30 +288,30 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     }
                     MainWindow.Instance.processing.DoEvents(1);
 
-                    ret = MainWindow.Instance.CurrentSerialCom.GetValue(8, 110, out b0[0], out b1[0], out b2[0], out b3[0]);
+                    ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Department1, out b0[0], out b1[0], out b2[0], out b3[0]);
                     department = Convert.ToChar(b0[0]).ToString() +
                         Convert.ToChar(b1[0]).ToString() +
                         Convert.ToChar(b2[0]).ToString() +
                         Convert.ToChar(b3[0]).ToString();
-                    ret2 = MainWindow.Instance.CurrentSerialCom.GetValue(8, 111, out b0[0], out b1[0], out b2[0], out b3[0]);
+                    ret2 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Department2, out b0[0], out b1[0], out b2[0], out b3[0]);
                     department = department +
                         Convert.ToChar(b0[0]) +
                         Convert.ToChar(b1[0]) +
                         Convert.ToChar(b2[0]) +
                         Convert.ToChar(b3[0]);
-                    ret3 = MainWindow.Instance.CurrentSerialCom.GetValue(8, 112, out b0[0], out b1[0], out b2[0], out b3[0]);
+                    ret3 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Department3, out b0[0], out b1[0], out b2[0], out b3[0]);
                     department = department +
                         Convert.ToChar(b0[0]) +
                         Convert.ToChar(b1[0]) +
                         Convert.ToChar(b2[0]) +
                         Convert.ToChar(b3[0]);
-                    ret4 = MainWindow.Instance.CurrentSerialCom.GetValue(8, 113, out b0[0], out b1[0], out b2[0], out b3[0]);
+                    ret4 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Department4, out b0[0], out b1[0], out b2[0], out b3[0]);
                     department = department +
                         Convert.ToChar(b0[0]) +
                         Convert.ToChar(b1[0]) +
                         Convert.ToChar(b2[0]) +
                         Convert.ToChar(b3[0]);
-                    ret5 = MainWindow.Instance.CurrentSerialCom.GetValue(8, 114, out b0[0], out b1[0], out b2[0], out b3[0]);
+                    ret5 = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.Department5, out b0[0], out b1[0], out b2[0], out b3[0]);
                     department = department +
                         Convert.ToChar(b0[0]) +
                         Convert.ToChar(b1[0]) +
@@ -350,7 +351,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 }
 
                 // Data access cancelling
-                ret = MainWindow.Instance.CurrentSerialCom.SetValue(137, 50, 0x00);
+                ret = MainWindow.Instance.CurrentSerialCom.SetValue((byte)SerialHandler.Command.Write_Volatile_Data, (byte)Map.VolatileData.HistoryReadoutEnable, 0x00);
 
                 // Translate the Title of the document
                 document.Replace("History", CultureHandler.GetText("History"), true, true);

@@ -189,29 +189,29 @@ namespace VelleLia.FSIMonitor.ConfigApp
                         // Only a return value of 0 ends commissioning in the app. Any other value
                         // keeps App.Commissioning true, and the same question is asked again on
                         // the next Back.
-                        int result = MainWindow.Instance.CurrentSerialCom.SetValue((byte)(137), (byte)3, 0);
+                        int result = MainWindow.Instance.CurrentSerialCom.SetValue((byte)VelleLia.FSIMonitor.SerialCom.SerialHandler.Command.Write_Volatile_Data, (byte)VelleLia.FSIMonitor.SerialCom.Map.VolatileData.CommissioningEnable, 0);
                         if (result == 0)
                         {
                             App.Commissioning = false;
                         }
                         // These resets run after every Yes, even when the device call above
-                        // returned non-zero. When the active step index is 8, 16 or 32, the set
-                        // flags of that step are cleared and the step is re-initialised, so partly
-                        // set values are not carried on.
-                        if (PreferenceHandler.GetPreferenceIx("Configuration.Function.Active") == 8)
+                        // returned non-zero. When the active step is EndLimits, Overspeed or
+                        // Acceleration, the set flags of that step are cleared and the step is
+                        // re-initialised, so partly set values are not carried on.
+                        if (PreferenceHandler.GetPreferenceIx("Configuration.Function.Active") == (int)ConfigurationStepSetup.ConfigurationFunction.EndLimits)
                         {
                             ConfigEndLimitsHandler.Set1IsSet(App.ConfigurationEditId, false);
                             ConfigEndLimitsHandler.Set2IsSet(App.ConfigurationEditId, false);
                             ConfigEndLimitsHandler.SetOpRIsSet(App.ConfigurationEditId, false);
                             configurationStepEndLimits.Init();
                         }
-                        if (PreferenceHandler.GetPreferenceIx("Configuration.Function.Active") == 16)
+                        if (PreferenceHandler.GetPreferenceIx("Configuration.Function.Active") == (int)ConfigurationStepSetup.ConfigurationFunction.Overspeed)
                         {
                             ConfigOverspeedHandler.Set1DirectionIsSet(App.ConfigurationEditId, false);
                             ConfigOverspeedHandler.Set2DirectionIsSet(App.ConfigurationEditId, false);
                             configurationStepOverspeed.Init();
                         }
-                        if (PreferenceHandler.GetPreferenceIx("Configuration.Function.Active") == 32)
+                        if (PreferenceHandler.GetPreferenceIx("Configuration.Function.Active") == (int)ConfigurationStepSetup.ConfigurationFunction.Acceleration)
                         {
                             ConfigAccelerationHandler.Set1DirectionIsSet(App.ConfigurationEditId, false);
                             ConfigAccelerationHandler.Set2DirectionIsSet(App.ConfigurationEditId, false);
@@ -634,7 +634,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
                     if (msgBoxResult == CustomisedMessageBox.Result.Yes)
                     {
-                        int result = MainWindow.Instance.CurrentSerialCom.SetValue((byte)(137), (byte)3, 0);
+                        int result = MainWindow.Instance.CurrentSerialCom.SetValue((byte)VelleLia.FSIMonitor.SerialCom.SerialHandler.Command.Write_Volatile_Data, (byte)VelleLia.FSIMonitor.SerialCom.Map.VolatileData.CommissioningEnable, 0);
                         
                         if (result == 0)
                         {
@@ -680,7 +680,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 {
                     configurationStepAcknowledge.AlertCommon.Show(Alert.Types.Success, "Configuration succesfully exported.", 4);
                 }
-                else if (iExport != 3)  //  3 == Cancel save dialog
+                else if (iExport != (int)XMLExport.ErrorMessage.Canceled_by_user_Error)
                 {
                     configurationStepAcknowledge.AlertValidate.Show(Alert.Types.Warning, "Failed to export configuration.");
                 }
@@ -705,7 +705,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
                     if (msgBoxResult == CustomisedMessageBox.Result.Yes)
                     {
-                        int result = MainWindow.Instance.CurrentSerialCom.SetValue((byte)(137), (byte)3, 0);
+                        int result = MainWindow.Instance.CurrentSerialCom.SetValue((byte)VelleLia.FSIMonitor.SerialCom.SerialHandler.Command.Write_Volatile_Data, (byte)VelleLia.FSIMonitor.SerialCom.Map.VolatileData.CommissioningEnable, 0);
                         
                         if (result == 0)
                         {
