@@ -1080,7 +1080,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 // from the unit.
                 long func = App.UnitFunction;
 
-                if (ConvertHandler.IsBitSet(func, (int)ConfigurationFunction.Standstill) == true)  // Standstill is active
+                if (ConvertHandler.IsBitSet(func, (int)ConfigurationFunctionBitPos.Standstill) == true)  // Standstill is active
                 {
                     func = func - (long)ConfigurationFunction.Standstill;
 
