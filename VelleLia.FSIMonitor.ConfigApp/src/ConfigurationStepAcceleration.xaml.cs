@@ -1216,9 +1216,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // for data.
             if (maxValue > 0)
             {
-                string strMax = CultureHandler.GetText("Min.") + " 1 " + CultureHandler.GetUnitText("#acceleration#");
-                string strMin = CultureHandler.GetText("Max.") + " " + maxValue.ToString() + " " + CultureHandler.GetUnitText("#acceleration#");
-                ValidationsHandler.CheckStyleCustomisedTextBox(this, TextBox0AccelerationLimit1, "Acceleration0Limit1", strMax + "\n" + strMin);
+                string minText = CultureHandler.GetText("Min.") + " 1 " + CultureHandler.GetUnitText("#acceleration#");
+                string maxText = CultureHandler.GetText("Max.") + " " + maxValue.ToString() + " " + CultureHandler.GetUnitText("#acceleration#");
+                ValidationsHandler.CheckStyleCustomisedTextBox(this, TextBox0AccelerationLimit1, "Acceleration0Limit1", minText + "\n" + maxText);
             }
             else
             {
@@ -1282,9 +1282,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
             if (maxValue > 0)
             {
-                string strMax = CultureHandler.GetText("Min.") + " 1 " + CultureHandler.GetUnitText("#acceleration#");
-                string strMin = CultureHandler.GetText("Max.") + " " + maxValue.ToString() + " " + CultureHandler.GetUnitText("#acceleration#");
-                ValidationsHandler.CheckStyleCustomisedTextBox(this, TextBox0AccelerationLimit2, "Acceleration0Limit2", strMax + "\n" + strMin);
+                string minText = CultureHandler.GetText("Min.") + " 1 " + CultureHandler.GetUnitText("#acceleration#");
+                string maxText = CultureHandler.GetText("Max.") + " " + maxValue.ToString() + " " + CultureHandler.GetUnitText("#acceleration#");
+                ValidationsHandler.CheckStyleCustomisedTextBox(this, TextBox0AccelerationLimit2, "Acceleration0Limit2", minText + "\n" + maxText);
             }
             else
             {
@@ -1329,16 +1329,16 @@ namespace VelleLia.FSIMonitor.ConfigApp
             long maxValue = ConfigurationStepSetup.GetMaxAcceleration();
             // Compared against the stored primary value, not the primary text box. This relies on
             // the primary handler having stored its value first.
-            long secondaryLimitValue = ConfigAccelerationHandler.Get0AccelerationLimit1(App.ConfigurationEditId);
+            long primaryLimitValue = ConfigAccelerationHandler.Get0AccelerationLimit1(App.ConfigurationEditId);
             // A primary that is not yet entered is stored as Int64.MinValue. Clamping it to 0
             // makes any positive entry up to the maximum count as above the primary.
-            if (secondaryLimitValue < 0)
-                secondaryLimitValue = 0;
+            if (primaryLimitValue < 0)
+                primaryLimitValue = 0;
             // The additional limit is valid only when it is strictly above the stored primary
             // limit and not above the unit maximum. The equality branch also accepts exactly the
             // maximum when the primary is already at or above it. Example: maximum 100 and primary
             // 40 allow 41..100. A primary of 100 still allows 100.
-            if ((tmp > secondaryLimitValue && tmp <= maxValue) || (tmp == maxValue))
+            if ((tmp > primaryLimitValue && tmp <= maxValue) || (tmp == maxValue))
             {
                 ValidationsHandler.SetValueByName("Acceleration1Limit1", true);
             }
@@ -1349,19 +1349,19 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // Keeps the "Min." hint from passing the "Max." hint. Example: maximum 100 and primary
             // 120 give the hint "Min. 100 / Max. 100" instead of "Min. 121".
-            if (secondaryLimitValue >= maxValue)
+            if (primaryLimitValue >= maxValue)
             {
-                secondaryLimitValue = maxValue - 1;
+                primaryLimitValue = maxValue - 1;
             }
 
-            string strMax = CultureHandler.GetText("Min.") + " " + (secondaryLimitValue + 1).ToString() + " " + CultureHandler.GetUnitText("#acceleration#");
-            string strMin = CultureHandler.GetText("Max.") + " " + maxValue.ToString() + " " + CultureHandler.GetUnitText("#acceleration#");
+            string minText = CultureHandler.GetText("Min.") + " " + (primaryLimitValue + 1).ToString() + " " + CultureHandler.GetUnitText("#acceleration#");
+            string maxText = CultureHandler.GetText("Max.") + " " + maxValue.ToString() + " " + CultureHandler.GetUnitText("#acceleration#");
 
             // After clamping, a value of 0 means no primary limit is stored. The hint then asks
             // for data instead of showing a range that starts at 1.
-            if (secondaryLimitValue > 0)
+            if (primaryLimitValue > 0)
             {
-                ValidationsHandler.CheckStyleCustomisedTextBox(this, TextBox1AccelerationLimit1, "Acceleration1Limit1", strMax + "\n" + strMin);
+                ValidationsHandler.CheckStyleCustomisedTextBox(this, TextBox1AccelerationLimit1, "Acceleration1Limit1", minText + "\n" + maxText);
             }
             else
             {
@@ -1399,10 +1399,10 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
             ConfigAccelerationHandler.Set1AccelerationLimit2(App.ConfigurationEditId, tmp);
             long maxValue = ConfigurationStepSetup.GetMaxAcceleration();
-            long secondaryLimitValue = ConfigAccelerationHandler.Get0AccelerationLimit2(App.ConfigurationEditId);
-            if (secondaryLimitValue < 0)
-                secondaryLimitValue = 0;
-            if ((tmp > secondaryLimitValue && tmp <= maxValue) || (tmp == maxValue))
+            long primaryLimitValue = ConfigAccelerationHandler.Get0AccelerationLimit2(App.ConfigurationEditId);
+            if (primaryLimitValue < 0)
+                primaryLimitValue = 0;
+            if ((tmp > primaryLimitValue && tmp <= maxValue) || (tmp == maxValue))
             {
                 ValidationsHandler.SetValueByName("Acceleration1Limit2", true);
             }
@@ -1411,17 +1411,17 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 ValidationsHandler.SetValueByName("Acceleration1Limit2", false);
             }
 
-            if (secondaryLimitValue >= maxValue)
+            if (primaryLimitValue >= maxValue)
             {
-                secondaryLimitValue = maxValue - 1;
+                primaryLimitValue = maxValue - 1;
             }
 
-            string strMax = CultureHandler.GetText("Min.") + " " + (secondaryLimitValue + 1).ToString() + " " + CultureHandler.GetUnitText("#acceleration#");
-            string strMin = CultureHandler.GetText("Max.") + " " + maxValue.ToString() + " " + CultureHandler.GetUnitText("#acceleration#");
+            string minText = CultureHandler.GetText("Min.") + " " + (primaryLimitValue + 1).ToString() + " " + CultureHandler.GetUnitText("#acceleration#");
+            string maxText = CultureHandler.GetText("Max.") + " " + maxValue.ToString() + " " + CultureHandler.GetUnitText("#acceleration#");
 
-            if (secondaryLimitValue > 0)
+            if (primaryLimitValue > 0)
             {
-                ValidationsHandler.CheckStyleCustomisedTextBox(this, TextBox1AccelerationLimit2, "Acceleration1Limit2", strMax + "\n" + strMin);
+                ValidationsHandler.CheckStyleCustomisedTextBox(this, TextBox1AccelerationLimit2, "Acceleration1Limit2", minText + "\n" + maxText);
             }
             else
             {

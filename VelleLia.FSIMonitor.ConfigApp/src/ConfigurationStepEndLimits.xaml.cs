@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using VelleLia.FSIMonitor.Common;
+using VelleLia.FSIMonitor.SerialCom;
 using System.Timers;
 using VelleLia.FSIMonitor.ConfigApp.DBModel;
 using System.Windows.Media.TextFormatting;
@@ -65,26 +66,27 @@ namespace VelleLia.FSIMonitor.ConfigApp
     #region REGISTERS
 
     /// <summary>
-    /// Command registers A and B, and the data register used to read values back.
+    /// The configuration and volatile write commands, and the read command used to read values
+    /// back.
     /// </summary>
-    private const byte RegisterCommandA = 136;
-    private const byte RegisterCommandB = 137;
-    private const byte RegisterData = 8;
-    private const byte CommandStartupTime = 115;
-    private const byte CommandMode = 3;
+    private const byte CommandWriteConfiguration = (byte)SerialHandler.Command.Write_FSM_Configuration;
+    private const byte CommandWriteVolatile = (byte)SerialHandler.Command.Write_Volatile_Data;
+    private const byte CommandReadConfiguration = (byte)SerialHandler.Command.Read_FSM_Configuration;
+    private const byte RegisterCommissioningDate = (byte)Map.ConfigurationData.UnitCommissioningDate;
+    private const byte RegisterMode = (byte)Map.VolatileData.CommissioningEnable;
     private const uint ModeCommissioning = 129;
     private const uint ModeOperating = 0;
     /// <summary>
-    /// Each position is read as a register pair, LSW and MSW.
+    /// Each position is read as a register pair, MSW and LSW.
     /// </summary>
-    private const byte RegisterEndLimit1Lsw = 72;
-    private const byte RegisterEndLimit1Msw = 73;
-    private const byte RegisterEndLimit2Lsw = 74;
-    private const byte RegisterEndLimit2Msw = 75;
-    private const byte RegisterOperatingRangeLsw = 76;
-    private const byte RegisterOperatingRangeMsw = 77;
-    private const byte RegisterZeroPositionLsw = 78;
-    private const byte RegisterZeroPositionMsw = 79;
+    private const byte RegisterEndLimit1Msw = 72;
+    private const byte RegisterEndLimit1Lsw = 73;
+    private const byte RegisterEndLimit2Msw = 74;
+    private const byte RegisterEndLimit2Lsw = 75;
+    private const byte RegisterOperatingRangeMsw = 76;
+    private const byte RegisterOperatingRangeLsw = 77;
+    private const byte RegisterZeroPositionMsw = 78;
+    private const byte RegisterZeroPositionLsw = 79;
 
     #endregion
 
@@ -1286,10 +1288,10 @@ namespace VelleLia.FSIMonitor.ConfigApp
       int retMode = 1;
 
       int convertedTimeStamp = ConvertHandler.ConvertDate2Dec(DateTime.Now);
-      // The startup time write comes first and the mode write second. Each return value must be 0;
+      // The commissioning date write comes first and the mode write second. Each return value must be 0;
       // the starting value 1 means anything not written counts as a failure.
-      retDate = MainWindow.Instance.CurrentSerialCom.SetValue(RegisterCommandA, CommandStartupTime, (uint)convertedTimeStamp);
-      retMode = MainWindow.Instance.CurrentSerialCom.SetValue(RegisterCommandB, CommandMode, ModeCommissioning);
+      retDate = MainWindow.Instance.CurrentSerialCom.SetValue(CommandWriteConfiguration, RegisterCommissioningDate, (uint)convertedTimeStamp);
+      retMode = MainWindow.Instance.CurrentSerialCom.SetValue(CommandWriteVolatile, RegisterMode, ModeCommissioning);
 
       if (retDate == 0 && retMode == 0)
       {
@@ -1318,24 +1320,24 @@ namespace VelleLia.FSIMonitor.ConfigApp
     private void ButtonLimit1_UCEvent(object sender, CustomisedButton.UCEventArgs e)
     {
       int ret = 1;
-      int div = 1;
+      int valueMsw = 1;
       long retLong = Int64.MinValue;
 
       // The command write must return 0 before the data register is read back. If it fails,
       // nothing is read or stored and only the communication alert is shown.
-      ret = MainWindow.Instance.CurrentSerialCom.SetValue(RegisterCommandA, RegisterEndLimit1Lsw, 2147483648);
+      ret = MainWindow.Instance.CurrentSerialCom.SetValue(CommandWriteConfiguration, RegisterEndLimit1Msw, 2147483648);
 
       if (ret == 0)
       {
-        ret = MainWindow.Instance.CurrentSerialCom.GetValue(RegisterData, RegisterEndLimit1Lsw, out div);
-        int div2 = 0;
-        int ret2 = MainWindow.Instance.CurrentSerialCom.GetValue(RegisterData, RegisterEndLimit1Msw, out div2);
+        ret = MainWindow.Instance.CurrentSerialCom.GetValue(CommandReadConfiguration, RegisterEndLimit1Msw, out valueMsw);
+        int valueLsw = 0;
+        int ret2 = MainWindow.Instance.CurrentSerialCom.GetValue(CommandReadConfiguration, RegisterEndLimit1Lsw, out valueLsw);
 
         if (ret == 0 && ret2 == 0)
         {
-          // The LSW read is passed first and the MSW second to form the stored 64-bit value. Both
+          // The MSW read is passed first and the LSW second to form the stored 64-bit value. Both
           // reads must return 0, otherwise nothing is stored.
-          retLong = ConvertHandler.ConvertIntegers2Long((uint)div, (uint)div2);
+          retLong = ConvertHandler.ConvertIntegers2Long((uint)valueMsw, (uint)valueLsw);
           ConfigEndLimitsHandler.Set1Value(App.ConfigurationEditId, retLong);
           ConfigEndLimitsHandler.Set1IsSet(App.ConfigurationEditId, true);
 
@@ -1344,7 +1346,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
           // set after this click.
           if (RadioButtonEndLimits2.IsChecked == false)
           {
-            ret = MainWindow.Instance.CurrentSerialCom.SetValue(RegisterCommandA, RegisterEndLimit2Lsw, 2147483648);
+            ret = MainWindow.Instance.CurrentSerialCom.SetValue(CommandWriteConfiguration, RegisterEndLimit2Msw, 2147483648);
             if (ret == 0)
             {
               ConfigEndLimitsHandler.Set2Value(App.ConfigurationEditId, 0);
@@ -1377,18 +1379,18 @@ namespace VelleLia.FSIMonitor.ConfigApp
     private void ButtonLimit2_UCEvent(object sender, CustomisedButton.UCEventArgs e)
     {
       int ret = 1;
-      int div = 1;
+      int valueMsw = 1;
       long retLong = Int64.MinValue;
-      ret = MainWindow.Instance.CurrentSerialCom.SetValue(RegisterCommandA, RegisterEndLimit2Lsw, 2147483648);
+      ret = MainWindow.Instance.CurrentSerialCom.SetValue(CommandWriteConfiguration, RegisterEndLimit2Msw, 2147483648);
 
       if (ret == 0)
       {
-        ret = MainWindow.Instance.CurrentSerialCom.GetValue(RegisterData, RegisterEndLimit2Lsw, out div);
-        int div2 = 0;
-        int ret2 = MainWindow.Instance.CurrentSerialCom.GetValue(RegisterData, RegisterEndLimit2Msw, out div2);
+        ret = MainWindow.Instance.CurrentSerialCom.GetValue(CommandReadConfiguration, RegisterEndLimit2Msw, out valueMsw);
+        int valueLsw = 0;
+        int ret2 = MainWindow.Instance.CurrentSerialCom.GetValue(CommandReadConfiguration, RegisterEndLimit2Lsw, out valueLsw);
         if (ret == 0 && ret2 == 0)
         {
-          retLong = ConvertHandler.ConvertIntegers2Long((uint)div, (uint)div2);
+          retLong = ConvertHandler.ConvertIntegers2Long((uint)valueMsw, (uint)valueLsw);
           ConfigEndLimitsHandler.Set2Value(App.ConfigurationEditId, retLong);
           ConfigEndLimitsHandler.Set2IsSet(App.ConfigurationEditId, true);
           currentStatus = Status.LimitIsSet2;
@@ -1411,34 +1413,34 @@ namespace VelleLia.FSIMonitor.ConfigApp
     private void ButtonOperatingRange_UCEvent(object sender, CustomisedButton.UCEventArgs e)
     {
       int ret = 1;
-      int div = 1;
+      int valueMsw = 1;
       long retLong = Int64.MinValue;
       bool zeroPosition = ConfigSetupHandler.GetZeroPosition(App.ConfigurationEditId);
-      byte function1;
-      byte function2;
+      byte registerMsw;
+      byte registerLsw;
       // Zero-position mode reads the zero-position register pair and otherwise the operating-range
       // pair. Either result is stored as the OpR value.
       if (zeroPosition)
       {
-        function1 = RegisterZeroPositionLsw;
-        function2 = RegisterZeroPositionMsw;
+        registerMsw = RegisterZeroPositionMsw;
+        registerLsw = RegisterZeroPositionLsw;
       }
       else
       {
-        function1 = RegisterOperatingRangeLsw;
-        function2 = RegisterOperatingRangeMsw;
+        registerMsw = RegisterOperatingRangeMsw;
+        registerLsw = RegisterOperatingRangeLsw;
       }
 
-      ret = MainWindow.Instance.CurrentSerialCom.SetValue(RegisterCommandA, function1, 2147483648);
+      ret = MainWindow.Instance.CurrentSerialCom.SetValue(CommandWriteConfiguration, registerMsw, 2147483648);
 
       if (ret == 0)
       {
-        ret = MainWindow.Instance.CurrentSerialCom.GetValue(RegisterData, function1, out div);
-        int div2 = 0;
-        int ret2 = MainWindow.Instance.CurrentSerialCom.GetValue(RegisterData, function2, out div2);
+        ret = MainWindow.Instance.CurrentSerialCom.GetValue(CommandReadConfiguration, registerMsw, out valueMsw);
+        int valueLsw = 0;
+        int ret2 = MainWindow.Instance.CurrentSerialCom.GetValue(CommandReadConfiguration, registerLsw, out valueLsw);
         if (ret == 0 && ret2 == 0)
         {
-          retLong = ConvertHandler.ConvertIntegers2Long((uint)div, (uint)div2);
+          retLong = ConvertHandler.ConvertIntegers2Long((uint)valueMsw, (uint)valueLsw);
           ConfigEndLimitsHandler.SetOpRValue(App.ConfigurationEditId, retLong);
           ConfigEndLimitsHandler.SetOpRIsSet(App.ConfigurationEditId, true);
           currentStatus = Status.OperatingRangeIsSet3;
@@ -1475,7 +1477,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
           // Only an Ok answer proceeds; any other result keeps the device in commissioning.
           if (notificationAnswer == CustomisedMessageBox.Result.Ok)
           {
-            int ret = MainWindow.Instance.CurrentSerialCom.SetValue(RegisterCommandB, CommandMode, ModeOperating);
+            int ret = MainWindow.Instance.CurrentSerialCom.SetValue(CommandWriteVolatile, RegisterMode, ModeOperating);
 
             if (ret == 0)
             {
