@@ -70,10 +70,10 @@ namespace VelleLia.FSIMonitor.CRCApp
                     foreach (object myChild in LogicalTreeHelper.GetChildren(DependencyObject))
                     {
                         Type myType = myChild.GetType();
-                        PropertyInfo myP6 = myType.GetProperty("MaxWidth");
-                        if (myP6 != null)
+                        PropertyInfo myMaxWidthProperty = myType.GetProperty("MaxWidth");
+                        if (myMaxWidthProperty != null)
                         {
-                            double myWidth = (double)myP6.GetValue(myChild, null);
+                            double myWidth = (double)myMaxWidthProperty.GetValue(myChild, null);
                             if (!double.IsInfinity(myWidth) && !double.IsNaN(myWidth))
                             {
                                 myItemsCount = myItemsCount + 1;
@@ -104,17 +104,17 @@ namespace VelleLia.FSIMonitor.CRCApp
                         try
                         {
                             Type myType = myChild.GetType();
-                            PropertyInfo myP1 = myType.GetProperty("Width");
-                            PropertyInfo myP2 = myType.GetProperty("MinWidth");
-                            PropertyInfo myP3 = myType.GetProperty("MaxWidth");
+                            PropertyInfo myWidthProperty = myType.GetProperty("Width");
+                            PropertyInfo myMinWidthProperty = myType.GetProperty("MinWidth");
+                            PropertyInfo myMaxWidthProperty = myType.GetProperty("MaxWidth");
 
                             // ColumnDefinition is excluded because its Width is a GridLength, so
                             // the cast to double would throw.
-                            if (myP1 != null && myP2 != null && myP3 != null && myType != typeof(ColumnDefinition))
+                            if (myWidthProperty != null && myMinWidthProperty != null && myMaxWidthProperty != null && myType != typeof(ColumnDefinition))
                             {
-                                double myWidth = (double)myP1.GetValue(myChild, null);
-                                double myMinWidth = (double)myP2.GetValue(myChild, null);
-                                double myMaxWidth = (double)myP3.GetValue(myChild, null);
+                                double myWidth = (double)myWidthProperty.GetValue(myChild, null);
+                                double myMinWidth = (double)myMinWidthProperty.GetValue(myChild, null);
+                                double myMaxWidth = (double)myMaxWidthProperty.GetValue(myChild, null);
 
                                 // Only elements with an explicit, finite Width, MinWidth and
                                 // MaxWidth are resized; Auto (NaN) widths and unset MaxWidth
@@ -123,11 +123,11 @@ namespace VelleLia.FSIMonitor.CRCApp
                                 {
                                     if (myDiffWidth > 0)
                                     {
-                                        myP1.SetValue(myChild, myMaxWidth, null);
+                                        myWidthProperty.SetValue(myChild, myMaxWidth, null);
                                     }
                                     else
                                     {
-                                        myP1.SetValue(myChild, myMinWidth, null);
+                                        myWidthProperty.SetValue(myChild, myMinWidth, null);
                                     }
                                 }
                             }

@@ -131,8 +131,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
 				}
 			}
 
-            BackgroundSender buh = new BackgroundSender();
-			buh.Start();
+            BackgroundSender backgroundSender = new BackgroundSender();
+			backgroundSender.Start();
 
 			// A thread's name can be set only once; a second assignment throws.
 			Thread.CurrentThread.Name = "MainThread";
@@ -151,7 +151,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 				}
 				finally
 				{
-                    buh.Stop();
+                    backgroundSender.Stop();
                     app.Shutdown();
 				}
 			}

@@ -535,9 +535,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
 			int serialComError;
 			int tmp;
 
-			// Bit 5 of the function value selects speed mode. Without it, all four acceleration
+			// Bit 5 of the function value is acceleration. Without it, all four acceleration
 			// limits are stored as 0 whatever the unit reports.
-			bool isSpeedMode = ConvertHandler.IsBitSet((int)ConfigSetupHandler.GetFunction(configIdTo), 5);
+			bool isAccelerationActive = ConvertHandler.IsBitSet((int)ConfigSetupHandler.GetFunction(configIdTo), 5);
 
 			long accLimit1 = long.MinValue;
 			// This is read once and used as the upper bound for all four limit checks below.
@@ -555,9 +555,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
 					ConfigAccelerationHandler.Set0AccelerationLimit1(configIdTo, accLimit1);
 				}
 
-				// This runs after the range check and overrides it, so outside speed mode the
+				// This runs after the range check and overrides it, so without acceleration the
 				// limit ends up as 0 even if a valid value was saved just before.
-				if (!isSpeedMode)
+				if (!isAccelerationActive)
 				{
 					accLimit1 = 0;
 					ConfigAccelerationHandler.Set0AccelerationLimit1(configIdTo, accLimit1);
@@ -579,7 +579,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 					ConfigAccelerationHandler.Set0AccelerationLimit2(configIdTo, accLimit2);
 				}
 
-				if (!isSpeedMode)
+				if (!isAccelerationActive)
 				{
 					accLimit2 = 0;
 					ConfigAccelerationHandler.Set0AccelerationLimit2(configIdTo, accLimit2);
@@ -629,9 +629,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
 					ConfigAccelerationHandler.Set1AccelerationLimit1(configIdTo, accLimit1_2);
 				}
 
-				// Outside speed mode, or when no digital input id greater than 0 was found, this
+				// Without acceleration, or when no digital input id greater than 0 was found, this
 				// limit is forced to 0.
-				if (!isSpeedMode || digInId <= 0)
+				if (!isAccelerationActive || digInId <= 0)
 				{
 					accLimit1_2 = 0;
 					ConfigAccelerationHandler.Set1AccelerationLimit1(configIdTo, accLimit1_2);
@@ -653,7 +653,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 					ConfigAccelerationHandler.Set1AccelerationLimit2(configIdTo, accLimit2_2);
 				}
 
-				if (!isSpeedMode || digInId <= 0)
+				if (!isAccelerationActive || digInId <= 0)
 				{
 					accLimit2_2 = 0;
 					ConfigAccelerationHandler.Set1AccelerationLimit2(configIdTo, accLimit2_2);

@@ -694,8 +694,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // Operating Range Reference Value
             receivedLong = Int64.MinValue;
 
-            byte code08;
-            byte code09;
+            byte registerMsw;
+            byte registerLsw;
 
             // Parameters 78/79 are read when zero position is on for App.ConfigurationEditId,
             // otherwise 76/77. The choice follows the configuration being edited, not configIdTo,
@@ -704,17 +704,17 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             if (isZeroPosition)
             {
-                code08 = 78;
-                code09 = 79;
+                registerMsw = 78;
+                registerLsw = 79;
             }
             else
             {
-                code08 = 76;
-                code09 = 77;
+                registerMsw = 76;
+                registerLsw = 77;
             }
 
-            receiveCode = MainWindow.Instance.CurrentSerialCom.GetValue(8, code08, out receivedValueSigned);
-            subCode01 = MainWindow.Instance.CurrentSerialCom.GetValue(8, code09, out receivedValueUint);
+            receiveCode = MainWindow.Instance.CurrentSerialCom.GetValue(8, registerMsw, out receivedValueSigned);
+            subCode01 = MainWindow.Instance.CurrentSerialCom.GetValue(8, registerLsw, out receivedValueUint);
             if (receiveCode == 0 && subCode01 == 0)
             {
                 receivedLong = ConvertHandler.ConvertIntegers2Long((UInt32)receivedValueSigned, (UInt32)receivedValueUint);

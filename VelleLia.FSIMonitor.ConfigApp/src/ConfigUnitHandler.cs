@@ -21,9 +21,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
         {
 
             // Preset always works on configuration 1.
-            long _StepId = 1;
+            long _ConfigId = 1;
 
-            DBModel.ConfigUnit _Config = DBModel.ConfigUnit.GetDataByConfigurationId(_StepId);
+            DBModel.ConfigUnit _Config = DBModel.ConfigUnit.GetDataByConfigurationId(_ConfigId);
 
             _Config.ConfigUnitAcceleration0DigitalOutputId = 0;
 
@@ -178,7 +178,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // ConfigUnitId is zeroed with the other fields above, so it is set back to the step id
             // here; otherwise the record would be saved with id 0.
-            _Config.ConfigUnitId = _StepId;
+            _Config.ConfigUnitId = _ConfigId;
 
 
             _Config.Save();
@@ -608,12 +608,12 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
 
             // prepare limits configs
-            bool _LimitConfig1;
-            bool _LimitConfig2;
+            bool _OverspeedActive;
+            bool _AccelerationActive;
 
 
             // limit values from unit
-            _LimitConfig1 = VelleLia.FSIMonitor.Common.ConvertHandler.IsBitSet(unchecked((int)ConfigSetupHandler.GetFunction(configIdFrom)), 4);
+            _OverspeedActive = VelleLia.FSIMonitor.Common.ConvertHandler.IsBitSet(unchecked((int)ConfigSetupHandler.GetFunction(configIdFrom)), 4);
 
 
             // overspeed limit 0 value
@@ -621,14 +621,14 @@ namespace VelleLia.FSIMonitor.ConfigApp
             if (_Value < 0) { _Value = 0; }
             // Without bit 4, every overspeed limit is replaced by the maximum speed, whatever was
             // entered.
-            if (!_LimitConfig1) { _Value = ConfigurationStepSetup.GetMaxSpeed(); }
+            if (!_OverspeedActive) { _Value = ConfigurationStepSetup.GetMaxSpeed(); }
             _Config.ConfigUnitOverspeed0SpeedLimit1 = _Value;
 
 
             // overspeed limit 1 value
             _Value = ConfigOverspeedHandler.Get0SpeedLimit2(configIdFrom);
             if (_Value < 0) { _Value = 0; }
-            if (!_LimitConfig1) { _Value = ConfigurationStepSetup.GetMaxSpeed(); }
+            if (!_OverspeedActive) { _Value = ConfigurationStepSetup.GetMaxSpeed(); }
             _Config.ConfigUnitOverspeed0SpeedLimit2 = _Value;
 
 
@@ -646,7 +646,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // Without a select input, limit set 1 copies limit set 0. This relies on set 0 being
             // assigned above, so its .Value is present.
             if (ConfigOverspeedHandler.Get1DigitalInputId(configIdFrom) <= 0) { _Value = _Config.ConfigUnitOverspeed0SpeedLimit1.Value; }
-            if (!_LimitConfig1) { _Value = ConfigurationStepSetup.GetMaxSpeed(); }
+            if (!_OverspeedActive) { _Value = ConfigurationStepSetup.GetMaxSpeed(); }
             _Config.ConfigUnitOverspeed1SpeedLimit1 = _Value;
 
 
@@ -654,7 +654,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             _Value = ConfigOverspeedHandler.Get1SpeedLimit2(configIdFrom);
             if (_Value < 0) { _Value = 0; }
             if (ConfigOverspeedHandler.Get1DigitalInputId(configIdFrom) <= 0) { _Value = _Config.ConfigUnitOverspeed0SpeedLimit2.Value; }
-            if (!_LimitConfig1) { _Value = ConfigurationStepSetup.GetMaxSpeed(); }
+            if (!_OverspeedActive) { _Value = ConfigurationStepSetup.GetMaxSpeed(); }
             _Config.ConfigUnitOverspeed1SpeedLimit2 = _Value;
 
 
@@ -698,20 +698,20 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
 
             // limit values from unit
-            _LimitConfig2 = VelleLia.FSIMonitor.Common.ConvertHandler.IsBitSet(unchecked((int)ConfigSetupHandler.GetFunction(configIdFrom)), 5);
+            _AccelerationActive = VelleLia.FSIMonitor.Common.ConvertHandler.IsBitSet(unchecked((int)ConfigSetupHandler.GetFunction(configIdFrom)), 5);
 
             // acceleration limit 0 value
             _Value = ConfigAccelerationHandler.Get0AccelerationLimit1(configIdFrom);
             if (_Value < 0) { _Value = 0; }
             // Without bit 5, every acceleration limit is replaced by the maximum acceleration.
-            if (!_LimitConfig2) { _Value = ConfigurationStepSetup.GetMaxAcceleration(); }
+            if (!_AccelerationActive) { _Value = ConfigurationStepSetup.GetMaxAcceleration(); }
             _Config.ConfigUnitAcceleration0SpeedLimit1 = _Value;
 
 
             // acceleration limit 1 value
             _Value = ConfigAccelerationHandler.Get0AccelerationLimit2(configIdFrom);
             if (_Value < 0) { _Value = 0; }
-            if (!_LimitConfig2) { _Value = ConfigurationStepSetup.GetMaxAcceleration(); }
+            if (!_AccelerationActive) { _Value = ConfigurationStepSetup.GetMaxAcceleration(); }
             _Config.ConfigUnitAcceleration0SpeedLimit2 = _Value;
 
 
@@ -729,7 +729,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // As with overspeed, no select input makes set 1 copy set 0, which must already be
             // assigned.
             if (ConfigAccelerationHandler.Get1DigitalInputId(configIdFrom) <= 0) { _Value = _Config.ConfigUnitAcceleration0SpeedLimit1.Value; }
-            if (!_LimitConfig2) { _Value = ConfigurationStepSetup.GetMaxAcceleration(); }
+            if (!_AccelerationActive) { _Value = ConfigurationStepSetup.GetMaxAcceleration(); }
             _Config.ConfigUnitAcceleration1SpeedLimit1 = _Value;
 
 
@@ -737,7 +737,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             _Value = ConfigAccelerationHandler.Get1AccelerationLimit2(configIdFrom);
             if (_Value < 0) { _Value = 0; }
             if (ConfigAccelerationHandler.Get1DigitalInputId(configIdFrom) <= 0) { _Value = _Config.ConfigUnitAcceleration0SpeedLimit2.Value; }
-            if (!_LimitConfig2) { _Value = ConfigurationStepSetup.GetMaxAcceleration(); }
+            if (!_AccelerationActive) { _Value = ConfigurationStepSetup.GetMaxAcceleration(); }
             _Config.ConfigUnitAcceleration1SpeedLimit2 = _Value;
 
 
@@ -786,26 +786,26 @@ namespace VelleLia.FSIMonitor.ConfigApp
             if (_Config.ConfigUnitEndLimitsCounts == 0) { _Value = 0; }
             // The unchecked cast keeps the 64-bit pattern, so a negative limit is not clamped. For
             // example, -1 becomes 18446744073709551615 before it is split into two 32-bit fields.
-            VelleLia.FSIMonitor.Common.ConvertHandler.ConvertLong2Integers((unchecked((ulong)(_Value))), out uint _1, out uint _2);
-            _Config.ConfigUnitEndLimits1Value1 = _1;
-            _Config.ConfigUnitEndLimits1Value2 = _2;
+            VelleLia.FSIMonitor.Common.ConvertHandler.ConvertLong2Integers((unchecked((ulong)(_Value))), out uint _ValueMS, out uint _ValueLS);
+            _Config.ConfigUnitEndLimits1Value1 = _ValueMS;
+            _Config.ConfigUnitEndLimits1Value2 = _ValueLS;
 
 
             // end limits 2 value
             _Value = ConfigEndLimitsHandler.Get2Value(configIdFrom);
             // The second limit is written only when exactly two end limits are counted.
             if (_Config.ConfigUnitEndLimitsCounts != 2) { _Value = 0; }
-            VelleLia.FSIMonitor.Common.ConvertHandler.ConvertLong2Integers((unchecked((ulong)(_Value))), out _1, out _2);
-            _Config.ConfigUnitEndLimits2Value1 = _1;
-            _Config.ConfigUnitEndLimits2Value2 = _2;
+            VelleLia.FSIMonitor.Common.ConvertHandler.ConvertLong2Integers((unchecked((ulong)(_Value))), out _ValueMS, out _ValueLS);
+            _Config.ConfigUnitEndLimits2Value1 = _ValueMS;
+            _Config.ConfigUnitEndLimits2Value2 = _ValueLS;
 
 
             // end limits operating range value
             _Value = ConfigEndLimitsHandler.GetOpRValue(configIdFrom);
             if (_Config.ConfigUnitEndLimitsCounts == 0) { _Value = 0; }
-            VelleLia.FSIMonitor.Common.ConvertHandler.ConvertLong2Integers((unchecked((ulong)(_Value))), out _1, out _2);
-            _Config.ConfigUnitOperatingRangeValue1 = _1;
-            _Config.ConfigUnitOperatingRangeValue2 = _2;
+            VelleLia.FSIMonitor.Common.ConvertHandler.ConvertLong2Integers((unchecked((ulong)(_Value))), out _ValueMS, out _ValueLS);
+            _Config.ConfigUnitOperatingRangeValue1 = _ValueMS;
+            _Config.ConfigUnitOperatingRangeValue2 = _ValueLS;
 
 
             // end limits operating range value zero position adjust
@@ -813,9 +813,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // The zero-position copy of the operating range is only written with an external zero
             // set.
             if (_Config.ConfigUnitEndLimitsCounts == 0 || !_WithExternalZeroSet) { _Value = 0; }
-            VelleLia.FSIMonitor.Common.ConvertHandler.ConvertLong2Integers((unchecked((ulong)(_Value))), out _1, out _2);
-            _Config.ConfigUnitOperatingRangeZeroPositionValue1 = _1;
-            _Config.ConfigUnitOperatingRangeZeroPositionValue2 = _2;
+            VelleLia.FSIMonitor.Common.ConvertHandler.ConvertLong2Integers((unchecked((ulong)(_Value))), out _ValueMS, out _ValueLS);
+            _Config.ConfigUnitOperatingRangeZeroPositionValue1 = _ValueMS;
+            _Config.ConfigUnitOperatingRangeZeroPositionValue2 = _ValueLS;
 
 
             // direction 1
@@ -823,14 +823,14 @@ namespace VelleLia.FSIMonitor.ConfigApp
             long _Direction2Set = 0;
             // Direction sets come from overspeed when bit 4 is set, otherwise from acceleration
             // when bit 5 is set. With neither bit they stay 0.
-            if (_LimitConfig1)
+            if (_OverspeedActive)
             {
                 _Direction1Set = ConfigOverspeedHandler.Get1DirectionValue(configIdFrom);
                 _Direction2Set = ConfigOverspeedHandler.Get2DirectionValue(configIdFrom);
             }
-            else if (!_LimitConfig1)
+            else if (!_OverspeedActive)
             {
-                if (_LimitConfig2)
+                if (_AccelerationActive)
                 {
                     _Direction1Set = ConfigAccelerationHandler.Get1DirectionValue(configIdFrom);
                     _Direction2Set = ConfigAccelerationHandler.Get2DirectionValue(configIdFrom);

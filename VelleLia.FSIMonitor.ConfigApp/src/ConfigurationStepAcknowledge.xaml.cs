@@ -193,15 +193,15 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     ret = ConfigAccelerationHandler.SaveToUnit(App.ConfigurationEditId);
                     if (ret != 0) err = ret;
 
-                    // Digital inputs 
-                    int diValue = 0;
-                    // The digital input value is read and copied to a second register. If the read
+                    // PSM serial number
+                    int psmSerialNumber = 0;
+                    // The PSM serial number is read and copied to a second register. If the read
                     // fails, the copy is skipped and the read error is kept.
-                    ret = MainWindow.Instance.CurrentSerialCom.GetValue(0x09, 0x09, out diValue);
+                    ret = MainWindow.Instance.CurrentSerialCom.GetValue(0x09, 0x09, out psmSerialNumber);
                     if (ret != 0) err = ret;
                     if (ret == 0)
                     {
-                        ret = MainWindow.Instance.CurrentSerialCom.SetValue(0x88, 0x47, (uint)diValue);
+                        ret = MainWindow.Instance.CurrentSerialCom.SetValue(0x88, 0x47, (uint)psmSerialNumber);
                         if (ret != 0) err = ret;
                     }
 

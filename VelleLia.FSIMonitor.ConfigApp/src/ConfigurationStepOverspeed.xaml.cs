@@ -661,13 +661,13 @@ namespace VelleLia.FSIMonitor.ConfigApp {
 
         private void StartCommissioning() {
 
-            int errorDateTime = ConvertHandler.ConvertDate2Dec(DateTime.Now);
-            int errorTx = MainWindow.Instance.CurrentSerialCom.SetValue(136,
-                    115, (uint)errorDateTime);
+            int commissioningDate = ConvertHandler.ConvertDate2Dec(DateTime.Now);
+            int errorDate = MainWindow.Instance.CurrentSerialCom.SetValue(136,
+                    115, (uint)commissioningDate);
             int errorSettings = MainWindow.Instance.CurrentSerialCom.SetValue(137,
                 3, 16896u);
 
-            if (errorSettings == 0 && errorTx == 0) {
+            if (errorSettings == 0 && errorDate == 0) {
                 App.Commissioning = true;
 
                 ConfigOverspeedHandler.Set1DirectionIsSet(App.ConfigurationEditId, false);

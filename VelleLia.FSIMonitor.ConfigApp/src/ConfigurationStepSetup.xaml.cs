@@ -1954,12 +1954,12 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // choice must be stored before this runs. ComboBoxAlarmResetDigitalInputType_UCEvent
             // stores it before calling here.
             long alarmResetDigitalInputTypeId = ConfigSetupHandler.GetAlarmResetDigitalInputTypeId(App.ConfigurationEditId);
-            DigitalInputsTypes historyInputType = DigitalInputsTypes.GetDataByDigitalInputTypeId(alarmResetDigitalInputTypeId);
+            DigitalInputsTypes alarmResetInputType = DigitalInputsTypes.GetDataByDigitalInputTypeId(alarmResetDigitalInputTypeId);
 
             bool combinedInputType = false;
-            if (historyInputType != null)
+            if (alarmResetInputType != null)
             {
-                combinedInputType = historyInputType.DigitalInputTypeCombined.Value;
+                combinedInputType = alarmResetInputType.DigitalInputTypeCombined.Value;
             }
 
             List<DigitalInputs> dataList = DigitalInputs.GetDataByNotUsed(true, false, true,true);
@@ -1973,12 +1973,12 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 // which is offered only if neither the monitor nor the zero position uses it.
                 // Otherwise the list stays empty, and closing the drop-down then shows "No free
                 // digital inputs available". A row with that bit code must exist.
-                DigitalInputs zeroPositionHistory = DigitalInputs.GetDataByFSIBitCode(5); // zero position
+                DigitalInputs zeroPositionInput = DigitalInputs.GetDataByFSIBitCode(5); // zero position
 
                 dataList.Clear();
-                if (zeroPositionHistory.DigitalInputUsedMonitor == false && zeroPositionHistory.DigitalInputUsedZeroPosition == false)
+                if (zeroPositionInput.DigitalInputUsedMonitor == false && zeroPositionInput.DigitalInputUsedZeroPosition == false)
                 {
-                    dataListCorrect.Add(zeroPositionHistory);
+                    dataListCorrect.Add(zeroPositionInput);
 
                     dataList = dataListCorrect;
                 }
@@ -3097,10 +3097,10 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 
                 if (e.Type == CustomisedComboBox.UCEventArgs.UCEventsTypes.ComboBox_Selected)
                 {
-                    DigitalInputs digitalInputTypeToSet = comboBoxTemp.ComboBox.SelectedItem as DigitalInputs;
-                    if (digitalInputTypeToSet != null)
+                    DigitalInputs digitalInputToSet = comboBoxTemp.ComboBox.SelectedItem as DigitalInputs;
+                    if (digitalInputToSet != null)
                     {
-                        long digitalInputId = digitalInputTypeToSet.DigitalInputId;
+                        long digitalInputId = digitalInputToSet.DigitalInputId;
                         if (digitalInputId > 0)
                         {
                             // Choosing a reset input also clears input 1 of the overspeed and

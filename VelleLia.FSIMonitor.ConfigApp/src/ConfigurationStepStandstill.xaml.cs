@@ -57,12 +57,12 @@ namespace VelleLia.FSIMonitor.ConfigApp {
 
       #region Init combobox 'Standstill output'
       int config_setup_function = (int)ConfigSetupHandler.GetFunction(App.ConfigurationEditId);
-      bool config_function_standstillIsInUse = ConvertHandler.IsBitSet(config_setup_function, 3);
+      bool config_function_endLimitsIsInUse = ConvertHandler.IsBitSet(config_setup_function, 3);
       bool config_function_overspeedIsInUse = ConvertHandler.IsBitSet(config_setup_function, 4);
       bool config_function_accelerationIsInUse = ConvertHandler.IsBitSet(config_setup_function, 5);
 
       List<DigitalOutputs> digitalOutputs;
-      if (config_function_standstillIsInUse || config_function_overspeedIsInUse || config_function_accelerationIsInUse) {
+      if (config_function_endLimitsIsInUse || config_function_overspeedIsInUse || config_function_accelerationIsInUse) {
         // When bit 3, 4 or 5 of the function value is set, the list is fetched with its first flag
         // true instead of false.
         digitalOutputs = DigitalOutputs.GetDataByNotUsed(true, false, true);

@@ -139,13 +139,13 @@ namespace VelleLia.FSIMonitor.ConfigApp
                         string[] my_array = new string[2] { "Text", "Content" };
                         for (int i = 0; i < my_array.Length; i++)
                         {
-                            Type myTypeTextBox = child.GetType();
-                            PropertyInfo myPropertyInfo = myTypeTextBox.GetProperty(my_array[i]);
+                            Type childType = child.GetType();
+                            PropertyInfo myPropertyInfo = childType.GetProperty(my_array[i]);
                             if (myPropertyInfo != null)
                             {
                                 // Tag holds the dictionary key. A null, empty or unknown tag
                                 // leaves the property unchanged.
-                                PropertyInfo myPropertyInfoTag = myTypeTextBox.GetProperty("Tag");
+                                PropertyInfo myPropertyInfoTag = childType.GetProperty("Tag");
                                 object tagObject = myPropertyInfoTag.GetValue(child, null);
 
                                 if (tagObject != null)

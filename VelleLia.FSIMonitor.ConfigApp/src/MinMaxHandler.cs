@@ -25,35 +25,35 @@ namespace VelleLia.FSIMonitor.ConfigApp
         public static bool IsValueBetweenMinMax(string name, long value, Units en, long id)
         {
             bool valid = false;
-            MinMax logger = null;
+            MinMax minMax = null;
 
             if (en == Units.Position)
             {
-                logger = MinMax.GetDataByNameAndUnitsPositionId(name, id);
+                minMax = MinMax.GetDataByNameAndUnitsPositionId(name, id);
             }
             else if (en == Units.Speed)
             {
-                logger = MinMax.GetDataByNameAndUnitsSpeedId(name, id);
+                minMax = MinMax.GetDataByNameAndUnitsSpeedId(name, id);
             }
             else if (en == Units.Acceleration)
             {
-                logger = MinMax.GetDataByNameAndUnitsAccelerationId(name, id);
+                minMax = MinMax.GetDataByNameAndUnitsAccelerationId(name, id);
             }
             else if (en == Units.Time)
             {
-                logger = MinMax.GetDataByNameAndUnitsTimeId(name, id);
+                minMax = MinMax.GetDataByNameAndUnitsTimeId(name, id);
             }
             else if (en == Units.Percent)
             {
-                logger = MinMax.GetDataByNameAndUnitsPercentId(name, id);
+                minMax = MinMax.GetDataByNameAndUnitsPercentId(name, id);
             }
             else if (en == Units.NoUnit)
             {
-                logger = MinMax.GetDataByNameAndUnitsNoUnitId(name, id);
+                minMax = MinMax.GetDataByNameAndUnitsNoUnitId(name, id);
             }
 
 
-            if (logger != null && (value >= logger.MinMaxMinValue && value <= logger.MinMaxMaxValue))
+            if (minMax != null && (value >= minMax.MinMaxMinValue && value <= minMax.MinMaxMaxValue))
             {
                 valid = true;
             }
@@ -68,36 +68,36 @@ namespace VelleLia.FSIMonitor.ConfigApp
         public static long GetMin(string name, Units en, long id)
         {
             long Min = -1;
-            MinMax logger = null;
+            MinMax minMax = null;
 
             if (en == Units.Position)
             {
-                logger = MinMax.GetDataByNameAndUnitsPositionId(name, id);
+                minMax = MinMax.GetDataByNameAndUnitsPositionId(name, id);
             }
             else if (en == Units.Speed)
             {
-                logger = MinMax.GetDataByNameAndUnitsSpeedId(name, id);
+                minMax = MinMax.GetDataByNameAndUnitsSpeedId(name, id);
             }
             else if (en == Units.Acceleration)
             {
-                logger = MinMax.GetDataByNameAndUnitsAccelerationId(name, id);
+                minMax = MinMax.GetDataByNameAndUnitsAccelerationId(name, id);
             }
             else if (en == Units.Time)
             {
-                logger = MinMax.GetDataByNameAndUnitsTimeId(name, id);
+                minMax = MinMax.GetDataByNameAndUnitsTimeId(name, id);
             }
             else if (en == Units.Percent)
             {
-                logger = MinMax.GetDataByNameAndUnitsPercentId(name, id);
+                minMax = MinMax.GetDataByNameAndUnitsPercentId(name, id);
             }
             else if (en == Units.NoUnit)
             {
-                logger = MinMax.GetDataByNameAndUnitsNoUnitId(name, id);
+                minMax = MinMax.GetDataByNameAndUnitsNoUnitId(name, id);
             }
 
-            if (logger != null)
+            if (minMax != null)
             {
-                Min = logger.MinMaxMinValue;
+                Min = minMax.MinMaxMinValue;
             }
 
             return Min;
@@ -109,36 +109,36 @@ namespace VelleLia.FSIMonitor.ConfigApp
         public static long GetMax(string name, Units en, long id)
         {
             long Max = -1;
-            MinMax logger = null;
+            MinMax minMax = null;
 
             if (en == Units.Position)
             {
-                logger = MinMax.GetDataByNameAndUnitsPositionId(name, id);
+                minMax = MinMax.GetDataByNameAndUnitsPositionId(name, id);
             }
             else if (en == Units.Speed)
             {
-                logger = MinMax.GetDataByNameAndUnitsSpeedId(name, id);
+                minMax = MinMax.GetDataByNameAndUnitsSpeedId(name, id);
             }
             else if (en == Units.Acceleration)
             {
-                logger = MinMax.GetDataByNameAndUnitsAccelerationId(name, id);
+                minMax = MinMax.GetDataByNameAndUnitsAccelerationId(name, id);
             }
             else if (en == Units.Time)
             {
-                logger = MinMax.GetDataByNameAndUnitsTimeId(name, id);
+                minMax = MinMax.GetDataByNameAndUnitsTimeId(name, id);
             }
             else if (en == Units.Percent)
             {
-                logger = MinMax.GetDataByNameAndUnitsPercentId(name, id);
+                minMax = MinMax.GetDataByNameAndUnitsPercentId(name, id);
             }
             else if (en == Units.NoUnit)
             {
-                logger = MinMax.GetDataByNameAndUnitsNoUnitId(name, id);
+                minMax = MinMax.GetDataByNameAndUnitsNoUnitId(name, id);
             }
 
-            if (logger != null)
+            if (minMax != null)
             {
-                Max = logger.MinMaxMaxValue;
+                Max = minMax.MinMaxMaxValue;
             }
 
             return Max;

@@ -55,8 +55,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
         /// </summary>
         bool noConfiguration = true;
         /// <summary>
-        /// -1 marks a zero-set value that has not been read. The protection level 2 values keep it
-        /// until a pass at that level reads them.
+        /// -1 marks a zero-set value that has not been read. The data format version 2 values keep
+        /// it until a pass with that version reads them.
         /// </summary>
         long SetupZeroSetDigitalInputId = -1;
         long SetupZeroSetDigitalInputTypeId = -1;
@@ -317,19 +317,19 @@ namespace VelleLia.FSIMonitor.ConfigApp
             byte u1 = 0, u2 = 0, u3 = 0, u4 = 0;
 
             // Coding 01
-            int setupProtectionLevel = 0;
+            int dataFormatVersion = 0;
 
             // Zero position
             noConfiguration = true;
             // Any one of these three settings being nonzero counts as a configuration. A failed
             // read neither clears noConfiguration nor raises the communication warning.
-            // setupProtectionLevel stays 0 when this read fails, which also skips the protection
-            // level 2 reads further down.
+            // dataFormatVersion stays 0 when this read fails, which also skips the version 2
+            // reads further down.
             errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.DataFormatVersion, out value);
             if ((errorReceive == 0) && (value != 0))
             {
                 noConfiguration = false;
-                setupProtectionLevel = value;
+                dataFormatVersion = value;
             }
 
             // End limit set pulse duration or external input
@@ -923,10 +923,10 @@ namespace VelleLia.FSIMonitor.ConfigApp
             else
             { ReceiveErrorAlert(); }
 
-            // These five zero-set values are read only at protection level 2. At any other level
-            // they are not reset either. They keep their value from an earlier pass, or the -1
-            // they start with.
-            if (setupProtectionLevel == 2) // 1,2
+            // These five zero-set values are read only with data format version 2. With any other
+            // version they are not reset either. They keep their value from an earlier pass, or the
+            // -1 they start with.
+            if (dataFormatVersion == 2) // 1,2
             {
                 SetupZeroSetDigitalInputTypeId = -1;
                 errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupZeroSetDigitalInputTypeId, out value);
@@ -957,7 +957,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             else
             { ReceiveErrorAlert(); }
 
-            if (setupProtectionLevel == 2) // 1,2
+            if (dataFormatVersion == 2) // 1,2
             {
                 SetupZeroSetEnableMethod = -1;
                 errorReceive = MainWindow.Instance.CurrentSerialCom.GetValue(FunctionCodeSetting, (byte)FSIMonitor.SerialCom.Map.ConfigurationData.SetupZeroSetEnableMethod, out value);
@@ -1123,21 +1123,21 @@ namespace VelleLia.FSIMonitor.ConfigApp
         /// <summary>
         /// Lists the standstill row when function bit 2 is set or while its Reset button is
         /// visible. An active alarm therefore keeps the row on screen after the function is turned
-        /// off. Setting unconfigured true shows the row.
+        /// off. Setting valid true shows the row.
         /// </summary>
         void UpdateStandstill()
         {
-            bool unconfigured = false;
+            bool valid = false;
 
             if (VelleLia.FSIMonitor.Common.ConvertHandler.IsBitSet(setupFunction, 2) || 
                 (BorderStandstill_Alarm.Visibility == Visibility.Visible))
             {
-                unconfigured = true;
+                valid = true;
             }
 
             // The header cells are made visible here and in the other Update methods. Only Init
             // collapses them.
-            if (unconfigured)
+            if (valid)
             {
                 // Unit.
                 Border_Function.Visibility = Visibility.Visible;
@@ -1179,7 +1179,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
         /// </summary>
         void UpdateEndLimits()
         {
-            bool unconfigured = false;
+            bool valid = false;
 
             // The data format version selects the fixed texts below. Version 3 enables the F-DI2
             // texts, and versions 2 and 3 each have their own zero-set durations. Any other
@@ -1189,7 +1189,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             if (VelleLia.FSIMonitor.Common.ConvertHandler.IsBitSet(setupFunction, 3) || setupZeroPosition || 
                 (BorderEndLimits1_Alarm.Visibility == Visibility.Visible) || (BorderEndLimits2_Alarm.Visibility == Visibility.Visible))
             {
-                unconfigured = true;
+                valid = true;
                 TextBlockEndLimits1_Output.Text = DigitalOutputsHandler.GetName(endLimits0DigitalOutputId);
                 TextBlockEndLimits2_Output.Text = DigitalOutputsHandler.GetName(endLimits1DigitalOutputId);
 
@@ -1265,7 +1265,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // endLimitsCounts of exactly 2 shows both end limit rows. Any other value shows only
             // end limit 1, including 0 from a failed read.
-            if (unconfigured)
+            if (valid)
             {
                 // Unit.
                 Border_Function.Visibility = Visibility.Visible;
@@ -1383,13 +1383,13 @@ namespace VelleLia.FSIMonitor.ConfigApp
         /// </summary>
         void UpdateOverspeed()
         {
-            bool unconfigured = false;
+            bool valid = false;
             bool output1 = false;
 
             if (VelleLia.FSIMonitor.Common.ConvertHandler.IsBitSet(setupFunction, 4) || 
                 (BorderOverspeed1_Alarm.Visibility == Visibility.Visible) || (BorderOverspeed2_Alarm.Visibility == Visibility.Visible))
             {
-                unconfigured = true;
+                valid = true;
 
                 if (overspeed1DigitalOutputId > 0)
                 {
@@ -1397,7 +1397,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 }
             }
 
-            if (unconfigured)
+            if (valid)
             {
                 // Unit.
                 Border_Function.Visibility = Visibility.Visible;
@@ -1517,13 +1517,13 @@ namespace VelleLia.FSIMonitor.ConfigApp
         /// </summary>
         void UpdateAcceleration()
         {
-            bool unconfigured = false;
+            bool valid = false;
             bool output1 = false;
 
             if (VelleLia.FSIMonitor.Common.ConvertHandler.IsBitSet(setupFunction, 5) || 
                 (BorderAcceleration1_Alarm.Visibility == Visibility.Visible) || (BorderAcceleration2_Alarm.Visibility == Visibility.Visible))
             {
-                unconfigured = true;
+                valid = true;
 
                 if (acceleration1DigitalOutputId > 0)
                 {
@@ -1531,7 +1531,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 }
             }
 
-            if (unconfigured)
+            if (valid)
             {
                 // Unit.
                 Border_Function.Visibility = Visibility.Visible;
@@ -2246,7 +2246,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                         long availableFunctions = 0;
                         // Stays true unless the code is "89" or "90". A false value is published
                         // as UnitFunctionIsSupported and shows the incompatibility alert.
-                        bool externModifier = true;
+                        bool functionSupported = true;
 
                         // Available functions 1-4
                         if (functions.IndexOf("80", (int)5) == 5)
@@ -2316,7 +2316,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                                 availableFunctions = availableFunctions + 8; // Acceleration
                                 availableFunctions = availableFunctions + 16; // Current speed
                                 availableFunctions = availableFunctions + 32; // Safety status
-                                externModifier = false;
+                                functionSupported = false;
                             }
                             if (functions.IndexOf("90", (int)5) == 5)
                             {
@@ -2325,7 +2325,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                                 availableFunctions = availableFunctions + 8; // Acceleration
                                 availableFunctions = availableFunctions + 16; // Current speed
                                 availableFunctions = availableFunctions + 32; // Safety status
-                                externModifier = false;
+                                functionSupported = false;
                             }
                         }
 
@@ -2361,7 +2361,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                         }
 
                         App.UnitFunction = availableFunctions;
-                        App.UnitFunctionIsSupported = externModifier;
+                        App.UnitFunctionIsSupported = functionSupported;
                         // The length check above guarantees at least 7 characters, so this
                         // substring cannot run short.
                         App.UnitModel = functions.Substring(0, 3);

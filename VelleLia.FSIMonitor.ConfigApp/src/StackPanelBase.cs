@@ -21,7 +21,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
     {
         private int myItemsCount = 0;
         private double myItemsWidth = 0;
-        private bool myActualSize = false;
+        private bool useMaxWidth = false;
 
         public StackPanelBase()
         {
@@ -57,11 +57,11 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // decide which properties should be applied
             if (senderWindow.ActualWidth < 1366)
             {
-                myActualSize = false;
+                useMaxWidth = false;
             }
             else
             {
-                myActualSize = true;
+                useMaxWidth = true;
             }
 
             // set the available widths
@@ -150,7 +150,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                                     !Double.IsInfinity(myMinWidth) && !Double.IsNaN(myMinWidth) &&
                                     !Double.IsInfinity(myMaxWidth) && !Double.IsNaN(myMaxWidth))
                                 {
-                                    if (myActualSize)
+                                    if (useMaxWidth)
                                     {
                                         myWidthProperty.SetValue(myChild, myMaxWidth, null);
                                     }

@@ -42,11 +42,11 @@ namespace VelleLia.FSIMonitor.ConfigApp
         {
             long rtValue = 0;
 
-            VelleLia.FSIMonitor.ConfigApp.DBModel.StatusMonitoringTypes dir = null;
-            dir = VelleLia.FSIMonitor.ConfigApp.DBModel.StatusMonitoringTypes.GetDataByStatusMonitoringTypeId(id);
-            if (dir != null)
+            VelleLia.FSIMonitor.ConfigApp.DBModel.StatusMonitoringTypes type = null;
+            type = VelleLia.FSIMonitor.ConfigApp.DBModel.StatusMonitoringTypes.GetDataByStatusMonitoringTypeId(id);
+            if (type != null)
             {
-                rtValue = dir.StatusMonitoringTypeFSIBitCode.Value;
+                rtValue = type.StatusMonitoringTypeFSIBitCode.Value;
             }
 
 

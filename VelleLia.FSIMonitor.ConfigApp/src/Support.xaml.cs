@@ -98,15 +98,15 @@ namespace VelleLia.FSIMonitor.ConfigApp
 		{
 			Int32 myReadValueInt32 = 0;
 
-			Int32 myValue = 0;
+			Int32 readResult = 0;
 
 			if (App.SerialComConnected)
 			{
 				// read the product type number
-				myValue = MainWindow.Instance.CurrentSerialCom.GetValue((byte)VelleLia.FSIMonitor.SerialCom.SerialHandler.Command.Read_Volatile_Data, (byte)VelleLia.FSIMonitor.SerialCom.Map.VolatileData.ProductTypeNumberLsb, out myReadValueInt32);
+				readResult = MainWindow.Instance.CurrentSerialCom.GetValue((byte)VelleLia.FSIMonitor.SerialCom.SerialHandler.Command.Read_Volatile_Data, (byte)VelleLia.FSIMonitor.SerialCom.Map.VolatileData.ProductTypeNumberLsb, out myReadValueInt32);
 
 				// Only a return of 0 counts as success, and only then is the out value shown.
-				if (myValue == 0)
+				if (readResult == 0)
 				{
 					TextBlockProductTypeNumber.Text = myReadValueInt32.ToString();
 				}

@@ -89,7 +89,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             string retval = "";
             long lw;
             string str;
-            long prod;
+            long dataFormatVersion;
 
             // If this comes back null, the first field access throws. Export turns any exception
             // from this method into Read_Error and writes nothing.
@@ -99,9 +99,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // bytes left from an earlier use do not enter this checksum.
             CRC8.ByteList.Clear();
             retval = "[Data]" + Environment.NewLine;
-            // prod keeps the data format version for the version checks below, while lw is reused
-            // for every entry's value. The version itself is the first entry written.
-            prod = lw = (long)cu.ConfigUnitDataFormatVersion;
+            // dataFormatVersion keeps the version for the version checks below, while lw is reused for
+            // every entry's value. The version itself is the first entry written.
+            dataFormatVersion = lw = (long)cu.ConfigUnitDataFormatVersion;
 
             // Each entry is one line: the address as at least 4 hex digits, then "=", then the
             // value as at least 8 digits, then Environment.NewLine. Address 0x12 with value 2
@@ -278,7 +278,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // Format version 2 only: frequency and pulse count sit between the input type and the
             // pulse duration. Other versions skip them, so the later entries move up in the file.
-            if (prod == 2)
+            if (dataFormatVersion == 2)
             {
                 //AlarmResetDigitalInputFrequency
                 lw = (long)cu.ConfigUnitAlarmResetFrequency;
@@ -306,7 +306,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             CRC8.ByteList.Add((uint)lw);
 
             //AlarmResetEndLimits
-            if (prod == 2)
+            if (dataFormatVersion == 2)
             {
                 // Format version 2 writes the four alarm-reset flags as separate entries, each
                 // under its own address. Any version other than 2 or 3 writes none of them.
@@ -341,7 +341,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 CRC8.ByteList.Add((uint)Map.GetConfigurationData(Map.ConfigurationData.SetupAlarmResetPowerCycleAcceleration));
                 CRC8.ByteList.Add((uint)lw);
             }
-            else if (prod == 3)
+            else if (dataFormatVersion == 3)
             {
                 // Format version 3 folds the four alarm-reset flags into one value under the
                 // AlarmResetPowerCycleAcceleration address. Bit 0 is automatic end limits, bit 1
@@ -395,7 +395,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // Version 2 only: input type, frequency, pulse count and pulse duration of the
             // zero-set input.
-            if (prod == 2)
+            if (dataFormatVersion == 2)
             {
                 //ZeroSetInputType
                 lw = (long)cu.ConfigUnitZeroSetDigitalInputTypeId;
@@ -439,7 +439,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             CRC8.ByteList.Add((uint)lw);
 
             // Version 2 only: enable method, inactive duration and pulse prolongation.
-            if (prod == 2)
+            if (dataFormatVersion == 2)
             {
                 //ZeroSetInputEnableMethod
                 lw = (long)cu.ConfigUnitZeroSetEnableMethod;

@@ -304,9 +304,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
         }
         public static long GetFSIBitCodeByUnitId(long id, Units en)
         {
-            // Despite its name, this holds the bit code. The -1 stays when no record is found or
-            // when en matches no branch.
-            long unitId = -1;
+            // The -1 stays when no record is found or when en matches no branch.
+            long bitCode = -1;
             if (en == Units.Unit)
             {
                 // Only the Unit branch looks up by GetDataByUnitId. The other branches use
@@ -314,7 +313,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 DBModel.Units St = DBModel.Units.GetDataByUnitId(id);
                 if (St != null)
                 {
-                    unitId = (long)St.UnitFSIBitCode;
+                    bitCode = (long)St.UnitFSIBitCode;
                 }
             }
             else if (en == Units.Position)
@@ -323,7 +322,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
                 if (St != null)
                 {
-                    unitId =(long)St.UnitPositionFSIBitCode;
+                    bitCode =(long)St.UnitPositionFSIBitCode;
                 }
             }
             else if (en == Units.Speed)
@@ -332,7 +331,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
                 if (St != null)
                 {
-                    unitId = (long)St.UnitSpeedFSIBitCode;
+                    bitCode = (long)St.UnitSpeedFSIBitCode;
                 }
             }
             else if (en == Units.Acceleration)
@@ -341,7 +340,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
                 if (St != null)
                 {
-                    unitId = (long)St.UnitAccelerationFSIBitCode;
+                    bitCode = (long)St.UnitAccelerationFSIBitCode;
                 }
             }
             else if (en == Units.Time)
@@ -350,7 +349,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
                 if (St != null)
                 {
-                    unitId = (long)St.UnitTimeFSIBitCode;
+                    bitCode = (long)St.UnitTimeFSIBitCode;
                 }
             }
             else if (en == Units.Percent)
@@ -359,7 +358,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
                 if (St != null)
                 {
-                    unitId = (long)St.UnitPercentFSIBitCode;
+                    bitCode = (long)St.UnitPercentFSIBitCode;
                 }
             }
             else if (en == Units.NoUnit)
@@ -367,11 +366,11 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 UnitsNoUnit St = UnitsNoUnit.GetData(id);
                 if (St != null)
                 {
-                    unitId = (long)St.UnitNoUnitFSIBitCode;
+                    bitCode = (long)St.UnitNoUnitFSIBitCode;
                 }
             }
 
-            return unitId;
+            return bitCode;
         }
     }
 }

@@ -67,10 +67,10 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // When bit 2 of this configuration's function value is clear, the area counts as
             // configured even with open items.
-            int bit = (int)ConfigSetupHandler.GetFunction(App.ConfigurationEditId);
-            bool bit2 = ConvertHandler.IsBitSet(bit, 2);
+            int function = (int)ConfigSetupHandler.GetFunction(App.ConfigurationEditId);
+            bool functionEnabled = ConvertHandler.IsBitSet(function, 2);
 
-            if (validations.Count == 0 ||!bit2)
+            if (validations.Count == 0 ||!functionEnabled)
             {
                 return true;
             }
@@ -88,10 +88,10 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             // Same rule as standstill, gated on function bit 3.
-            int bit = (int)ConfigSetupHandler.GetFunction(App.ConfigurationEditId);
-            bool bit2 = ConvertHandler.IsBitSet(bit, 3);
+            int function = (int)ConfigSetupHandler.GetFunction(App.ConfigurationEditId);
+            bool functionEnabled = ConvertHandler.IsBitSet(function, 3);
 
-            if (validations.Count == 0 || !bit2)
+            if (validations.Count == 0 || !functionEnabled)
             {
                 return true;
             }
@@ -109,10 +109,10 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             // Same rule, gated on function bit 4.
-            int bit = (int)ConfigSetupHandler.GetFunction(App.ConfigurationEditId);
-            bool bit2 = ConvertHandler.IsBitSet(bit, 4);
+            int function = (int)ConfigSetupHandler.GetFunction(App.ConfigurationEditId);
+            bool functionEnabled = ConvertHandler.IsBitSet(function, 4);
 
-            if (validations.Count == 0 || !bit2)
+            if (validations.Count == 0 || !functionEnabled)
             {
                 return true;
             }
@@ -130,10 +130,10 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
 
             // Same rule, gated on function bit 5.
-            int bit = (int)ConfigSetupHandler.GetFunction(App.ConfigurationEditId);
-            bool bit2 = ConvertHandler.IsBitSet(bit, 5);
+            int function = (int)ConfigSetupHandler.GetFunction(App.ConfigurationEditId);
+            bool functionEnabled = ConvertHandler.IsBitSet(function, 5);
 
-            if (validations.Count == 0 || !bit2)
+            if (validations.Count == 0 || !functionEnabled)
             {
                 return true;
             }

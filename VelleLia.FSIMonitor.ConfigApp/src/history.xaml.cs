@@ -167,10 +167,10 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 MainWindow.Instance.processing.DoEvents(1);
 
                 // Convert the dates
-                CultureInfo usCulture = new CultureInfo(CultureInfo.CurrentCulture.Name.ToString());
+                CultureInfo currentCulture = new CultureInfo(CultureInfo.CurrentCulture.Name.ToString());
                 // This uses the current culture's short date pattern. It has to replace "[Date]"
                 // before the word "Date" is translated further down.
-                string dateString = DateTime.Now.ToString("d", usCulture);
+                string dateString = DateTime.Now.ToString("d", currentCulture);
                 document.Replace("[Date]", dateString, true, true);
                 MainWindow.Instance.processing.DoEvents(1);
 

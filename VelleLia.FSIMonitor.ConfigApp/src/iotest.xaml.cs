@@ -840,8 +840,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 // The level is read for every type, but only the pulse type uses it. Example: a
                 // level of 50 looks up "Single pulse, 50 ms". If the level read fails, the type id
                 // stays 0 even for edge or pulse-train types.
-                int setupAlarmResetDigitalInputTypeValue;
-                ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupAlarmResetPulseDuration, out setupAlarmResetDigitalInputTypeValue);
+                int setupAlarmResetPulseDuration;
+                ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration, (byte)Map.ConfigurationData.SetupAlarmResetPulseDuration, out setupAlarmResetPulseDuration);
                 if (ret == 0)
                 {
                     // Codes are single bits (1, 2, 4). Any other code leaves the type id at 0.
@@ -852,7 +852,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                             break;
 
                         case 2:     //Pulse
-                            setupAlarmResetDigitalInputTypeId = DigitalInputsTypesHandler.GetId("Single pulse, " + setupAlarmResetDigitalInputTypeValue.ToString() + " ms");
+                            setupAlarmResetDigitalInputTypeId = DigitalInputsTypesHandler.GetId("Single pulse, " + setupAlarmResetPulseDuration.ToString() + " ms");
                             break;
 
                         case 4:     //Pulse train

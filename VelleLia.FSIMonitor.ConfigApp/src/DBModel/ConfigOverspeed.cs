@@ -801,9 +801,9 @@ namespace VelleLia.FSIMonitor.ConfigApp.DBModel {
                 // ToList runs the query while the context is still open. A query left unexecuted
                 // would fail once the using block disposes the context. An empty table gives an
                 // empty list, not null.
-                var correctioncurvepoints = context.ExecuteStoreQuery<ConfigOverspeed>("Select * from ConfigOverspeed").ToList();
+                var configOverspeeds = context.ExecuteStoreQuery<ConfigOverspeed>("Select * from ConfigOverspeed").ToList();
                 
-                return correctioncurvepoints;
+                return configOverspeeds;
             }
         }
         
@@ -883,9 +883,9 @@ namespace VelleLia.FSIMonitor.ConfigApp.DBModel {
                 // A fresh copy is loaded because this instance is not attached to the new context,
                 // and DeleteObject only accepts an entity the context tracks. Single throws when
                 // no row has this key, for example for a record with key 0 that was never saved.
-                var correctioncurvepoint =
+                var configOverspeed =
                     context.ConfigOverspeed.Single(p => p.ConfigOverspeedId == ConfigOverspeedId);
-                context.ConfigOverspeed.DeleteObject(correctioncurvepoint);
+                context.ConfigOverspeed.DeleteObject(configOverspeed);
                 // The row is removed from the store only here. This instance keeps its key and
                 // values afterwards, so calling Save on it again with a positive key throws in
                 // Single.
