@@ -82,8 +82,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
  
            public static Byte Calculate()
            {
-               Byte myCRC = CRC8.ComputeCRC8(myByteList.ToArray());
-               return(myCRC);
+               return CRC8.ComputeCRC8(myByteList.ToArray());
            }
 
 

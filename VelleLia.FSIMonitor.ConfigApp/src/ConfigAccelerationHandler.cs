@@ -594,7 +594,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 			serialComError = MainWindow.Instance.CurrentSerialCom.GetValue(8, 65, out tmp);
 			if (serialComError == 0)
 			{
-				digOutId = DigitalOutputsHandler.GetIdByFSIBitCode((int)tmp);
+				digOutId = DigitalOutputsHandler.GetIdByFSIBitCode(tmp);
 				ConfigAccelerationHandler.Set0DigitalOutputId(configIdTo, digOutId);
 			}
 			else
@@ -608,7 +608,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 			serialComError = MainWindow.Instance.CurrentSerialCom.GetValue(8, 68, out tmp);
 			if (serialComError == 0)
 			{
-				digInId = DigitalInputsHandler.GetIdByFSIBitCode((int)tmp);
+				digInId = DigitalInputsHandler.GetIdByFSIBitCode(tmp);
 				ConfigAccelerationHandler.Set1DigitalInputId(configIdTo, digInId);
 			}
 			else
@@ -668,7 +668,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 			serialComError = MainWindow.Instance.CurrentSerialCom.GetValue(8, 70, out tmp);
 			if (serialComError == 0)
 			{
-				digOutId_2 = DigitalOutputsHandler.GetIdByFSIBitCode((int)tmp);
+				digOutId_2 = DigitalOutputsHandler.GetIdByFSIBitCode(tmp);
 				ConfigAccelerationHandler.Set1DigitalOutputId(configIdTo, digOutId_2);
 
 				// Counts follows the second output: it is 1 when an output id greater than 0 is
@@ -694,8 +694,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
 			serialComError = MainWindow.Instance.CurrentSerialCom.GetValue(8, 80, out tmp);
 			if (serialComError == 0)
 			{
-				ConfigAccelerationHandler.Set1DirectionValue(configIdTo, (int)tmp);
-				if (ConvertHandler.IsBitSet((int)tmp, 31))
+				ConfigAccelerationHandler.Set1DirectionValue(configIdTo, tmp);
+				if (ConvertHandler.IsBitSet(tmp, 31))
 				{
 					ConfigAccelerationHandler.Set1DirectionIsSet(configIdTo, true);
 				}
@@ -712,8 +712,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
 			serialComError = MainWindow.Instance.CurrentSerialCom.GetValue(8, 81, out tmp);
 			if (serialComError == 0)
 			{
-				ConfigAccelerationHandler.Set2DirectionValue(configIdTo, (int)tmp);
-				if (ConvertHandler.IsBitSet((int)tmp, 31))
+				ConfigAccelerationHandler.Set2DirectionValue(configIdTo, tmp);
+				if (ConvertHandler.IsBitSet(tmp, 31))
 				{
 					ConfigAccelerationHandler.Set2DirectionIsSet(configIdTo, true);
 				}

@@ -1111,13 +1111,9 @@ namespace VelleLia.FSIMonitor.ConfigApp
         /// <returns>error code</returns>
         public static int GetFunctionFromUnit(long configIdTo, out int function)
         {
-            int result = 0;
-
             // Returns the raw device function word with no decoding. The return value is the error
             // code from the serial read.
-            result = MainWindow.Instance.CurrentSerialCom.GetValue(8, 1, out function);
-
-            return result;
+            return MainWindow.Instance.CurrentSerialCom.GetValue(8, 1, out function);
         }
 
         /// <summary>

@@ -760,20 +760,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
           // The three timing validations are re-derived from the stored values. A stored
           // Int64.MinValue (unset) lies outside any range and so fails.
           isValid1 = IsValueValid("ZeroSetSinglePulseDuration", zeroSetSinglePulseDuration, "ms");
-          if (isValid1)
-          {
-            isValid1 = true;
-          }
           isValid2 = IsValueValid("ZeroSetEnableInactiveDuration", zeroSetEnableInactiveDuration, "ms");
-          if (isValid2)
-          {
-            isValid2 = true;
-          }
           isValid3 = IsValueValid("ZeroSetEnablePulseProlognation", zeroSetEnablePulseProlognation, "ms");
-          if (isValid3)
-          {
-            isValid3 = true;
-          }
 
           ValidationsHandler.SetValueByName("ZeroSetSinglePulseDuration", isValid1);
           ValidationsHandler.SetValueByName("ZeroSetEnableInactiveDuration", isValid2);
@@ -951,7 +939,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
           string notificationText = CultureHandler.GetText("Signal output for End limits is enabled...");
 
-          CustomisedMessageBox.Result notificationAnswer = MainWindow.Instance.customisedMessageBox.GetAnswer(CustomisedMessageBox.Type.Ok, notificationText);        
+          MainWindow.Instance.customisedMessageBox.GetAnswer(CustomisedMessageBox.Type.Ok, notificationText);        
         }
 
         ValidationsHandler.CheckStyleCustomisedButton(this, ButtonLimit1, "Endlimit1");
@@ -1278,7 +1266,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
       }
       else
       {
-        CustomisedMessageBox.Result notificationAnswer = MainWindow.Instance.customisedMessageBox.GetAnswer(CustomisedMessageBox.Type.Ok, CultureHandler.GetText("Connect to the device."));
+        MainWindow.Instance.customisedMessageBox.GetAnswer(CustomisedMessageBox.Type.Ok, CultureHandler.GetText("Connect to the device."));
       }
     }
 

@@ -2249,7 +2249,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                         bool functionSupported = true;
 
                         // Available functions 1-4
-                        if (functions.IndexOf("80", (int)5) == 5)
+                        if (functions.IndexOf("80", 5) == 5)
                         {
                             // "80"
                             availableFunctions = availableFunctions + 4; // Overspeed
@@ -2262,54 +2262,54 @@ namespace VelleLia.FSIMonitor.ConfigApp
                             // IndexOf started at 5 returns 5 only when the code sits exactly at
                             // positions 5 and 6. At most one of these checks can match, so their
                             // additions never stack.
-                            if (functions.IndexOf("81", (int)5) == 5)
+                            if (functions.IndexOf("81", 5) == 5)
                             {
                                 // "81"
                                 availableFunctions = availableFunctions + 4; // Overspeed
                             }
-                            if (functions.IndexOf("82", (int)5) == 5)
+                            if (functions.IndexOf("82", 5) == 5)
                             {
                                 // "82"
                                 availableFunctions = availableFunctions + 8; // Acceleration
                             }
 
-                            if (functions.IndexOf("83", (int)5) == 5)
+                            if (functions.IndexOf("83", 5) == 5)
                             {
                                 // "83"
                                 availableFunctions = availableFunctions + 16; // Current speed
                             }
-                            if (functions.IndexOf("84", (int)5) == 5)
+                            if (functions.IndexOf("84", 5) == 5)
                             {
                                 // "84"
                                 availableFunctions = availableFunctions + 32; // Safety status
                             }
-                            if (functions.IndexOf("85", (int)5) == 5)
+                            if (functions.IndexOf("85", 5) == 5)
                             {
                                 // "85"
                                 availableFunctions = availableFunctions + 4; // Speed
                                 availableFunctions = availableFunctions + 8; // Acceleration
                             }
-                            if (functions.IndexOf("86", (int)5) == 5)
+                            if (functions.IndexOf("86", 5) == 5)
                             {
                                 // "86"
                                 availableFunctions = availableFunctions + 4; // Speed
                                 availableFunctions = availableFunctions + 8; // Acceleration
                                 availableFunctions = availableFunctions + 16; // Current speed
                             }
-                            if (functions.IndexOf("87", (int)5) == 5)
+                            if (functions.IndexOf("87", 5) == 5)
                             {
                                 // "87"
                                 availableFunctions = availableFunctions + 16; // Current speed
                                 availableFunctions = availableFunctions + 32; // Safety status
                             }
-                            if (functions.IndexOf("88", (int)5) == 5)
+                            if (functions.IndexOf("88", 5) == 5)
                             {
                                 // "88"
                                 availableFunctions = availableFunctions + 4; // Speed
                                 availableFunctions = availableFunctions + 16; // Current speed
                                 availableFunctions = availableFunctions + 32; // Safety status
                             }
-                            if (functions.IndexOf("89", (int)5) == 5)
+                            if (functions.IndexOf("89", 5) == 5)
                             {
                                 // "89"
                                 availableFunctions = availableFunctions + 4; // Speed
@@ -2318,7 +2318,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                                 availableFunctions = availableFunctions + 32; // Safety status
                                 functionSupported = false;
                             }
-                            if (functions.IndexOf("90", (int)5) == 5)
+                            if (functions.IndexOf("90", 5) == 5)
                             {
                                 // "90"
                                 availableFunctions = availableFunctions + 4; // Speed

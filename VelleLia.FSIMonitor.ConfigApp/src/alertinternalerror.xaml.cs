@@ -22,7 +22,6 @@ namespace VelleLia.FSIMonitor.ConfigApp
             this.timerHide.AutoReset = false;
             this.timerHide.Enabled = false;
             this.timerHide.Elapsed += new System.Timers.ElapsedEventHandler(this.OnTimerHide);
-            bool blProductMode = DesignerProperties.GetIsInDesignMode(this);
             
         }
         public enum Types

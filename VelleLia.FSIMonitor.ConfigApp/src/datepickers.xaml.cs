@@ -17,9 +17,8 @@ namespace VelleLia.FSIMonitor.ConfigApp
         private void DatePicker_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
             // open the drop down of the clicked date picker
-            DatePicker i = new DatePicker();
-            i = (DatePicker)sender;
-            i.IsDropDownOpen = true;
+            DatePicker datePicker = (DatePicker)sender;
+            datePicker.IsDropDownOpen = true;
         }
     }
 }

@@ -876,7 +876,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             signalDO1 = false;  //High
             value = 0;
             ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.CommissioningControlRegularDigitalOutputs, out value);
-            if ((ret == 0) && !ConvertHandler.IsBitSet((int)value, 0))
+            if ((ret == 0) && !ConvertHandler.IsBitSet(value, 0))
             {
                 signalDO1 = true;
             }
@@ -889,15 +889,15 @@ namespace VelleLia.FSIMonitor.ConfigApp
             ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.FailsafeDigitalInputsFPGA1, out value);
             if (ret == 0)
             {
-                if (ConvertHandler.IsBitSet((int)value, 0))
+                if (ConvertHandler.IsBitSet(value, 0))
                 {
                     signalFDI1 = true;
                 }
-                if (ConvertHandler.IsBitSet((int)value, 1))
+                if (ConvertHandler.IsBitSet(value, 1))
                 {
                     signalFDI2 = true;
                 }
-                if (ConvertHandler.IsBitSet((int)value, 2))
+                if (ConvertHandler.IsBitSet(value, 2))
                 {
                     signalFDI3 = true;
                 }
@@ -912,11 +912,11 @@ namespace VelleLia.FSIMonitor.ConfigApp
             ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.FailsafeDigitalOutputsFPGA1, out value);      //negative logic 1=Low, 0=High
             if (ret == 0)
             {
-                if (!ConvertHandler.IsBitSet((int)value, 0))
+                if (!ConvertHandler.IsBitSet(value, 0))
                 {
                     signalFRO1 = true;
                 }
-                if (!ConvertHandler.IsBitSet((int)value, 1))
+                if (!ConvertHandler.IsBitSet(value, 1))
                 {
                     signalFRO2 = true;
                     signalRO1 = true;
@@ -927,7 +927,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             value = 0;
             // This flag comes from bit 1 of its own index, not bit 0.
             ret = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_Volatile_Data, (byte)Map.VolatileData.FailsafeDigitalOutputsFPGA2, out value);
-            if ((ret == 0) && !ConvertHandler.IsBitSet((int)value, 1))
+            if ((ret == 0) && !ConvertHandler.IsBitSet(value, 1))
             {
                 signalRO2 = true;
             }
@@ -1908,13 +1908,13 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 {
                     if (ret == 0)
                     {
-                        if (ConvertHandler.IsBitSet((int)value, 0))
+                        if (ConvertHandler.IsBitSet(value, 0))
                         {
-                            value = (int)ConvertHandler.ResetBit((int)value, 0);
+                            value = ConvertHandler.ResetBit(value, 0);
                         }
                         else
                         {
-                            value = (int)ConvertHandler.SetBit((int)value, 0);
+                            value = ConvertHandler.SetBit(value, 0);
                         }
                     }
                 }
@@ -1970,21 +1970,21 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 {
                     if (ret == 0)
                     {
-                        if (ConvertHandler.IsBitSet((int)value, 0))
+                        if (ConvertHandler.IsBitSet(value, 0))
                         {
-                            value = (int)ConvertHandler.ResetBit((int)value, 0);
+                            value = ConvertHandler.ResetBit(value, 0);
                         }
                         else
                         {
-                            value = (int)ConvertHandler.SetBit((int)value, 0);
+                            value = ConvertHandler.SetBit(value, 0);
                         }
-                        if (ConvertHandler.IsBitSet((int)value, 1))
+                        if (ConvertHandler.IsBitSet(value, 1))
                         {
-                            value = (int)ConvertHandler.ResetBit((int)value, 1);
+                            value = ConvertHandler.ResetBit(value, 1);
                         }
                         else
                         {
-                            value = (int)ConvertHandler.SetBit((int)value, 1);
+                            value = ConvertHandler.SetBit(value, 1);
                         }
                     }
                 }
@@ -1993,13 +1993,13 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     // A single F-RO1 flips bit 0 only, and F-RO2 below flips bit 1 only.
                     if (ret == 0)
                     {
-                        if (ConvertHandler.IsBitSet((int)value, 0))
+                        if (ConvertHandler.IsBitSet(value, 0))
                         {
-                            value = (int)ConvertHandler.ResetBit((int)value, 0);
+                            value = ConvertHandler.ResetBit(value, 0);
                         }
                         else
                         {
-                            value = (int)ConvertHandler.SetBit((int)value, 0);
+                            value = ConvertHandler.SetBit(value, 0);
                         }
                     }
                 }
@@ -2007,13 +2007,13 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 {
                     if (ret == 0)
                     {
-                        if (ConvertHandler.IsBitSet((int)value, 1))
+                        if (ConvertHandler.IsBitSet(value, 1))
                         {
-                            value = (int)ConvertHandler.ResetBit((int)value, 1);
+                            value = ConvertHandler.ResetBit(value, 1);
                         }
                         else
                         {
-                            value = (int)ConvertHandler.SetBit((int)value, 1);
+                            value = ConvertHandler.SetBit(value, 1);
                         }
                     }
                 }
@@ -2076,13 +2076,13 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     {
                         // RO1 is bit 1 of the first safe-output register, the same bit that the
                         // other rows show as F-RO2.
-                        if (ConvertHandler.IsBitSet((int)value, 1))
+                        if (ConvertHandler.IsBitSet(value, 1))
                         {
-                            value = (int)ConvertHandler.ResetBit((int)value, 1);
+                            value = ConvertHandler.ResetBit(value, 1);
                         }
                         else
                         {
-                            value = (int)ConvertHandler.SetBit((int)value, 1);
+                            value = ConvertHandler.SetBit(value, 1);
                         }
                     }
                 }
@@ -2091,13 +2091,13 @@ namespace VelleLia.FSIMonitor.ConfigApp
                     // RO2 is bit 1 of the second safe-output register.
                     if (ret2 == 0)
                     {
-                        if (ConvertHandler.IsBitSet((int)value2, 1))
+                        if (ConvertHandler.IsBitSet(value2, 1))
                         {
-                            value2 = (int)ConvertHandler.ResetBit((int)value2, 1);
+                            value2 = ConvertHandler.ResetBit(value2, 1);
                         }
                         else
                         {
-                            value2 = (int)ConvertHandler.SetBit((int)value2, 1);
+                            value2 = ConvertHandler.SetBit(value2, 1);
                         }
                     }
                 }

@@ -801,9 +801,7 @@ namespace VelleLia.FSIMonitor.ConfigApp.DBModel {
                 // ToList runs the query while the context is still open. A query left unexecuted
                 // would fail once the using block disposes the context. An empty table gives an
                 // empty list, not null.
-                var configOverspeeds = context.ExecuteStoreQuery<ConfigOverspeed>("Select * from ConfigOverspeed").ToList();
-                
-                return configOverspeeds;
+                return context.ExecuteStoreQuery<ConfigOverspeed>("Select * from ConfigOverspeed").ToList();
             }
         }
         

@@ -193,7 +193,7 @@ namespace VelleLia.FSIMonitor.ConfigApp.DBModel
         /// </summary>
         public static List<UnitsTime> GetAll()
         {
-            List<UnitsTime> allItems = new List<UnitsTime>();
+            List<UnitsTime> allItems;
 
             using (FSIMonitorEntities context = new FSIMonitorEntities())
             {

@@ -203,7 +203,7 @@ namespace VelleLia.FSIMonitor.ConfigApp.DBModel
         /// </summary>
         public static List<Validations> GetAll()
         {
-            List<Validations> allItems = new List<Validations>();
+            List<Validations> allItems;
 
             using (FSIMonitorEntities context = new FSIMonitorEntities())
             {
@@ -220,7 +220,7 @@ namespace VelleLia.FSIMonitor.ConfigApp.DBModel
         /// </summary>
         public static List<Validations> GetAllNotConfiguredSetupData()
         {
-            List<Validations> allItems = new List<Validations>();
+            List<Validations> allItems;
 
             using (FSIMonitorEntities context = new FSIMonitorEntities())
             {
@@ -239,7 +239,7 @@ namespace VelleLia.FSIMonitor.ConfigApp.DBModel
         /// </summary>
         public static List<Validations> GetAllNotConfiguredStandstillData()
         {
-            List<Validations> allItems = new List<Validations>();
+            List<Validations> allItems;
 
             using (FSIMonitorEntities context = new FSIMonitorEntities())
             {
@@ -257,7 +257,7 @@ namespace VelleLia.FSIMonitor.ConfigApp.DBModel
         /// </summary>
         public static List<Validations> GetAllNotConfiguredEndlimitsData()
         {
-            List<Validations> allItems = new List<Validations>();
+            List<Validations> allItems;
 
             using (FSIMonitorEntities context = new FSIMonitorEntities())
             {
@@ -274,7 +274,7 @@ namespace VelleLia.FSIMonitor.ConfigApp.DBModel
         /// </summary>
         public static List<Validations> GetAllNotConfiguredOverspeedData()
         {
-            List<Validations> allItems = new List<Validations>();
+            List<Validations> allItems;
 
             using (FSIMonitorEntities context = new FSIMonitorEntities())
             {
@@ -291,7 +291,7 @@ namespace VelleLia.FSIMonitor.ConfigApp.DBModel
         /// </summary>
         public static List<Validations> GetAllNotConfiguredAccelerationData()
         {
-            List<Validations> allItems = new List<Validations>();
+            List<Validations> allItems;
 
             using (FSIMonitorEntities context = new FSIMonitorEntities())
             {
@@ -308,7 +308,7 @@ namespace VelleLia.FSIMonitor.ConfigApp.DBModel
         /// </summary>
         public static List<Validations> GetAllNotConfiguredAcknowledgeData()
         {
-            List<Validations> allItems = new List<Validations>();
+            List<Validations> allItems;
 
             using (FSIMonitorEntities context = new FSIMonitorEntities())
             {
