@@ -1254,7 +1254,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             //
 
             // circumference, 
-            if ((byte)this.StackPanelUnitsCircumference.Visibility == (byte)Visibility.Visible)
+            if (this.StackPanelUnitsCircumference.Visibility == Visibility.Visible)
             {
                 // Validate re-runs each LostFocus handler with null arguments to store and
                 // re-check the current text; the handlers do not use their arguments. Ratio and
@@ -1276,7 +1276,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             this.TextBoxIdentification_LostFocus(this.TextBoxIdentification, null);
 
             // ratio and circumference
-            if ((byte)this.StackPanelUnitsRatio.Visibility == (byte)Visibility.Visible)
+            if (this.StackPanelUnitsRatio.Visibility == Visibility.Visible)
             {
                 this.TextBoxRatio1_LostFocus(this.TextBoxRatio1, null);
                 this.TextBoxRatio2_LostFocus(this.TextBoxRatio2, null);
@@ -1420,7 +1420,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // Measuring unit is chapter 4 when the end limits chapter (3) is shown, and 3
             // otherwise.
-            if ((byte)this.CustomisedDockPanelEndLimits.Visibility == (byte)Visibility.Visible)
+            if (this.CustomisedDockPanelEndLimits.Visibility == Visibility.Visible)
             {
                 this.CustomisedDockPanelMeasuringUnit.TextBlockHeaderText = "4. " + CultureHandler.GetText("Measuring unit");
 
@@ -1607,7 +1607,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
 
             // Direction follows measuring unit, so it is 5 when end limits are shown and 4
             // otherwise.
-            if ((byte)this.CustomisedDockPanelEndLimits.Visibility == (byte)Visibility.Visible)
+            if (this.CustomisedDockPanelEndLimits.Visibility == Visibility.Visible)
             {
                 this.CustomisedDockPanelDirection.TextBlockHeaderText = "5. " + CultureHandler.GetText("Direction");
             }
@@ -1634,11 +1634,11 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // one. Example: with end limits and direction both visible, hysteresis is chapter 6;
             // with neither, it is 4.
             int chapter = 4;
-            if ((byte)this.CustomisedDockPanelEndLimits.Visibility == (byte)Visibility.Visible)
+            if (this.CustomisedDockPanelEndLimits.Visibility == Visibility.Visible)
             {
                 chapter++;
             }
-            if ((byte)this.CustomisedDockPanelDirection.Visibility == (byte)Visibility.Visible)
+            if (this.CustomisedDockPanelDirection.Visibility == Visibility.Visible)
             {
                 chapter++;
             }
@@ -1721,15 +1721,15 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // This counts the same way as hysteresis, plus the hysteresis panel itself. Example:
             // end limits, direction and hysteresis all visible make signal output chapter 7.
             int chapter = 4;
-            if ((byte)this.CustomisedDockPanelEndLimits.Visibility == (byte)Visibility.Visible)
+            if (this.CustomisedDockPanelEndLimits.Visibility == Visibility.Visible)
             {
                 chapter++;
             }
-            if ((byte)this.CustomisedDockPanelDirection.Visibility == (byte)Visibility.Visible)
+            if (this.CustomisedDockPanelDirection.Visibility == Visibility.Visible)
             {
                 chapter++;
             }
-            if ((byte)this.CustomisedDockPanelHysteresis.Visibility == (byte)Visibility.Visible)
+            if (this.CustomisedDockPanelHysteresis.Visibility == Visibility.Visible)
             {
                 chapter++;
             }
@@ -1844,7 +1844,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 // the panel is shown.
                 DigitalOutputsHandler.SaveSignalOutput(true);
             }
-            else if ((byte)this.StackPanelSignalOutput.Visibility == (byte)Visibility.Visible)
+            else if (this.StackPanelSignalOutput.Visibility == Visibility.Visible)
             {
                 DigitalOutputsHandler.SaveSignalOutput(true);
             }
@@ -1859,19 +1859,19 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // This counts the same as signal output, plus the signal output panel. It relies on
             // UpdateSignalOutput having already set that panel's visibility.
             int chapter = 4;
-            if ((byte)this.CustomisedDockPanelEndLimits.Visibility == (byte)Visibility.Visible)
+            if (this.CustomisedDockPanelEndLimits.Visibility == Visibility.Visible)
             {
                 chapter++;
             }
-            if ((byte)this.CustomisedDockPanelDirection.Visibility == (byte)Visibility.Visible)
+            if (this.CustomisedDockPanelDirection.Visibility == Visibility.Visible)
             {
                 chapter++;
             }
-            if ((byte)this.CustomisedDockPanelHysteresis.Visibility == (byte)Visibility.Visible)
+            if (this.CustomisedDockPanelHysteresis.Visibility == Visibility.Visible)
             {
                 chapter++;
             }
-            if ((byte)this.CustomisedDockPanelSignalOutput.Visibility == (byte)Visibility.Visible)
+            if (this.CustomisedDockPanelSignalOutput.Visibility == Visibility.Visible)
             {
                 chapter++;
             }
@@ -1923,23 +1923,23 @@ namespace VelleLia.FSIMonitor.ConfigApp
             // This counts every optional chapter above it. Example: all five optional panels
             // visible make alarm reset chapter 9.
             int chapter = 4;
-            if ((byte)this.CustomisedDockPanelEndLimits.Visibility == (byte)Visibility.Visible)
+            if (this.CustomisedDockPanelEndLimits.Visibility == Visibility.Visible)
             {
                 chapter++;
             }
-            if ((byte)this.CustomisedDockPanelDirection.Visibility == (byte)Visibility.Visible)
+            if (this.CustomisedDockPanelDirection.Visibility == Visibility.Visible)
             {
                 chapter++;
             }
-            if ((byte)this.CustomisedDockPanelHysteresis.Visibility == (byte)Visibility.Visible)
+            if (this.CustomisedDockPanelHysteresis.Visibility == Visibility.Visible)
             {
                 chapter++;
             }
-            if ((byte)this.CustomisedDockPanelSignalOutput.Visibility == (byte)Visibility.Visible)
+            if (this.CustomisedDockPanelSignalOutput.Visibility == Visibility.Visible)
             {
                 chapter++;
             }
-            if ((byte)this.CustomisedDockPanelStatusMonitoring.Visibility == (byte)Visibility.Visible)
+            if (this.CustomisedDockPanelStatusMonitoring.Visibility == Visibility.Visible)
             {
                 chapter++;
             }
@@ -2148,20 +2148,20 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 this.CustomisedDockPanelMeasuringUnit.AddText(CultureHandler.GetText("Unit for end limits"), CultureHandler.GetText("The end limits can be set ..."));
             }
             // This reads the visibility set in UpdateUnits, which Update runs earlier.
-            if ((byte)this.StackPanelUnitsSpeed.Visibility == (byte)Visibility.Visible) // overspeed or acceleration
+            if (this.StackPanelUnitsSpeed.Visibility == Visibility.Visible) // overspeed or acceleration
             {
                 this.CustomisedDockPanelMeasuringUnit.AddText(CultureHandler.GetText("Unit for speed and acceleration"), CultureHandler.GetText("Speed measure for speed and acceleration functions..."));
                 
             }
-            if ((byte)this.StackPanelUnitsRatio.Visibility == (byte)Visibility.Visible)
+            if (this.StackPanelUnitsRatio.Visibility == Visibility.Visible)
             {
                 this.CustomisedDockPanelMeasuringUnit.AddText(CultureHandler.GetText("Gear ratio"), CultureHandler.GetText("If the rotation of the encoder is higher than..."));
             }
-            if ((byte)this.StackPanelUnitsCircumference.Visibility == (byte)Visibility.Visible)
+            if (this.StackPanelUnitsCircumference.Visibility == Visibility.Visible)
             {
                 this.CustomisedDockPanelMeasuringUnit.AddText(CultureHandler.GetText("Circumference (#positionfixed#)"), CultureHandler.GetText("The circumference (in mm or mil) of where the speed..."));
             }
-            if ((byte)this.StackPanelUnitsPinionWheelModule.Visibility == (byte)Visibility.Visible)
+            if (this.StackPanelUnitsPinionWheelModule.Visibility == Visibility.Visible)
             {
                 this.CustomisedDockPanelMeasuringUnit.AddText(CultureHandler.GetText("Pinion wheel module"), CultureHandler.GetText("Set the number of pinion wheel given by the manufacturer."));
             }
