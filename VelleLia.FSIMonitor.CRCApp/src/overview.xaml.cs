@@ -900,8 +900,8 @@ namespace VelleLia.FSIMonitor.CRCApp
             //51 End limit counts
             this.endLimitsCounts = 0;
             // Used as 1 or 2. It decides whether the second end limit rows and the operating range
-            // values appear, and whether Config_Register74 and Config_Register75 enter the
-            // checksum with their stored value.
+            // values appear, and whether EndLimits2Value1 and EndLimits2Value2 enter the checksum
+            // with their stored value.
             errorcode = MainWindow.Instance.CurrentSerialCom.GetValue((byte)SerialHandler.Command.Read_FSM_Configuration_BitwiseNegation, (byte)Map.ConfigurationData.EndLimitsCounts, out result);
             result = ~result;
             if (errorcode == 0)
