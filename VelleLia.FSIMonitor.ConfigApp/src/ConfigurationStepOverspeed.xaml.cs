@@ -293,15 +293,15 @@ namespace VelleLia.FSIMonitor.ConfigApp {
             this.TextBlockDirection1Comment.Text = CultureHandler.GetText("Run the machine in direction ¤direction1¤, stop, then press the button");
 
             switch (App.CurrentDirectionId) {
-                case 1: {
+                case (long)Direction.Rotation: {
                         ConfigOverspeedHandler.Set1DirectionRotationId(App.ConfigurationEditId, App.CurrentDirection1Id);
                         break;
                     }
-                case 2: {
+                case (long)Direction.Vertical: {
                         ConfigOverspeedHandler.Set1DirectionVerticalId(App.ConfigurationEditId, App.CurrentDirection1Id);
                         break;
                     }
-                case 3: {
+                case (long)Direction.Horizontal: {
                         ConfigOverspeedHandler.Set1DirectionHorizontalId(App.ConfigurationEditId, App.CurrentDirection1Id);
                         break;
                     }
@@ -316,15 +316,15 @@ namespace VelleLia.FSIMonitor.ConfigApp {
             this.TextBlockDirection2Comment.Text = CultureHandler.GetText("Run the machine in direction ¤direction2¤, stop, then press the button");
 
             switch (App.CurrentDirectionId) {
-                case 1: {
+                case (long)Direction.Rotation: {
                         ConfigOverspeedHandler.Set2DirectionRotationId(App.ConfigurationEditId, App.CurrentDirection2Id);
                         break;
                     }
-                case 2: {
+                case (long)Direction.Vertical: {
                         ConfigOverspeedHandler.Set2DirectionVerticalId(App.ConfigurationEditId, App.CurrentDirection2Id);
                         break;
                     }
-                case 3: {
+                case (long)Direction.Horizontal: {
                         ConfigOverspeedHandler.Set2DirectionHorizontalId(App.ConfigurationEditId, App.CurrentDirection2Id);
                         break;
                     }

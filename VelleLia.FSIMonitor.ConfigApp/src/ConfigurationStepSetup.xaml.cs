@@ -517,13 +517,13 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 {
                     // Ids 1, 2 and 3 map to rotation, vertical and horizontal and must match the
                     // ids the Checked handlers store. Any other id leaves all three unchecked.
-                    case 1:
+                    case (int)DirectionsHandler.Directions.Rotation:
                         this.RadioButtonDirectionRotation.IsChecked = true;
                         break;
-                    case 2:
+                    case (int)DirectionsHandler.Directions.Vertical:
                         this.RadioButtonDirectionVertical.IsChecked = true;
                         break;
-                    case 3:
+                    case (int)DirectionsHandler.Directions.Horizontal:
                         this.RadioButtonDirectionHorizontal.IsChecked = true;
                         break;
                 }
@@ -3776,7 +3776,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 PreferenceHandler.SetPreference("Configuration.Status", "Edit");
 
                 // database update
-                long directionId = 1;
+                long directionId = (long)DirectionsHandler.Directions.Rotation;
                 ConfigSetupHandler.SetDirectionId(App.ConfigurationEditId, directionId);                
                 App.CurrentDirectionId = directionId;
 
@@ -3798,7 +3798,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 PreferenceHandler.SetPreference("Configuration.Status", "Edit");
 
                 // database update
-                long directionId = 2;
+                long directionId = (long)DirectionsHandler.Directions.Vertical;
                 ConfigSetupHandler.SetDirectionId(App.ConfigurationEditId, directionId);
                 App.CurrentDirectionId = directionId;
 
@@ -3818,7 +3818,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 PreferenceHandler.SetPreference("Configuration.Status", "Edit");
 
                 // database update
-                long directionId = 3;
+                long directionId = (long)DirectionsHandler.Directions.Horizontal;
                 ConfigSetupHandler.SetDirectionId(App.ConfigurationEditId, directionId);
                 App.CurrentDirectionId = directionId;
 

@@ -77,19 +77,19 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 // ActiveDirectionId picks the direction set: 1 rotation, 2 vertical, 3 horizontal.
                 // Any other value leaves both direction texts as they were, which is empty on the
                 // first call.
-                if (App.ActiveDirectionId == 1)
+                if (App.ActiveDirectionId == (int)DirectionsHandler.Directions.Rotation)
                 {
                     valueDirection1 = DirectionsHandler.GetValue(App.ActiveDirection1Id, DirectionsHandler.Directions.Rotation);
                     valueDirection2 = DirectionsHandler.GetValue(App.ActiveDirection2Id, DirectionsHandler.Directions.Rotation);
 
                 }
-                else if (App.ActiveDirectionId == 2)
+                else if (App.ActiveDirectionId == (int)DirectionsHandler.Directions.Vertical)
                 {
                     valueDirection1 = DirectionsHandler.GetValue(App.ActiveDirection1Id, DirectionsHandler.Directions.Vertical);
                     valueDirection2 = DirectionsHandler.GetValue(App.ActiveDirection2Id, DirectionsHandler.Directions.Vertical);
 
                 }
-                else if (App.ActiveDirectionId == 3)
+                else if (App.ActiveDirectionId == (int)DirectionsHandler.Directions.Horizontal)
                 {
                     valueDirection1 = DirectionsHandler.GetValue(App.ActiveDirection1Id, DirectionsHandler.Directions.Horizontal);
                     valueDirection2 = DirectionsHandler.GetValue(App.ActiveDirection2Id, DirectionsHandler.Directions.Horizontal);

@@ -55,17 +55,17 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 int directionId = (int)ConfigSetupHandler.GetDirectionId(id);
                 int direction1Id = 1;
                 int direction2Id = 2;
-                if (directionId == 1)
+                if (directionId == (int)DirectionsHandler.Directions.Rotation)
                 {
                     valueDirection1 = DirectionsHandler.GetValue(direction1Id, DirectionsHandler.Directions.Rotation);
                     valueDirection2 = DirectionsHandler.GetValue(direction2Id, DirectionsHandler.Directions.Rotation);
                 }
-                else if (directionId == 2)
+                else if (directionId == (int)DirectionsHandler.Directions.Vertical)
                 {
                     valueDirection1 = DirectionsHandler.GetValue(direction1Id, DirectionsHandler.Directions.Vertical);
                     valueDirection2 = DirectionsHandler.GetValue(direction2Id, DirectionsHandler.Directions.Vertical);
                 }
-                else if (directionId == 3)
+                else if (directionId == (int)DirectionsHandler.Directions.Horizontal)
                 {
                     valueDirection1 = DirectionsHandler.GetValue(direction1Id, DirectionsHandler.Directions.Horizontal);
                     valueDirection2 = DirectionsHandler.GetValue(direction2Id, DirectionsHandler.Directions.Horizontal);
