@@ -104,23 +104,19 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 this.DoEvents(1);
             }
 
-            // Hide is queued and runs only after dispatcher work already pending.
-            this.Dispatcher.BeginInvoke(new Action(() =>
-                {
-                    this.Hide();
-                }));
-
+            // OnTimerHide has queued the Hide before setting exit; it runs only after dispatcher
+            // work already pending.
             return 0;
         }
 
         private void OnTimerHide(Object source, ElapsedEventArgs e)
         {
             timerHide.Enabled = false;
-            exit = true;
             this.Dispatcher.BeginInvoke(new Action(() =>
                 {
                     this.Hide();
                 }));
+            exit = true;
         }
     }
 }
