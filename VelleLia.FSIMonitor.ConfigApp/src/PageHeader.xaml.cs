@@ -333,10 +333,10 @@ namespace VelleLia.FSIMonitor.ConfigApp
                                 (byte)VelleLia.FSIMonitor.SerialCom.SerialHandler.Command.Write_Volatile_Data, (byte)VelleLia.FSIMonitor.SerialCom.Map.VolatileData.CommissioningEnable, (uint)((2 * (0x10 * 0x10 * 0x10 * 0x10 * 0x10) +
                                                            4 * (0x10 * 0x10 * 0x10 * 0x10))));
 
-                        // Commissioning and the page switch need both writes to return 0. If
-                        // either fails, the flag stays false, the page stays and no message is
-                        // shown.
-                        if (returnValue == 0 && ret == 0)
+                        // Commissioning and the page switch need both writes to return 0;
+                        // returnValue holds the date write's code when that one failed. If either
+                        // fails, the flag stays false, the page stays and no message is shown.
+                        if (returnValue == 0)
                         {
                             VelleLia.FSIMonitor.ConfigApp.App.Commissioning = true;
                             Menu_IOTest();
