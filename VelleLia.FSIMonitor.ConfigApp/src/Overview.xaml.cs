@@ -402,13 +402,14 @@ namespace VelleLia.FSIMonitor.ConfigApp
                 {
                     visibility = true;
                     long myDigitalOutput1Id = ConfigEndLimitsHandler.GetDigitalOutput1Id(App.ConfigurationEditId);
+                    long myDigitalOutput2Id = ConfigEndLimitsHandler.GetDigitalOutput2Id(App.ConfigurationEditId);
                     long myZeroSetDigitalInputId = ConfigEndLimitsHandler.GetZeroSetDigitalInputId(App.ConfigurationEditId);
                     long myZeroSetEnableDigitalInputId = ConfigEndLimitsHandler.GetZeroSetEnableDigitalInputId(App.ConfigurationEditId);
                     string my1Name = ConfigEndLimitsHandler.Get1Name(App.ConfigurationEditId);
                     string my2Name = ConfigEndLimitsHandler.Get2Name(App.ConfigurationEditId);
 
                     TextBlockEndLimits1_Output.Text = DigitalOutputsHandler.GetName(myDigitalOutput1Id);
-                    TextBlockEndLimits2_Output.Text = DigitalOutputsHandler.GetName(myDigitalOutput1Id);
+                    TextBlockEndLimits2_Output.Text = DigitalOutputsHandler.GetName(myDigitalOutput2Id);
 
                     TextBlockZeroSet_Input.Text = DigitalInputsHandler.GetName(myZeroSetDigitalInputId);
                     TextBlockZeroSetEnable_Input.Text = DigitalInputsHandler.GetName(myZeroSetEnableDigitalInputId);
