@@ -1156,6 +1156,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
             else
             {
+                TextBlockOverspeed1_Output.Text = "";
                 TextBlockOverspeed2_Input.Text = "";
                 TextBlockOverspeed2_InputStatus.Text = "";
                 TextBlockOverspeed2_Output.Text = "";
@@ -1233,6 +1234,7 @@ namespace VelleLia.FSIMonitor.ConfigApp
             }
             else
             {
+                TextBlockAcceleration1_Output.Text = "";
                 TextBlockAcceleration2_Input.Text = "";
                 TextBlockAcceleration2_InputStatus.Text = "";
                 TextBlockAcceleration2_Output.Text = "";
